@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace AbilityProj
+{
+    public partial class FormCliente : Form
+    {
+    }
+}
