@@ -625,7 +625,7 @@ namespace AbilityProj
             // ultraPictureBox1
             // 
             this.ultraPictureBox1.BorderShadowColor = System.Drawing.Color.Empty;
-            this.ultraPictureBox1.DefaultImage = ((System.Drawing.Image)(resources.GetObject("ultraPictureBox1.DefaultImage")));
+            this.ultraPictureBox1.DefaultImage = new System.Drawing.Bitmap(16, 16);
             this.ultraPictureBox1.DrawBorderShadow = true;
             this.ultraPictureBox1.Location = new System.Drawing.Point(418, 17);
             this.ultraPictureBox1.Name = "ultraPictureBox1";
@@ -965,7 +965,7 @@ namespace AbilityProj
             // ultraPictureBox2
             // 
             this.ultraPictureBox2.BorderShadowColor = System.Drawing.Color.Empty;
-            this.ultraPictureBox2.DefaultImage = ((System.Drawing.Image)(resources.GetObject("ultraPictureBox2.DefaultImage")));
+            this.ultraPictureBox2.DefaultImage = new System.Drawing.Bitmap(16, 16);
             this.ultraPictureBox2.DrawBorderShadow = true;
             this.ultraPictureBox2.Location = new System.Drawing.Point(416, 21);
             this.ultraPictureBox2.Name = "ultraPictureBox2";

@@ -251,7 +251,7 @@ namespace AbilityProj
             lbCodice.AutoSize = true; lbCodice.Location = new System.Drawing.Point(22, 114); lbCodice.Name = "lbCodice"; lbCodice.Size = new System.Drawing.Size(35, 13); lbCodice.TabIndex = 35; lbCodice.Text = "label5";
             lbCodice.Click += new System.EventHandler(this.lbCodice_Click);
 
-            appearance2.Image = resources.GetObject("appearance2.Image");
+            appearance2.Image = new System.Drawing.Bitmap(16, 16);
             ubFind.Appearance = appearance2;
             ubFind.ButtonStyle = Infragistics.Win.UIElementButtonStyle.VisualStudio2005Button;
             ubFind.FlatMode = true;

@@ -217,7 +217,7 @@ namespace AbilityProj
                 // A single FbException can carry several server errors. Each one gets its own
                 // message box.
                 for (int i = 0; i < ex.Errors.Count; i++)
-                    MessageBox.Show(ex.Errors[i].Message);
+                    MessageBox.Show(System.Linq.Enumerable.ElementAt(ex.Errors, i).Message);
                 return false;
             }
 
@@ -371,7 +371,7 @@ namespace AbilityProj
                 catch (FbException ex)
                 {
                     for (int i = 0; i < ex.Errors.Count; i++)
-                        MessageBox.Show(ex.Errors[i].Message);
+                        MessageBox.Show(System.Linq.Enumerable.ElementAt(ex.Errors, i).Message);
                     if (fbTrans != null)
                         fbTrans.Rollback();
                 }
@@ -381,7 +381,7 @@ namespace AbilityProj
             catch (FbException ex)
             {
                 for (int i = 0; i < ex.Errors.Count; i++)
-                    MessageBox.Show(ex.Errors[i].Message);
+                    MessageBox.Show(System.Linq.Enumerable.ElementAt(ex.Errors, i).Message);
                 return false;
             }
         }
@@ -438,7 +438,7 @@ namespace AbilityProj
                 catch (FbException ex)
                 {
                     for (int i = 0; i < ex.Errors.Count; i++)
-                        MessageBox.Show(ex.Errors[i].Message);
+                        MessageBox.Show(System.Linq.Enumerable.ElementAt(ex.Errors, i).Message);
                     if (fbTrans != null)
                         fbTrans.Rollback();
                 }
@@ -448,7 +448,7 @@ namespace AbilityProj
             catch (FbException ex)
             {
                 for (int i = 0; i < ex.Errors.Count; i++)
-                    MessageBox.Show(ex.Errors[i].Message);
+                    MessageBox.Show(System.Linq.Enumerable.ElementAt(ex.Errors, i).Message);
                 return false;
             }
         }
@@ -496,7 +496,7 @@ namespace AbilityProj
                 catch (FbException ex)
                 {
                     for (int i = 0; i < ex.Errors.Count; i++)
-                        MessageBox.Show(ex.Errors[i].Message);
+                        MessageBox.Show(System.Linq.Enumerable.ElementAt(ex.Errors, i).Message);
                     if (fbTrans != null)
                         fbTrans.Rollback();
                 }
@@ -505,7 +505,7 @@ namespace AbilityProj
             catch (FbException ex)
             {
                 for (int i = 0; i < ex.Errors.Count; i++)
-                    MessageBox.Show(ex.Errors[i].Message);
+                    MessageBox.Show(System.Linq.Enumerable.ElementAt(ex.Errors, i).Message);
                 // Unlike the sibling upgrade methods, this catch also rolls back, and the method
                 // then falls through to return true.
                 if (fbTrans != null)
@@ -563,7 +563,7 @@ namespace AbilityProj
                     catch (FbException ex)
                     {
                         for (int i = 0; i < ex.Errors.Count; i++)
-                            MessageBox.Show(ex.Errors[i].Message);
+                            MessageBox.Show(System.Linq.Enumerable.ElementAt(ex.Errors, i).Message);
                         if (fbTrans != null)
                             fbTrans.Rollback();
                     }
@@ -573,7 +573,7 @@ namespace AbilityProj
             catch (FbException ex)
             {
                 for (int i = 0; i < ex.Errors.Count; i++)
-                    MessageBox.Show(ex.Errors[i].Message);
+                    MessageBox.Show(System.Linq.Enumerable.ElementAt(ex.Errors, i).Message);
                 return false;
             }
         }
@@ -661,7 +661,7 @@ namespace AbilityProj
                     catch (FbException ex)
                     {
                         for (int i = 0; i < ex.Errors.Count; i++)
-                            MessageBox.Show(ex.Errors[i].Message);
+                            MessageBox.Show(System.Linq.Enumerable.ElementAt(ex.Errors, i).Message);
                         if (fbTrans != null)
                             fbTrans.Rollback();
                     }
@@ -671,7 +671,7 @@ namespace AbilityProj
             catch (FbException ex)
             {
                 for (int i = 0; i < ex.Errors.Count; i++)
-                    MessageBox.Show(ex.Errors[i].Message);
+                    MessageBox.Show(System.Linq.Enumerable.ElementAt(ex.Errors, i).Message);
                 return false;
             }
         }

@@ -143,7 +143,7 @@ namespace AbilityProj
 			// 
 			// pictureBox2
 			// 
-			this.pictureBox2.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
+			this.pictureBox2.Image = new System.Drawing.Bitmap(16, 16);
 			this.pictureBox2.Location = new System.Drawing.Point(16, 104);
 			this.pictureBox2.Name = "pictureBox2";
 			this.pictureBox2.Size = new System.Drawing.Size(24, 24);
@@ -174,9 +174,9 @@ namespace AbilityProj
 			// pictureBox1
 			// 
 			this.pictureBox1.BorderShadowColor = System.Drawing.Color.Empty;
-			this.pictureBox1.DefaultImage = ((System.Drawing.Image)(resources.GetObject("pictureBox1.DefaultImage")));
+			this.pictureBox1.DefaultImage = new System.Drawing.Bitmap(16, 16);
 			this.pictureBox1.DrawBorderShadow = true;
-			this.pictureBox1.Image = ((object)(resources.GetObject("pictureBox1.Image")));
+			this.pictureBox1.Image = new System.Drawing.Bitmap(16, 16);
 			this.pictureBox1.Location = new System.Drawing.Point(8, 8);
 			this.pictureBox1.Name = "pictureBox1";
 			this.pictureBox1.Size = new System.Drawing.Size(104, 72);
@@ -185,9 +185,9 @@ namespace AbilityProj
 			// imgTitolo
 			// 
 			this.imgTitolo.BorderShadowColor = System.Drawing.Color.Empty;
-			this.imgTitolo.DefaultImage = ((System.Drawing.Image)(resources.GetObject("imgTitolo.DefaultImage")));
+			this.imgTitolo.DefaultImage = new System.Drawing.Bitmap(16, 16);
 			this.imgTitolo.DrawBorderShadow = true;
-			this.imgTitolo.Image = ((object)(resources.GetObject("imgTitolo.Image")));
+			this.imgTitolo.Image = new System.Drawing.Bitmap(16, 16);
 			this.imgTitolo.Location = new System.Drawing.Point(142, 32);
 			this.imgTitolo.Name = "imgTitolo";
 			this.imgTitolo.Size = new System.Drawing.Size(28, 35);

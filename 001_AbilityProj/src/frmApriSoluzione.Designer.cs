@@ -228,7 +228,7 @@ namespace AbilityProj
             // 
             // imageList2
             // 
-            this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
+            this.imageList2.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) }); // no .resx: blank placeholders
             this.imageList2.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList2.Images.SetKeyName(0, "SmallAntincendio.bmp");
             this.imageList2.Images.SetKeyName(1, "SmallAntintrusione.bmp");
@@ -257,7 +257,7 @@ namespace AbilityProj
             // btnCercaSoluzione
             // 
             this.btnCercaSoluzione.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnCercaSoluzione.Image = ((System.Drawing.Image)(resources.GetObject("btnCercaSoluzione.Image")));
+            this.btnCercaSoluzione.Image = new System.Drawing.Bitmap(16, 16);
             this.btnCercaSoluzione.Location = new System.Drawing.Point(646, 4);
             this.btnCercaSoluzione.Name = "btnCercaSoluzione";
             this.btnCercaSoluzione.Size = new System.Drawing.Size(19, 19);

@@ -18,7 +18,6 @@ using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win;
 using Infragistics.Shared;
-using general;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace Centrale1

@@ -9,7 +9,6 @@ using globaldef;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Shared;
-using general;
 using myLib;
 
 namespace Centrale1

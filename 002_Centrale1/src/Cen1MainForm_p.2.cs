@@ -39,7 +39,7 @@ namespace Centrale1
             _RamGlobale = RamGlobale;
             _DatiGlobali = DatiGlobali;
             //====Inizializza la struttura di ripristino parametri
-            _RamVerifica = new byte[Marshal.SizeOf((object)RamGlobale)];
+            _RamVerifica = new byte[general.DimensioneVerifica(RamGlobale)];
             //====Richiama la procedura di ripristino parametri
             general.CopiaStrutturaVerifica(ref RamGlobale, _RamVerifica);
         }//END PUBLIC

@@ -3,9 +3,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using general;
 using globaldef;
-using globaldef.globaldatatype;
+using static globaldef.globaldatatype;
 using myLib;
 using System.IO;
 using Microsoft.Win32;
@@ -19,31 +18,6 @@ namespace Centrale1
 {
     public partial class Cen1MainForm_p : Form
     {
-        private Infragistics.Win.UltraWinDataSource.UltraDataSource udParametri;
-        private UltraGrid ugMessVoc;
-        private UltraGrid ugParametri;
-        private UltraDataSource udUscite;
-        private UltraDataSource udNumTel;
-        private UltraGrid ugUscite;
-        private UltraDataSource udFunzNumTel;
-        private UltraGrid ugNumTel;
-        private MaskedTextBox edCodice;
-        public Infragistics.Win.UltraWinDock.UltraDockManager ultraDockManager1;
-        private UltraGrid ugEventi;
-        private MaskedTextBox edcodute;
-        private UltraGrid ugLogger;
-        private MaskedTextBox edcodinst;
-        private UltraNumericEditor tbPeriodo;
-        private TrackBar trackBar2;
-        private TrackBar trackBar1;
-        private UltraDateTimeEditor ultraDateTimeEditor1;
-        private UltraDateTimeEditor ultraDateTimeEditor2;
-        private UltraDateTimeEditor ultraDateTimeEditor3;
-      
-
-        Tag_RAM_Globale _RamGlobale;
-        DatiAnagrafici _Cliente;
-        private UltraDataSource udLogger;
         
 
         

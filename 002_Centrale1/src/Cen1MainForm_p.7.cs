@@ -5,7 +5,6 @@ namespace Centrale1 {
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinDataSource;
     using globaldef;
-    using general;
     using myLib;
     
 

@@ -5,7 +5,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Shared;
 using globaldef;
-using general;
 using italiano;
 using System.IO.Ports;
 using Infragistics.Win.UltraWinStatusBar;
@@ -25,10 +24,11 @@ namespace Centrale1
     /// another window holds the lock. Passing IntPtr.Zero releases the lock, so every lock must be
     /// paired with an unlock call, or the window stops repainting.
     /// </summary>
-    [DllImport("user32.dll")]
-    public static extern bool LockWindowUpdate(IntPtr hWndLock);
+    [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
+    static extern bool LockWindowUpdateW32(IntPtr hWndLock);
+    public static bool LockWindowUpdate(IntPtr hWndLock) { return Environment.OSVersion.Platform == PlatformID.Win32NT && LockWindowUpdateW32(hWndLock); }
 
-    private Tag_RAM_Globale _RamGlobale;
+    private general.Tag_RAM_Globale _RamGlobale;
     private globaldatatype.DatiAnagrafici _Cliente;
     private globaldatatype _DatiGlobali;
          

@@ -6,7 +6,7 @@ namespace Centrale1
 	/// <summary>
 	/// Classe delle variabili di ambiente del programma Centrale
 	/// </summary>
-	public class general
+	public partial class general
 	{
 		public const byte COMM_ERROR_INSERITA			= 1;
 		public const byte COMM_ERROR_CODINST			= 2;
@@ -569,13 +569,30 @@ namespace Centrale1
 		/// </summary>
 		public static void CopiaStrutturaVerifica(ref Tag_RAM_Globale _Actual,byte[] RamVerifica)
 		{
-			int   SizeRam = Marshal.SizeOf(_Actual);
-			IntPtr ptrRam = Marshal.AllocCoTaskMem(SizeRam);
-			// The target memory is freshly allocated, so passing true lets the marshaller free old
-			// contents at that pointer.
-			Marshal.StructureToPtr(_Actual, ptrRam, true);
-			Marshal.Copy(ptrRam,RamVerifica, 0, SizeRam);
-			Marshal.FreeCoTaskMem(ptrRam);
+			int off=0;
+			foreach(object sez in SezioniVerifica(_Actual))
+			{
+				int   SizeRam = Marshal.SizeOf(sez);
+				IntPtr ptrRam = Marshal.AllocCoTaskMem(SizeRam);
+				Marshal.StructureToPtr(sez, ptrRam, false);
+				Marshal.Copy(ptrRam,RamVerifica, off, SizeRam);
+				Marshal.FreeCoTaskMem(ptrRam);
+				off+=SizeRam;
+			}
+		}
+		/// <summary>
+		/// The sections of the snapshot, in the image's order. Mono cannot marshal DateTime, so the
+		/// snapshot leaves out the Logger and the EvProg dates (only the period is compared).
+		/// </summary>
+		static object[] SezioniVerifica(Tag_RAM_Globale r)
+		{
+			return new object[] { r.Parametri, r.Sms, r.Messaggi, r.Uscite, r.Agenda, r.NumeriTel, r.Eventi, r.EvProg.evper_periodo, r.Codici, r.zones_adj };
+		}
+		public static int DimensioneVerifica(Tag_RAM_Globale r)
+		{
+			int n=0;
+			foreach(object sez in SezioniVerifica(r)) n+=Marshal.SizeOf(sez);
+			return n;
 		}
 		/// <summary>
 		/// Returns false when the output's bit is used by any of the listed event pairs. For each
@@ -623,20 +640,27 @@ namespace Centrale1
 		}
 		/// <summary>
 		/// Returns true when the section named by quale is byte-identical to the defaults stored in
-		/// _DefaultByte. _DefaultByte must hold at least Marshal.SizeOf(Tag_RAM_Globale) bytes. An
-		/// unknown name matches no case and returns true. The block allocated into ptr is never
-		/// freed.
+		/// _DefaultByte. _DefaultByte must hold at least DimensioneVerifica bytes. An
+		/// unknown name matches no case and returns true.
 		/// </summary>
 		public bool ControllaStrutturaModificata(string quale,ref Tag_RAM_Globale _Actual,byte[] _DefaultByte,ref globaldef.globaldatatype.StringheGlobaliType Stringhe)
 		{
 			bool Equal=true;
 			general.Tag_RAM_Globale RamDefault=new general.Tag_RAM_Globale();
-			int   iSize = Marshal.SizeOf(RamDefault);
-			IntPtr ptr = Marshal.AllocCoTaskMem(iSize);
-			Marshal.Copy(_DefaultByte, 0, ptr, iSize);
-			// Tag_RAM_Globale is a class, so PtrToStructure fills the instance RamDefault in
-			// place.
-			Marshal.PtrToStructure(ptr, RamDefault);
+			int   iSize = 0;
+			object[] sez = SezioniVerifica(RamDefault);
+			for(int s=0, off=0; s<sez.Length; s++, off+=iSize)
+			{
+				iSize = Marshal.SizeOf(sez[s]);
+				IntPtr ptr = Marshal.AllocCoTaskMem(iSize);
+				Marshal.Copy(_DefaultByte, off, ptr, iSize);
+				sez[s] = Marshal.PtrToStructure(ptr, sez[s].GetType());
+				Marshal.FreeCoTaskMem(ptr);
+			}
+			RamDefault.Parametri=(Tag_Parametri)sez[0]; RamDefault.Sms=(Tag_Sms)sez[1]; RamDefault.Messaggi=(Tag_Messaggi)sez[2];
+			RamDefault.Uscite=(Tag_Uscite)sez[3]; RamDefault.Agenda=(Tag_Agenda)sez[4]; RamDefault.NumeriTel=(Tag_NumeriTel)sez[5];
+			RamDefault.Eventi=(Tag_Eventi)sez[6]; RamDefault.EvProg.evper_periodo=(int)sez[7]; RamDefault.Codici=(Tag_Codici)sez[8];
+			RamDefault.zones_adj=(Tag_Zones_Adj)sez[9];
 			byte[] ByteDef; ;
 			byte[] ByteAct ;
 			IntPtr ptr1 ;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
+using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
 using globaldef;
 using myLib;
@@ -51,7 +52,7 @@ namespace Centrale1
                 // A Firebird exception can carry several errors, and each one is shown in its own
                 // message box.
                 for (Int16 i = 0; i < exc.Errors.Count; i++) 
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -119,7 +120,7 @@ namespace Centrale1
                 // affected.
                 if (tr != null) tr.Rollback();
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -190,7 +191,7 @@ namespace Centrale1
                     tr.Rollback();
 
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -246,7 +247,7 @@ namespace Centrale1
                     tr.Rollback();
 
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -316,7 +317,7 @@ namespace Centrale1
                     tr.Rollback();
 
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -376,7 +377,7 @@ namespace Centrale1
                     tr.Rollback();
 
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -450,7 +451,7 @@ namespace Centrale1
                     tr.Rollback();
 
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -514,7 +515,7 @@ namespace Centrale1
                     tr.Rollback();
 
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -572,7 +573,7 @@ namespace Centrale1
                     tr.Rollback();
 
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -616,7 +617,7 @@ namespace Centrale1
             {
                 if (tr != null) tr.Rollback();
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -678,7 +679,7 @@ namespace Centrale1
                     tr.Rollback();
 
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -717,7 +718,7 @@ namespace Centrale1
                         tr.Rollback();
 
                     for (Int16 i = 0; i < exc.Errors.Count; i++)
-                        MessageBox.Show(exc.Errors[i].Message);
+                        MessageBox.Show(exc.Errors.ElementAt(i).Message);
                     return null;
                 }
             }
@@ -815,7 +816,7 @@ namespace Centrale1
                         tr.Rollback();
 
                     for (Int16 i = 0; i < exc.Errors.Count; i++)
-                        MessageBox.Show(exc.Errors[i].Message);
+                        MessageBox.Show(exc.Errors.ElementAt(i).Message);
                 }
             }
         }
@@ -858,7 +859,7 @@ namespace Centrale1
             {
                 if (tr != null) tr.Rollback();
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -914,7 +915,7 @@ namespace Centrale1
             {
                 if (tr != null) tr.Rollback();
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -961,7 +962,7 @@ namespace Centrale1
                 if (tr != null)
                     tr.Rollback();
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -1036,7 +1037,7 @@ namespace Centrale1
             {
                 if (tr != null) tr.Rollback();
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -1087,7 +1088,7 @@ namespace Centrale1
                 if (tr != null)
                     tr.Rollback();
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 
@@ -1130,7 +1131,7 @@ namespace Centrale1
                 if (tr != null)
                     tr.Rollback();
                 for (Int16 i = 0; i < exc.Errors.Count; i++)
-                    MessageBox.Show(exc.Errors[i].Message);
+                    MessageBox.Show(exc.Errors.ElementAt(i).Message);
             }
         }
 

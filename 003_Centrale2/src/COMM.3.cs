@@ -9,7 +9,6 @@ namespace Centrale2
 
 	using myLib;
 
-	using general = myLib.general;
 	using System.Windows.Forms;
 	partial class Comm
 	{

@@ -65,7 +65,7 @@ namespace Centrale2
                         // written stay written on the panel.
                         if (t != (byte)0)
                         {
-                            MessaggioErrore((int)t, 1);
+                            MessaggioErrore(t, 1);
                             return false;
                         }
 
@@ -95,7 +95,7 @@ namespace Centrale2
 
                         if (t != (byte)0)
                         {
-                            MessaggioErrore((int)t, 1);
+                            MessaggioErrore(t, 1);
                             return false;
                         }
                     }
@@ -131,7 +131,7 @@ namespace Centrale2
 
                 if (t != (byte)0)
                 {
-                    MessaggioErrore((int)t, 1);
+                    MessaggioErrore(t, 1);
                     return false;
                 }
 
@@ -163,7 +163,7 @@ namespace Centrale2
 
                         if (t != (byte)0)
                         {
-                            MessaggioErrore((int)t, 1);
+                            MessaggioErrore(t, 1);
                             return false;
                         }
                     }
@@ -215,7 +215,7 @@ namespace Centrale2
 
                 if (er != (byte)0)
                 {
-                    MessaggioErrore((int)er, 1);
+                    MessaggioErrore(er, 1);
                     // On error the progress bar is hidden here. A missing port returns false with
                     // the bar still visible.
                     _pb.Visible = false;
@@ -270,7 +270,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore((int)trasm, 0);
+                    MessaggioErrore(trasm, 0);
                     pb1.Visible = false;
                     return false;
                 }
@@ -302,7 +302,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore((int)trasm, 0);
+                    MessaggioErrore(trasm, 0);
                     pb1.Visible = false;
                     return false;
                 }
@@ -355,7 +355,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore((int)trasm, 1);
+                    MessaggioErrore(trasm, 1);
                     return false;
                 }
             }
@@ -387,7 +387,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore((int)trasm, 1);
+                    MessaggioErrore(trasm, 1);
                     return false;
                 }
             }
@@ -463,7 +463,7 @@ namespace Centrale2
             }
             else
             {
-                MessaggioErrore((int)trasm, 0);
+                MessaggioErrore(trasm, 0);
                 pb1.Visible = false;
                 return false;
             }
@@ -500,7 +500,7 @@ namespace Centrale2
             }
             else
             {
-                MessaggioErrore((int)trasm, 0);
+                MessaggioErrore(trasm, 0);
                 pb1.Visible = false;
                 return false;
             }
@@ -544,7 +544,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore((int)trasm, 1);
+                    MessaggioErrore(trasm, 1);
                     pb1.Visible = false;
                     return false;
                 }
@@ -574,7 +574,7 @@ namespace Centrale2
                     vd = (UInt16)(tr[0] + (tr[1] << 8));
                 }
                 else
-                    MessaggioErrore((int)trasm, 0);
+                    MessaggioErrore(trasm, 0);
                     
                 // This only ever sets the bit for quale and never clears it. For example, mask
                 // 0x0001 with quale 2 becomes 0x0005.
@@ -599,7 +599,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore((int)trasm, 1);
+                    MessaggioErrore(trasm, 1);
                     pb1.Visible = false;
                     return false;
                 }
@@ -662,7 +662,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore((int)trasm, 0);
+                    MessaggioErrore(trasm, 0);
                     pb1.Visible = false;
                     return false;
                 }
@@ -704,7 +704,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore((int)trasm, 0);
+                    MessaggioErrore(trasm, 0);
                     pb1.Visible = false;
                     return false;
                 }
@@ -770,7 +770,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore((int)trasm, 1);
+                    MessaggioErrore(trasm, 1);
                     return false;
                 }
             }
@@ -815,7 +815,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore((int)trasm, 1);
+                    MessaggioErrore(trasm, 1);
                     return false;
                 }
             }
@@ -906,7 +906,7 @@ namespace Centrale2
             {
                 // The reported error is the code of the first read, even when only the tampered
                 // read failed.
-                MessaggioErrore((int)trasm, 0);
+                MessaggioErrore(trasm, 0);
                 pb1.Visible = false;
                 return false;
             }
@@ -948,7 +948,7 @@ namespace Centrale2
             }
             else
             {
-                MessaggioErrore((int)trasm, 0);
+                MessaggioErrore(trasm, 0);
                 pb1.Visible = false;
                 return false;
             }

@@ -108,6 +108,11 @@ namespace Centrale2
             if (bApriConnessione)
                 ApriConnessione();
 		}
+		// Living_Timers opens the link with the defaults of the other callers: message popups mode 0, link opened.
+		public Comm(general.Tag_RAM_Globale ram, globaldef.globaldatatype DatiGlobali, ref globaldef.globaldatatype.DatiAnagrafici cliente)
+			: this(ram, DatiGlobali, ref cliente, 0, true)
+		{
+		}
 		public void ApriConnessione()
 		{
 

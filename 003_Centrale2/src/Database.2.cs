@@ -2,12 +2,12 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using general;
+using static Centrale2.general;
 using config;
 using myLib;
 
 using FirebirdSql.Data.FirebirdClient;
-using globaldef.globaldatatype;
+using static globaldef.globaldatatype;
 
 namespace Centrale2
 {

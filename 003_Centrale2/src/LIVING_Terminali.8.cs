@@ -25,25 +25,10 @@ namespace Centrale2
 
         #region Struture
 
-        public struct componente
-        {
-            public int device;
-            public int ord;
-            public string terminali;
-            public string zone;
-            public bool Abilitato;
-            public bool ViaRadio;
-        }
-
         public struct descr
         {
             public bool usata;
             public string descrizione;
-        }
-        public struct impianto
-        {
-            public byte TipoCentrale;    // cablata(LT) o miste
-            public componente[] componenti;
         }
         #endregion
 

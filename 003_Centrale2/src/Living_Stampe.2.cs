@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Ability;
 using myLib;
 using System.Drawing;
 using System.Drawing.Printing;

@@ -4,7 +4,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
-using INIM.Multislider;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabsCommon;
 using Infragistics.Win.UltraWinToolbars;

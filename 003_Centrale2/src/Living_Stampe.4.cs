@@ -15,7 +15,6 @@ using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinChart;
 using myLib;
 using System.Runtime.InteropServices.ComTypes;
-using INIM;
 
 namespace Centrale2 {
 	public partial class Living_Stampe : System.Windows.Forms.Form {

@@ -1,13 +1,9 @@
 using System;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using UtilitaForm;
-using General;
 using Infragistics.Win;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
-using myFM;
-using FormLiving;
 using System.Data;
 using globaldef;
 using myLib;

@@ -14,9 +14,9 @@ namespace Centrale2 {
         /// entry 0.
         /// </summary>
         public Byte[] _TASTIERE;
-        UltraWinTree.UltraTree _tree;
+        Infragistics.Win.UltraWinTree.UltraTree _tree;
         Byte _nDev;
-        UltraWinProgressBar.UltraProgressBar _pb1;
+        Infragistics.Win.UltraWinProgressBar.UltraProgressBar _pb1;
         public globaldef.globaldatatype.DatiAnagrafici _Cliente;
         formMain _myMainForm;
 
@@ -24,7 +24,7 @@ namespace Centrale2 {
 
         #region Constructor
         public Living_Tastiere(ref general.Tag_RAM_Globale ram, ref globaldef.globaldatatype DatiGlobali, Byte[] TASTIERE, 
-                                UltraWinTree.UltraTree myTree, Byte nDev, ref UltraWinProgressBar.UltraProgressBar pb1, 
+                                Infragistics.Win.UltraWinTree.UltraTree myTree, Byte nDev, ref Infragistics.Win.UltraWinProgressBar.UltraProgressBar pb1, 
                                 ref globaldef.globaldatatype.DatiAnagrafici cliente, formMain myMainForm) {
             InitializeComponent();
             _TASTIERE = TASTIERE;

@@ -6,7 +6,6 @@ using FirebirdSql.Data.FirebirdClient;
 
 using Infragistics.Win.UltraWinDataSource;
 using globaldef;
-using general;
 using myLib;
 
 namespace Centrale2
@@ -161,7 +160,7 @@ namespace Centrale2
         private Int16 NumeroTastiere()
         {
             Int16 n = 0;
-            for (Int16 i = 0; i < globaldef.general.MAX_NUM_TASTIERE; ++i)
+            for (Int16 i = 0; i < general.MAX_NUM_TASTIERE; ++i)
             { if (myLib.general.IsBitSet16(_ram.DevPresenti.Tastiere, System.Convert.ToByte(i))) ++n; }
             return n;
         }
@@ -171,7 +170,7 @@ namespace Centrale2
         private Int16 NumeroExpander()
         {
             Int16 e = 0;
-            for (Int16 i = 0; i < globaldef.general.MAX_NUM_EXPANDER; ++i)
+            for (Int16 i = 0; i < general.MAX_NUM_EXPANDER; ++i)
             {
                 if (myLib.general.IsBitSet64(_ram.expander.presenti, System.Convert.ToByte(i))) ++e;
             }
@@ -210,7 +209,7 @@ namespace Centrale2
                     // Every expansion slot is filled whether present or not; absence only clears
                     // Abilitato (the "D" types). The wireless bitmap chooses the W variant
                     // independently of presence.
-                    for (byte j = 0; j < globaldef.general.MAX_NUM_EXPANDER; j++)
+                    for (byte j = 0; j < general.MAX_NUM_EXPANDER; j++)
                         if (myLib.general.IsBitSet64(_ram.expander.presenti, System.Convert.ToByte(j)))
                         {
                             if (myLib.general.IsBitSet64(_ram.exp_wireless.abilitati, System.Convert.ToByte(j)))
@@ -227,7 +226,7 @@ namespace Centrale2
                         }
                     // Keypads are also always inserted; an absent keypad still gets a slot with
                     // Abilitato false.
-                    for (byte j = 0; j < globaldef.general.MAX_NUM_TASTIERE; j++)
+                    for (byte j = 0; j < general.MAX_NUM_TASTIERE; j++)
                         if (myLib.general.IsBitSet16(_ram.DevPresenti.Tastiere, System.Convert.ToByte(j)))
                             InserisciOggetto("TTX", j, 41 + j);
                         else
@@ -238,7 +237,7 @@ namespace Centrale2
                 default:
                     currimpianto.TipoCentrale = 1;
                     InserisciOggetto("C2", 0, 0);
-                    for (byte j = 0; j < globaldef.general.MAX_NUM_EXPANDER; j++)
+                    for (byte j = 0; j < general.MAX_NUM_EXPANDER; j++)
                         if (myLib.general.IsBitSet64(_ram.expander.presenti, System.Convert.ToByte(j)))
                         {
                             if (myLib.general.IsBitSet64(_ram.exp_wireless.abilitati, System.Convert.ToByte(j)))
@@ -253,7 +252,7 @@ namespace Centrale2
                             else
                                 InserisciOggetto("EXPD", j, 1 + j);
                         }
-                    for (byte j = 0; j < globaldef.general.MAX_NUM_TASTIERE; j++)
+                    for (byte j = 0; j < general.MAX_NUM_TASTIERE; j++)
                         if (myLib.general.IsBitSet16(_ram.DevPresenti.Tastiere, System.Convert.ToByte(j)))
                             InserisciOggetto("TTX", j, MAX_NUM_EXPANDER + j + 1);
                         else
@@ -513,7 +512,7 @@ namespace Centrale2
             
             // Only physical terminals with a function assigned are marked; unassigned ones keep
             // the "1" or "0" that InserisciOggetto set.
-            for (Int16 i = 0; i < globaldef.general.MAX_NUM_TERMINALI_FISICI; ++i)
+            for (Int16 i = 0; i < general.MAX_NUM_TERMINALI_FISICI; ++i)
             {
                 if (_ram.VettoreTerminaliFisici[i] != (Byte)globaldef.TipoAttribuzFisico.NO_FUNZION)
                 {
@@ -558,7 +557,7 @@ namespace Centrale2
                 }
             }
             //verifico se devo abilitare
-            if (NumeroComponenti() < globaldef.general.MAX_NUM_TERMINALI_LOGICI) AbilitaComponentiNonAttivi();
+            if (NumeroComponenti() < general.MAX_NUM_TERMINALI_LOGICI) AbilitaComponentiNonAttivi();
             else DisabilitaComponentiAttivi();
         }
         #endregion

@@ -1,9 +1,5 @@
-using core;
 using Microsoft.Win32;
 using System.Windows.Forms;
-using Ability;
-using Com.Inim.EvbetecLocal;
-using Com.Inim.EvbetecLocal.Core;
 using FirebirdSql.Data.FirebirdClient;
 namespace Centrale2
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing.Drawing2D;
 using myLib;
-using Ability;
 using System.Windows.Forms;
 using System.Drawing;
 using FirebirdSql.Data.FirebirdClient;
@@ -393,7 +392,7 @@ namespace Centrale2 {
             for (int i = 0; i < currimpianto.componenti.Length; i++)
                 if (currimpianto.componenti[i].device == SelDevice & currimpianto.componenti[i].ord == SelOrdDevice & SelTerminale != -1) {
                     currimpianto.componenti[i].terminali = currimpianto.componenti[i].terminali.Substring(0, SelTerminale) + "2" + currimpianto.componenti[i].terminali.Substring(SelTerminale + 1);
-                    InserisciTerminaleLogico(TrovaIndiceCorrispondente((Int16)SelDevice, (Int16)SelOrdDevice, (Int16)SelTerminale), (byte)Ability.general.CodiceTerminal.T_ANTINTR);
+                    InserisciTerminaleLogico(TrovaIndiceCorrispondente((Int16)SelDevice, (Int16)SelOrdDevice, (Int16)SelTerminale), (byte)general.CodiceTerminal.T_ANTINTR);
                     Sort_Zones();
                 }
 
@@ -410,7 +409,7 @@ namespace Centrale2 {
 
             for (int i = 0; i < currimpianto.componenti.Length; i++) if (currimpianto.componenti[i].device == SelDevice & currimpianto.componenti[i].ord == SelOrdDevice & SelTerminale != -1) {
                     currimpianto.componenti[i].terminali = currimpianto.componenti[i].terminali.Substring(0, SelTerminale) + "3" + currimpianto.componenti[i].terminali.Substring(SelTerminale + 1);
-                    InserisciTerminaleLogico(TrovaIndiceCorrispondente((Int16)SelDevice, (Int16)SelOrdDevice, (Int16)SelTerminale), (byte)Ability.general.CodiceTerminal.T_BADENIA);
+                    InserisciTerminaleLogico(TrovaIndiceCorrispondente((Int16)SelDevice, (Int16)SelOrdDevice, (Int16)SelTerminale), (byte)general.CodiceTerminal.T_BADENIA);
                     Sort_Zones();
                 }
 
@@ -426,7 +425,7 @@ namespace Centrale2 {
 
             for (int i = 0; i < currimpianto.componenti.Length; i++) if (currimpianto.componenti[i].device == SelDevice & currimpianto.componenti[i].ord == SelOrdDevice & SelTerminale != -1) {
                     currimpianto.componenti[i].terminali = currimpianto.componenti[i].terminali.Substring(0, SelTerminale) + "4" + currimpianto.componenti[i].terminali.Substring(SelTerminale + 1);
-                    InserisciTerminaleLogico(TrovaIndiceCorrispondente((Int16)SelDevice, (Int16)SelOrdDevice, (Int16)SelTerminale), (byte)Ability.general.CodiceTerminal.T_CONTOUT);
+                    InserisciTerminaleLogico(TrovaIndiceCorrispondente((Int16)SelDevice, (Int16)SelOrdDevice, (Int16)SelTerminale), (byte)general.CodiceTerminal.T_CONTOUT);
                     Sort_Zones();
                 }
 
@@ -442,7 +441,7 @@ namespace Centrale2 {
 
             for (int i = 0; i < currimpianto.componenti.Length; i++) if (currimpianto.componenti[i].device == SelDevice & currimpianto.componenti[i].ord == SelOrdDevice & SelTerminale != -1) {
                     currimpianto.componenti[i].terminali = currimpianto.componenti[i].terminali.Substring(0, SelTerminale) + "5" + currimpianto.componenti[i].terminali.Substring(SelTerminale + 1);
-                    InserisciTerminaleLogico(TrovaIndiceCorrispondente((Int16)SelDevice, (Int16)SelOrdDevice, (Int16)SelTerminale), (byte)Ability.general.CodiceTerminal.T_DOPPIO);
+                    InserisciTerminaleLogico(TrovaIndiceCorrispondente((Int16)SelDevice, (Int16)SelOrdDevice, (Int16)SelTerminale), (byte)general.CodiceTerminal.T_DOPPIO);
                     Sort_Zones();
                 }
 

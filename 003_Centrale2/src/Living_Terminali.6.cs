@@ -6,7 +6,6 @@ using Infragistics.Win.UltraWinGrid;
 using myLib;
 using System.Drawing.Drawing2D;
 using globaldef;
-using Ability;
 
 
 

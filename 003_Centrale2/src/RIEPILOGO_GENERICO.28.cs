@@ -10,10 +10,8 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinDataSource;
-using TD_functions;
-using Tag_oggetti_comuni;
 using globaldef;
-using general;
+using static Centrale2.general;
 
 
 namespace Centrale2

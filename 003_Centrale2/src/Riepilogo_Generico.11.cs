@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using myLib;
 using System.IO.Ports;
-using general;
 using globaldef;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;

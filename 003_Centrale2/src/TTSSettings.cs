@@ -211,7 +211,8 @@ namespace Centrale2
 			// on the next load.
 			this._DatiGlobali.selected_voice_tts = this.cmbEngine.Text;
 			MyRegistry myRegistry = new MyRegistry();
-			myRegistry.SubKey = "SOFTWARE\\ObsaTro";
+			// The key Inizializza_Global_Data reads the voice back from at start-up.
+			myRegistry.SubKey = "SOFTWARE\\AbilitySoftware\\";
 			myRegistry.Write("selected_voice_tts", this._DatiGlobali.selected_voice_tts.ToString());
 			myRegistry.Write("selected_voice_sapi", this._DatiGlobali.selected_voice_sapi.ToString());
 			this.Close();

@@ -227,6 +227,9 @@ namespace Centrale2
             this.ugEspa.DisplayLayout.Bands[0].Columns[2].Hidden = true;
 
             this.toolStripButton4.Text = StringheFunct.CercaStringa(9365, _DatiGlobali.StringheGlobali, 0, true);
+            // Read and write of the whole programming (Living_read_write) take the read/write texts.
+            this.toolStripButton5.Text = this.toolStripButton1.ToolTipText + " *";
+            this.toolStripButton6.Text = this.toolStripButton2.ToolTipText + " *";
 
         }
 

@@ -255,8 +255,9 @@ namespace Centrale2
 
 			// Imposta le porte seriali disponibili
 			string[] savedNames = System.IO.Ports.SerialPort.GetPortNames();
+			// Under Mono the ports are device paths (/dev/ttyS0): they are listed as COMn, the only form ImpostaSeriale reads.
 			foreach (string s in savedNames)
-				cmbSerialPort.Items.Add(s);
+				cmbSerialPort.Items.Add(s.StartsWith("COM") ? s : "COM" + (cmbSerialPort.Items.Count + 1));
 			if  (cmbSerialPort.Items.Count > 0) 
 			{
 				if (_ram.Modem.SerialPort != "")

@@ -3,7 +3,6 @@ using myLib;
 using FirebirdSql.Data.FirebirdClient;
 using Infragistics.Win.UltraWinGrid;
 using globaldef;
-using globaldef.globaldatatype;
 
 
 namespace Centrale2

@@ -7,7 +7,6 @@ using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinToolbars;
-using INIM.Multislider;
 using myLib;
 
 namespace Centrale2 {

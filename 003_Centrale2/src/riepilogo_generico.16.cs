@@ -6,9 +6,9 @@ using FirebirdSql.Data.FirebirdClient;
 using System.Data.SqlClient;
 
 
-using Ability;
 
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Infragistics.Win.UltraWinDataSource;
 
 using CrystalDecisions.CrystalReports.Engine;

@@ -7,8 +7,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 
 using myLib;
-using Ability;
-using ZONE;
 
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;

@@ -7,6 +7,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinDataSource;
@@ -15,16 +16,9 @@ using Infragistics.Win.UltraWinChartWizard;
 using Infragistics.Shared;
 using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Win32;
-using DevComponents;
-using Ability;
 using myLib;
-using globaldef = Centrale.NET1.BiSDataType.DatiGlobali;
-using general = Centrale.NET1.Costanti.DefPreferenze;
-using paramdef = Centrale.NET1.Globali.GestioneParametriDef;
-using temporization = Centrale.NET1.Costanti.DefTemporizzazioni;
 using Microsoft.VisualBasic;
 using System.Data.SqlClient;
-using Centrale.NET1.Riepiloghi;
 using System.Runtime.InteropServices.ComTypes;
 
 namespace Centrale2

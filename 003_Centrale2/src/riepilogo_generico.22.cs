@@ -2,29 +2,12 @@ using System;
 using System.Windows.Forms;
 
 using myLib;
-using general;
 using globaldef;
-using globaldef.globaldatatype;
-using CSRunGlobalFunctions;
 
 namespace Centrale2
 {
-    public class riepilogo_generico : System.Windows.Forms.Form
+    public partial class riepilogo_generico : System.Windows.Forms.Form
     {
-        private general.Tag_RAM_Globale _ram;              //struttura dati x salvataggi su DB
-        /// <summary>
-        /// Modello is compared as a byte against the StrutturaDB values, and it picks which case
-        /// builds each grid row.
-        /// </summary>
-        private DatiAnagrafici _Cliente;
-
-        formMain _myMainForm;
-
-        /// <summary>
-        /// Both fill methods clear and refill this one data source, so only the most recent list,
-        /// codes or keys, is kept in it.
-        /// </summary>
-        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
 
         /// <summary>
         /// Fills the grid with one row per user code, from index 0 up to MAX_NUM_CODICI - 1, then

@@ -13,15 +13,8 @@ namespace Centrale2
     /// from the grid back into _ram, fixed outputs and terminals go from _ram into the grid's data
     /// source.
     /// </summary>
-    public class riepilogo_generico : System.Windows.Forms.Form
+    public partial class riepilogo_generico : System.Windows.Forms.Form
     {
-        general.Tag_RAM_Globale _ram;
-        globaldef.globaldatatype _datiglob;
-        globaldef.globaldatatype.DatiAnagrafici _Cliente;
-
-
-        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
-        private Infragistics.Win.UltraWinGrid.UltraGrid ultraGrid1;
 
         private void formToStructZone()
         {

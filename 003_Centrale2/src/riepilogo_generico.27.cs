@@ -16,8 +16,6 @@ using myLib;
 
 
 using general = myLib.general;
-using globaldef = myLib.globaldef;
-using configurazione = myLib.configurazione;
 using StringheFunct = myLib.StringheFunct;
 
 

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 
-using TALMENEX.Gestione;
 using myLib;
 using globaldef;
-using general;
 
 namespace Centrale2
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Ability;
 using Microsoft.VisualBasic;
 using myLib;
 using Infragistics.Win.UltraWinGrid;

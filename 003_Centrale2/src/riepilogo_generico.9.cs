@@ -16,8 +16,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinTabs;
 using Infragistics.Win.UltraWinToolbars;
-using ArrayControl;
-using multilingua_assoluto;
 
 namespace Centrale2
 {

@@ -317,7 +317,7 @@ namespace DbManager
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16)); // no .resx: blank placeholder
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "warning_ico.gif");
             // 
@@ -336,7 +336,7 @@ namespace DbManager
             this.Controls.Add(this._AggiornaDB_Toolbars_Dock_Area_Right);
             this.Controls.Add(this._AggiornaDB_Toolbars_Dock_Area_Top);
             this.Controls.Add(this._AggiornaDB_Toolbars_Dock_Area_Bottom);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Icon = System.Drawing.SystemIcons.Application; // no .resx
             this.Name = "AggiornaDB";
             this.Text = "78";
             ((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox1)).EndInit();
@@ -965,7 +965,7 @@ namespace DbManager
                                     {
                                         for (int f = 0; f < fe.Errors.Count; f++)
                                         {
-                                            MessageBox.Show(fe.Errors[f].Message);
+                                            MessageBox.Show(System.Linq.Enumerable.ElementAt(fe.Errors, f).Message);
                                         }
                                     }
                                     contaTabelle++;
@@ -1377,7 +1377,7 @@ namespace DbManager
                                     {
                                         for (int f = 0; f < fe.Errors.Count; f++)
                                         {
-                                            MessageBox.Show(fe.Errors[f].Message);
+                                            MessageBox.Show(System.Linq.Enumerable.ElementAt(fe.Errors, f).Message);
                                         }
                                         // On the first Firebird error, this rolls back the child
                                         // rows of the current customer and leaves the method.

@@ -130,7 +130,7 @@ private FirebirdSql.Data.FirebirdClient.FbTransaction fbTrans =null;
 			// 
 			// pictureBox2
 			// 
-			this.pictureBox2.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
+			this.pictureBox2.Image = new System.Drawing.Bitmap(16, 16);
 			this.pictureBox2.Location = new System.Drawing.Point(16, 104);
 			this.pictureBox2.Name = "pictureBox2";
 			this.pictureBox2.Size = new System.Drawing.Size(24, 24);
@@ -161,9 +161,9 @@ private FirebirdSql.Data.FirebirdClient.FbTransaction fbTrans =null;
 			// pictureBox1
 			// 
 			this.pictureBox1.BorderShadowColor = System.Drawing.Color.Empty;
-			this.pictureBox1.DefaultImage = ((System.Drawing.Image)(resources.GetObject("pictureBox1.DefaultImage")));
+			this.pictureBox1.DefaultImage = new System.Drawing.Bitmap(16, 16);
 			this.pictureBox1.DrawBorderShadow = true;
-			this.pictureBox1.Image = resources.GetObject("pictureBox1.Image");
+			this.pictureBox1.Image = new System.Drawing.Bitmap(16, 16);
 			this.pictureBox1.Location = new System.Drawing.Point(8, 8);
 			this.pictureBox1.Name = "pictureBox1";
 			this.pictureBox1.Size = new System.Drawing.Size(104, 72);
@@ -172,9 +172,9 @@ private FirebirdSql.Data.FirebirdClient.FbTransaction fbTrans =null;
 			// imgTitolo
 			// 
 			this.imgTitolo.BorderShadowColor = System.Drawing.Color.Empty;
-			this.imgTitolo.DefaultImage = ((System.Drawing.Image)(resources.GetObject("imgTitolo.DefaultImage")));
+			this.imgTitolo.DefaultImage = new System.Drawing.Bitmap(16, 16);
 			this.imgTitolo.DrawBorderShadow = true;
-			this.imgTitolo.Image = resources.GetObject("imgTitolo.Image");
+			this.imgTitolo.Image = new System.Drawing.Bitmap(16, 16);
 			this.imgTitolo.Location = new System.Drawing.Point(142, 32);
 			this.imgTitolo.Name = "imgTitolo";
 			this.imgTitolo.Size = new System.Drawing.Size(28, 35);
@@ -191,7 +191,7 @@ private FirebirdSql.Data.FirebirdClient.FbTransaction fbTrans =null;
 			this.Controls.Add(this.pictureBox2);
 			this.Controls.Add(this.lbTitolo);
 			this.Controls.Add(this.label1);
-			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+			this.Icon = System.Drawing.SystemIcons.Application;
 			this.Name = "FormStampa";
 			this.Text = "FormStampa";
 			this.Load += new System.EventHandler(this.FormStampa_Load);
@@ -330,8 +330,8 @@ private FirebirdSql.Data.FirebirdClient.FbTransaction fbTrans =null;
 		{
 			PageNum =0;
 			StartRiga = 1;
-			String connstringa =_DatiGlobali.path_data + "BELVORIX.FDB";
-			Boolean DatabaseEsiste =myLib.general.ApriChiudiConnessione(ref miaConn,"SYSDBA","<db-password>",connstringa,true);
+			String connstringa =_DatiGlobali.path_data + "INIMDATA.FDB";
+			Boolean DatabaseEsiste =myLib.general.ApriChiudiConnessione(ref miaConn,"SYSDBA","masterkey",connstringa,true);
 			if (DatabaseEsiste)
 			{
 				ApriTabella();

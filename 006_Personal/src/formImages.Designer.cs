@@ -35,7 +35,7 @@ namespace Personal
             // 
             // pbMainPage
             // 
-            this.pbMainPage.Image = ((System.Drawing.Image)(resources.GetObject("pbMainPage.Image")));
+            this.pbMainPage.Image = new System.Drawing.Bitmap(16, 16);
             this.pbMainPage.Location = new System.Drawing.Point(12, 12);
             this.pbMainPage.Name = "pbMainPage";
             this.pbMainPage.Size = new System.Drawing.Size(600, 501);

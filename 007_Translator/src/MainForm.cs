@@ -167,12 +167,12 @@ namespace Translator
 			this.ultraToolbarsManager1.Toolbars.AddRange(new Infragistics.Win.UltraWinToolbars.UltraToolbar[] {
             ultraToolbar1});
 			popupMenuTool1.SharedProps.Caption = "PopupMenuTool1";
-			appearance25.Image = ((object)(resources.GetObject("appearance25.Image")));
+			appearance25.Image = new System.Drawing.Bitmap(16, 16);
 			stateButtonTool4.SharedProps.AppearancesSmall.Appearance = appearance25;
 			stateButtonTool4.SharedProps.Caption = "Save";
 			stateButtonTool5.SharedProps.Caption = "Exit";
 			stateButtonTool5.SharedProps.DisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.TextOnlyAlways;
-			appearance26.Image = ((object)(resources.GetObject("appearance26.Image")));
+			appearance26.Image = new System.Drawing.Bitmap(16, 16);
 			stateButtonTool6.SharedProps.AppearancesSmall.Appearance = appearance26;
 			stateButtonTool6.SharedProps.Caption = "Find";
 			stateButtonTool6.SharedProps.Shortcut = System.Windows.Forms.Shortcut.CtrlF;
@@ -182,7 +182,7 @@ namespace Translator
 			buttonTool4.SharedProps.Visible = false;
 			textBoxTool2.SharedProps.Caption = "TextBoxTool1";
 			textBoxTool2.SharedProps.Visible = false;
-			appearance27.Image = ((object)(resources.GetObject("appearance27.Image")));
+			appearance27.Image = new System.Drawing.Bitmap(16, 16);
 			buttonTool5.SharedProps.AppearancesSmall.Appearance = appearance27;
 			buttonTool5.SharedProps.Caption = "Copy existing strings";
 			this.ultraToolbarsManager1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {

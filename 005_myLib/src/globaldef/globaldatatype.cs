@@ -264,6 +264,11 @@ namespace globaldef
         /// CommSettings.
         /// </summary>
         public byte MAX_NUM_TIPI_CENTRALE = 2;
+
+        /// <summary>
+        /// File name, in path_data, of the database that holds the solutions (CLIENTI).
+        /// </summary>
+        public string stA7DBfilesoluzioni = "INIMDATA.FDB";
         #endregion
 
         #region "Procedures and Functions"
@@ -426,4 +431,32 @@ namespace globaldef
         }
         #endregion
     }
+
+    /// <summary>
+    /// Index into globaldatatype.CommSettings: the settings of the locally connected panel.
+    /// </summary>
+    public enum CommSettings_Index
+    {
+        Locale = globaldatatype.TALMENEX_ABILITY
+    }
+
+    /// <summary>
+    /// Type of a logical terminal (tipo_term); MONITOR is the double terminal (3).
+    /// </summary>
+    public enum TipoTerminale : byte
+    {
+        ALLARME, SOLO_MESSAGGI, SORVEGLIANZA, MONITOR
+    }
+
+    /// <summary>
+    /// Value of a physical terminal with no logical terminal assigned.
+    /// </summary>
+    public enum TipoAttribuzFisico : byte
+    {
+        NO_FUNZION = 255
+    }
+}
+
+namespace globaldef.UnionType
+{
 }

@@ -162,6 +162,22 @@ public class StringheFunct
                 return Convert.ToString(quale); 
         }
     }
+
+    /// <summary>
+    /// The normal text (qualestringa 0) of code quale; a missing code shows its number.
+    /// </summary>
+    public static string CercaStringa(int quale, globaldef.globaldatatype.StringheGlobaliType StringheGlobali)
+    {
+        return CercaStringa(quale, StringheGlobali, 0, false);
+    }
+
+    /// <summary>
+    /// The text qualestringa of code quale, as above; a missing code shows its number.
+    /// </summary>
+    public static string CercaStringa(int quale, globaldef.globaldatatype.StringheGlobaliType StringheGlobali, int qualestringa)
+    {
+        return CercaStringa(quale, StringheGlobali, qualestringa, false);
+    }
     #endregion
 
     #region "Funzioni dismesse"

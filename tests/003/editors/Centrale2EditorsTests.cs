@@ -1,0 +1,206 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using AbilityProj;
+using Centrale2;
+using CrystalDecisions.CrystalReports.Engine;
+using FirebirdSql.Data.FirebirdClient;
+using globaldef;
+using Infragistics.Win.UltraWinTree;
+using Xunit;
+
+/// <summary>
+/// The editors of the type-1 panel (003 editors) opened from formMain's tree as the shell opens the client, against the
+/// panel stand-in (stubs/panel_com_ability) and the embedded database.
+/// </summary>
+[Collection("AbilityProj")]
+public class Centrale2EditorsTests : IDisposable
+{
+	readonly globaldatatype dati;
+	readonly FormMain shell;
+	readonly string immagine;
+	readonly formMain f;
+	general.Tag_RAM_Globale ram;
+
+	public Centrale2EditorsTests()
+	{
+		dati = Ambiente.Avvia();
+		File.Copy(Path.Combine(Ambiente.Radice(), "Data", "default_centrale2.sql"), Path.Combine(dati.path_data.Replace('\\', '/'), "default_centrale2.sql"), true);
+		immagine = Path.Combine(Path.GetTempPath(), "pannello_" + Guid.NewGuid().ToString("N") + ".img");
+		Environment.SetEnvironmentVariable("ABILITY_PANEL_IMAGE", immagine);
+		shell = new FormMain(dati);
+		globaldatatype.DatiAnagrafici cliente = shell.NuovoCliente(globaldatatype.TALMENEX_ABILITY, 0, 0);
+		cliente.Nome = "Rossi";
+		cliente.Codice = "000001";
+		using (new Risposte(DialogResult.OK))
+			f = shell.ApriCliente(cliente, true).TabPage.Controls.OfType<formMain>().Single();
+		ram = (general.Tag_RAM_Globale)Campo(f, "_RAM_Globale");
+	}
+
+	public void Dispose()
+	{
+		shell.Dispose();
+		FbConnection.ClearAllPools();
+		File.Delete(immagine);
+	}
+
+	static object Campo(object o, string nome)
+	{
+		for (Type t = o.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo fi = t.GetField(nome, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+			if (fi != null) return fi.GetValue(o);
+		}
+		throw new ArgumentException(nome);
+	}
+
+	static void Imposta(object o, string nome, object valore)
+	{
+		o.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(o, valore);
+	}
+
+	static object Chiama(object o, string metodo, params object[] argomenti)
+	{
+		try
+		{
+			return o.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, argomenti);
+		}
+		catch (TargetInvocationException e) { throw e.InnerException; }
+	}
+
+	static UltraTreeNode Nodo(UltraTreeNodesCollection nodi, string chiave)
+	{
+		for (int i = 0; i < nodi.Count; i++)
+		{
+			if (nodi[i].Key == chiave) return nodi[i];
+			UltraTreeNode trovato = Nodo(nodi[i].Nodes, chiave);
+			if (trovato != null) return trovato;
+		}
+		return null;
+	}
+
+	/// <summary>Selects the node as the user does and returns the editor formMain put in its panel.</summary>
+	Form Apri(string chiave)
+	{
+		Panel main = (Panel)Campo(f, "mainPanel");
+		Control prima = main.Controls.Count > 0 ? main.Controls[0] : null;
+		Nodo(f.ultraTree1.Nodes, chiave).Selected = true;
+		// Without a window the tree raises no AfterSelect: the handler runs as the tree would run it.
+		if (main.Controls.Count == 0 || main.Controls[0] == prima)
+			Chiama(f, "ultraTree1_AfterSelect", f.ultraTree1, null);
+		return (Form)main.Controls[0];
+	}
+
+	static void Clic(Form editor, string bottone)
+	{
+		ToolStrip ts = (ToolStrip)Campo(editor, "toolStrip1");
+		ts.Items[bottone].PerformClick();
+	}
+
+	[Fact]
+	public void AlberoApreOgniEditor()
+	{
+		string[] chiavi = f.chiavi;
+		var attesi = new[]
+		{
+			Tuple.Create(chiavi[0], "Living_Centrale"), Tuple.Create(chiavi[1], "riepilogo_generico"), Tuple.Create(chiavi[1] + "$0", "Living_Partizioni"),
+			Tuple.Create(chiavi[2], "riepilogo_generico"), Tuple.Create(chiavi[2] + "$0", "Living_ModiInserimento"), Tuple.Create(chiavi[8] + "$0", "Living_Telefono"),
+			Tuple.Create(chiavi[6], "riepilogo_generico"), Tuple.Create(chiavi[9], "Living_Logger"), Tuple.Create(chiavi[10], "Living_Terminali"),
+			Tuple.Create(chiavi[15], "Riepilogo_Proxi"), Tuple.Create(chiavi[14], "frmParametriTastiere"), Tuple.Create(chiavi[11], "riepilogo_generico"),
+			Tuple.Create(chiavi[12], "riepilogo_generico"),
+		};
+		using (new Risposte(DialogResult.OK))
+			foreach (var a in attesi)
+				Assert.Equal(a.Item2, Apri(a.Item1).GetType().Name);
+	}
+
+	[Fact]
+	public void Area_ScrittaSulPannelloERiletta_TenutaAllaChiusura()
+	{
+		Form p = Apri(f.chiavi[1] + "$0");
+		((TextBox)Campo(p, "tbDescr")).Text = "Notte";
+		((NumericUpDown)Campo(p, "nudUscita")).Value = 40;
+		((CheckBox)Campo(p, "chkUscitaMin")).Checked = true;
+		using (Risposte r = new Risposte(DialogResult.OK))
+		{
+			Clic(p, "toolStripButton2");
+			Assert.Equal(0, r.Mostrate);
+			ram.Aree[0].tempo_uscita = 1;
+			ram.Descrizioni.aree[0].descrizione = "";
+			Clic(p, "toolStripButton1");
+			Assert.Equal(0, r.Mostrate);
+		}
+		Assert.Equal(40 | 0x80, ram.Aree[0].tempo_uscita);
+		Assert.Equal("Notte", ram.Descrizioni.aree[0].descrizione.Trim());
+
+		((NumericUpDown)Campo(p, "nudUscita")).Value = 12;
+		Apri(f.chiavi[1]);
+		Assert.Equal(12 | 0x80, ram.Aree[0].tempo_uscita);
+	}
+
+	[Fact]
+	public void RiepilogoAree_ModificaDellaGrigliaInRam()
+	{
+		Form r = Apri(f.chiavi[1]);
+		Infragistics.Win.UltraWinGrid.UltraGrid g = (Infragistics.Win.UltraWinGrid.UltraGrid)Campo(r, "ultraGrid1");
+		g.Rows[1].Cells[1].Value = 33;
+		g.Rows[1].Cells[0].Value = "Garage";
+		using (new Risposte(DialogResult.OK))
+			Apri(f.chiavi[0]);
+		Assert.Equal(33, ram.Aree[1].tempo_uscita & 0x7F);
+		Assert.Equal("Garage", ram.Descrizioni.aree[1].descrizione);
+	}
+
+	[Fact]
+	public void Stampe_ChiaviEdEventi()
+	{
+		Living_Stampe s = new Living_Stampe(ram, dati, 5, 0, f._Cliente);
+		s.Show();
+		ReportDocument rpt = (ReportDocument)((CrystalDecisions.Windows.Forms.CrystalReportViewer)Campo(s, "CRViewer")).ReportSource;
+		Assert.Equal(general.MAX_NUM_CHIAVI, rpt.DataSource.Tables[0].Rows.Count);
+		Assert.NotNull(rpt.DataDefinition.ParameterFields["Par23"].Value);
+
+		s = new Living_Stampe(ram, dati, 7, general.IDX_ALLARME_ZONA, f._Cliente);
+		s.Show();
+		rpt = (ReportDocument)((CrystalDecisions.Windows.Forms.CrystalReportViewer)Campo(s, "CRViewer")).ReportSource;
+		Assert.Equal("eventi", rpt.DataSource.Tables[0].TableName);
+		Assert.NotNull(rpt.Subreports["Centrale2_Logo"].DataDefinition.ParameterFields["ParS1"].Value);
+	}
+
+	[Fact]
+	public void ConfiguraTerminale_OkScriveInRam_SenzaLogicoNonModifica()
+	{
+		formMain fm = f;
+		byte logico = ram.VettoreTerminaliFisici[0];
+		Assert.NotEqual(255, logico);
+		frmConfiguraTerminali d = new frmConfiguraTerminali(ref ram, 0, dati, f._Cliente, 0, 0, 0, ref fm, false);
+		d.Show();
+		((TextBox)Campo(d, "txtDescrizione")).Text = "Porta";
+		((NumericUpDown)Campo(d, "nudCicli")).Value = 3;
+		Chiama(d, "btnOk_Click", d, EventArgs.Empty);
+		Assert.Equal("Porta", ram.Descrizioni.logici[logico].descrizione);
+		Assert.Equal(3, ram.Zone[logico].cicli);
+
+		ram.VettoreTerminaliFisici[1] = 255;
+		d = new frmConfiguraTerminali(ref ram, 1, dati, f._Cliente, 0, 0, 1, ref fm, false);
+		d.Show();
+		Assert.False(((Button)Campo(d, "btnOk")).Enabled);
+	}
+
+	[Fact]
+	public void Terminali_SensoreAssegnaUnTerminaleLogico()
+	{
+		Form t = Apri(f.chiavi[10]);
+		for (int i = 0; i < general.MAX_NUM_TERMINALI_LOGICI; i++) ram.Terminali[i].tipo_term = (byte)general.CodiceTerminal.T_NONUSATO;
+		ram.VettoreTerminaliFisici[2] = 255;
+		Imposta(t, "SelDevice", 0);
+		Imposta(t, "SelOrdDevice", 0);
+		Imposta(t, "SelTerminale", 2);
+		Chiama(t, "toolStripMenuItem2_Click", t, EventArgs.Empty);
+		Assert.NotEqual(255, ram.VettoreTerminaliFisici[2]);
+		Assert.Equal((byte)general.CodiceTerminal.T_ANTINTR, ram.Terminali[ram.VettoreTerminaliFisici[2]].tipo_term);
+	}
+}
