@@ -1437,9 +1437,10 @@ namespace AbilityProj
         {
             if (this.cbTipoCentrale.SelectedIndex == 0)
             {
-                if (this.edMaxByte.Text != "")
+                // Under Mono the text still holds the prompt characters while the mask is being set.
+                if (this.edMaxByte.Text.Trim(this.edMaxByte.PromptChar) != "")
                 {
-                    if (System.Convert.ToInt16(this.edMaxByte.Text) >= 64)
+                    if (System.Convert.ToInt16(this.edMaxByte.Text.Trim(this.edMaxByte.PromptChar)) >= 64)
                         this.edMaxByte.Text = "64";
                 }
             }

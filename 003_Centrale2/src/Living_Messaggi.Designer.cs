@@ -155,6 +155,8 @@ namespace Centrale2
             // imageList1
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            // The stream is empty in resources/ (Mono cannot write an ImageListStreamer): the keyed slots get plain images.
+            while (this.imageList1.Images.Count < 14) this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "LL1.bmp");
             this.imageList1.Images.SetKeyName(1, "LL0.bmp");

@@ -66,8 +66,10 @@ namespace Centrale2
         private ToolStripButton toolStripButton4;
         private ToolStripSeparator toolStripSeparator4;
 
-        [DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(IntPtr hWndLock);
+        [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
+        static extern bool LockWindowUpdateW32(IntPtr hWndLock);
+        // user32 exists only on Windows: elsewhere there is no window lock to release.
+        public static bool LockWindowUpdate(IntPtr hWndLock) { return Environment.OSVersion.Platform == PlatformID.Win32NT && LockWindowUpdateW32(hWndLock); }
 
         /// <summary>
         /// This rebuilds by appending again and never clears existing children. Calling it on a

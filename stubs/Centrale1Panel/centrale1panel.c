@@ -71,6 +71,7 @@ static void factory(void)
     for (int i = 0; i < 5; i++) { img[0x0AA4 + 2 * i] = 1000 & 0xFF; img[0x0AA5 + 2 * i] = 1000 >> 8; }  /* 10 kohm on each input */
     img[0x0AAE] = 0; img[0x0AAF] = 0;          /* log wrapped flag, tail */
     memset(img + 0x0AB0, 100, 5);              /* live input corrections */
+    memset(img + 0x2BCE, 100, 5);              /* stored input corrections */
     img[0x0AB5] = 0x20;                        /* GSM, model 0, disarmed */
     img[0x040E] = 1000 & 0xFF; img[0x040F] = 1000 >> 8;   /* battery */
     img[0x0410] = 1000 & 0xFF; img[0x0411] = 1000 >> 8;

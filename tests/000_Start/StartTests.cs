@@ -56,18 +56,40 @@ public sealed class Risposte : IDisposable
     readonly System.Collections.Generic.List<Form> risposte = new System.Collections.Generic.List<Form>();
     public int Mostrate { get { return risposte.Count; } }
 
-    public Risposte(DialogResult risposta)
+    public Risposte(DialogResult risposta) : this(risposta, "MessageBoxForm", null) { }
+
+    /// <summary>Answers the dialogs of class tipo, after compila has filled them in.</summary>
+    public Risposte(DialogResult risposta, string tipo, Action<Form> compila)
     {
         timer.Interval = 50;
         timer.Tick += delegate
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                if (f.GetType().Name == "MessageBoxForm" && !risposte.Contains(f)) { risposte.Add(f); f.DialogResult = risposta; }
+                if (f.GetType().Name == tipo && !risposte.Contains(f))
+                {
+                    risposte.Add(f);
+                    if (compila != null) compila(f);
+                    if (f.Visible) f.DialogResult = risposta;
+                }
         };
         timer.Start();
     }
 
     public void Dispose() { timer.Stop(); timer.Dispose(); }
+
+    /// <summary>A file dialog keeps the FileName set before it: its Save / Open button confirms it.</summary>
+    public static Risposte FileDialog()
+    {
+        return new Risposte(DialogResult.OK, "DialogForm", f => Conferma(f));
+    }
+
+    static bool Conferma(Control c)
+    {
+        foreach (Control x in c.Controls)
+            if ((x is Button && (x.Text.Contains("Save") || x.Text.Contains("Open")))) { ((Button)x).PerformClick(); return true; }
+            else if (Conferma(x)) return true;
+        return false;
+    }
 }
 
 [Collection("AbilityProj")]

@@ -73,6 +73,21 @@ public class SoluzioniTests
         Assert.EndsWith("- Rossi", fm2.ActiveTab.Tabs[0].Text);
     }
 
+    /// <summary>Customer data of the open client, from the menu: shown on its tab and saved with the client.</summary>
+    [Fact]
+    public void DatiCliente_ModificatiESalvatiConLaSoluzione()
+    {
+        globaldatatype dati = Ambiente.Avvia();
+        FormMain fm = new FormMain(dati);
+        long seriale = NuovaSalvata(dati, fm, 0, 1, 2, "000001");
+        using (new Risposte(DialogResult.OK, "FormCliente", f => { ((TextBox)Campo(f, "edNome")).Text = "Bianchi"; Clic(f, "ubOk_Click"); }))
+            Clic(fm, "mnuCliente_Click");
+        Assert.EndsWith("- Bianchi", fm.ActiveTab.Tabs[0].Text);
+        fm.SalvaCliente();
+        Assert.Equal(seriale, fm.Clienti[0].Seriale);
+        Assert.Equal("Bianchi", Elenco(dati, "000001")[0]["NOME"]);
+    }
+
     [Fact]
     public void DatiCliente_NomeOCodiceVuotiRifiutati()
     {

@@ -30,6 +30,8 @@ public sealed class Pannello : IDisposable
     /// <summary>Starts with the factory image, changed at the given addresses first.</summary>
     public Pannello(params KeyValuePair<int, byte[]>[] modifiche)
     {
+        // Without the shim Mono's SerialPort cannot open the pty (see stubs/ptyshim).
+        Assert.Contains("libptyshim.so", Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "");
         Directory.CreateDirectory(dir);
         Avvia();
         if (modifiche.Length == 0) return;
@@ -45,7 +47,9 @@ public sealed class Pannello : IDisposable
 
     static string Eseguibile()
     {
-        string src = Path.Combine(Ambiente.Radice(), "stubs", "Centrale1Panel");
+        DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!File.Exists(Path.Combine(d.FullName, "stubs", "Centrale1Panel", "centrale1panel.c"))) d = d.Parent;
+        string src = Path.Combine(d.FullName, "stubs", "Centrale1Panel");
         string exe = Path.Combine(src, "centrale1panel");
         if (!File.Exists(exe))
             Process.Start(new ProcessStartInfo("cc", "-O2 -o \"" + exe + "\" \"" + Path.Combine(src, "centrale1panel.c") + "\"") { UseShellExecute = false }).WaitForExit();
@@ -75,7 +79,7 @@ public sealed class Pannello : IDisposable
 public sealed class Dialoghi : IDisposable
 {
     readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-    readonly List<Form> visti = new List<Form>();
+    readonly List<Form> aperti = new List<Form>();
     public readonly List<string> Tipi = new List<string>();
 
     public Dialoghi(DialogResult risposta = DialogResult.OK)
@@ -85,8 +89,10 @@ public sealed class Dialoghi : IDisposable
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (!f.Modal || visti.Contains(f)) continue;
-                visti.Add(f);
+                if (!f.Modal || !f.Visible || aperti.Contains(f)) continue;
+                // A dialog shown again (the events' two previews) is answered again once it was hidden.
+                aperti.Add(f);
+                f.VisibleChanged += delegate { if (!f.Visible) aperti.Remove(f); };
                 Tipi.Add(f.GetType().Name);
                 f.DialogResult = f.GetType().Name == "MessageBoxForm" ? risposta : DialogResult.OK;
                 if (f is PrintPreviewDialog) f.Close();
@@ -348,7 +354,10 @@ public class Centrale1Tests
 
             Clic(f, "ScriviDataLogger");
             Assert.Equal(2, Righe("LOGGER", fm.Clienti[0].Seriale));
-            ug.DataSource = null;
+            general.Tag_RAM_Globale ram = Ram(f);
+            new general().InizializzaLogger(ref ram.Logger);
+            f.GetType().GetMethod("LoggerToForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null });
+            Assert.Equal(0, ug.Rows.Count);
             Clic(f, "LeggiDataLogger");
             Assert.Equal(2, ug.Rows.Count);
 
@@ -358,7 +367,8 @@ public class Centrale1Tests
                 Assert.Contains(d.Tipi, t => t.Contains("PrintPreview"));
             }
             FbConnection conn = Ambiente.Apri(dati);
-            Assert.Equal(3, Convert.ToInt32(new FbCommand("SELECT COUNT(*) FROM TEMPPRINTDATA", conn).ExecuteScalar()));
+            // the column titles, the rule, one row per event
+            Assert.Equal(4, Convert.ToInt32(new FbCommand("SELECT COUNT(*) FROM TEMPPRINTDATA", conn).ExecuteScalar()));
             conn.Close();
             fm.Close();
         }

@@ -141,7 +141,7 @@ namespace myLib
 				RegistryKey sk1=rk.CreateSubKey(subKey);
 				// Every value is stored as a string, so numbers and booleans are written as their
 				// text form and must be converted back when read.
-				sk1.SetValue(KeyName,Value, RegistryValueKind.String);
+				sk1.SetValue(KeyName, Convert.ToString(Value), RegistryValueKind.String);
 
 			
 				return true;

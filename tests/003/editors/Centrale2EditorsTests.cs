@@ -23,25 +23,36 @@ public class Centrale2EditorsTests : IDisposable
 	readonly FormMain shell;
 	readonly string immagine;
 	readonly formMain f;
+	// Answers every message box the jobs show (the panel transfers are checked to show none).
+	readonly Risposte risposte = new Risposte(DialogResult.OK);
 	general.Tag_RAM_Globale ram;
 
 	public Centrale2EditorsTests()
 	{
+		// The runner may load the program from a shadow copy: its native stand-ins go beside it, where Mono looks for them.
+		string programma = Path.GetDirectoryName(typeof(formMain).Assembly.Location);
+		foreach (string so in new[] { "libmessaggi_ability.so", "libpanel_com_ability.so" })
+			if (!File.Exists(Path.Combine(programma, so)))
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, so), Path.Combine(programma, so));
 		dati = Ambiente.Avvia();
 		File.Copy(Path.Combine(Ambiente.Radice(), "Data", "default_centrale2.sql"), Path.Combine(dati.path_data.Replace('\\', '/'), "default_centrale2.sql"), true);
+		// The report layouts go where the program finds them, in the rpt folder of the current one.
+		Directory.CreateDirectory("rpt");
+		foreach (string rpt in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rpt")))
+			File.Copy(rpt, Path.Combine("rpt", Path.GetFileName(rpt)));
 		immagine = Path.Combine(Path.GetTempPath(), "pannello_" + Guid.NewGuid().ToString("N") + ".img");
 		Environment.SetEnvironmentVariable("ABILITY_PANEL_IMAGE", immagine);
 		shell = new FormMain(dati);
 		globaldatatype.DatiAnagrafici cliente = shell.NuovoCliente(globaldatatype.TALMENEX_ABILITY, 0, 0);
 		cliente.Nome = "Rossi";
 		cliente.Codice = "000001";
-		using (new Risposte(DialogResult.OK))
-			f = shell.ApriCliente(cliente, true).TabPage.Controls.OfType<formMain>().Single();
+		f = shell.ApriCliente(cliente, true).TabPage.Controls.OfType<formMain>().Single();
 		ram = (general.Tag_RAM_Globale)Campo(f, "_RAM_Globale");
 	}
 
 	public void Dispose()
 	{
+		risposte.Dispose();
 		shell.Dispose();
 		FbConnection.ClearAllPools();
 		File.Delete(immagine);
@@ -112,9 +123,8 @@ public class Centrale2EditorsTests : IDisposable
 			Tuple.Create(chiavi[15], "Riepilogo_Proxi"), Tuple.Create(chiavi[14], "frmParametriTastiere"), Tuple.Create(chiavi[11], "riepilogo_generico"),
 			Tuple.Create(chiavi[12], "riepilogo_generico"),
 		};
-		using (new Risposte(DialogResult.OK))
-			foreach (var a in attesi)
-				Assert.Equal(a.Item2, Apri(a.Item1).GetType().Name);
+		foreach (var a in attesi)
+			Assert.Equal(a.Item2, Apri(a.Item1).GetType().Name);
 	}
 
 	[Fact]
@@ -124,15 +134,12 @@ public class Centrale2EditorsTests : IDisposable
 		((TextBox)Campo(p, "tbDescr")).Text = "Notte";
 		((NumericUpDown)Campo(p, "nudUscita")).Value = 40;
 		((CheckBox)Campo(p, "chkUscitaMin")).Checked = true;
-		using (Risposte r = new Risposte(DialogResult.OK))
-		{
-			Clic(p, "toolStripButton2");
-			Assert.Equal(0, r.Mostrate);
-			ram.Aree[0].tempo_uscita = 1;
-			ram.Descrizioni.aree[0].descrizione = "";
-			Clic(p, "toolStripButton1");
-			Assert.Equal(0, r.Mostrate);
-		}
+		int mostrate = risposte.Mostrate;
+		Clic(p, "toolStripButton2");
+		ram.Aree[0].tempo_uscita = 1;
+		ram.Descrizioni.aree[0].descrizione = "";
+		Clic(p, "toolStripButton1");
+		Assert.Equal(mostrate, risposte.Mostrate);
 		Assert.Equal(40 | 0x80, ram.Aree[0].tempo_uscita);
 		Assert.Equal("Notte", ram.Descrizioni.aree[0].descrizione.Trim());
 
@@ -148,8 +155,7 @@ public class Centrale2EditorsTests : IDisposable
 		Infragistics.Win.UltraWinGrid.UltraGrid g = (Infragistics.Win.UltraWinGrid.UltraGrid)Campo(r, "ultraGrid1");
 		g.Rows[1].Cells[1].Value = 33;
 		g.Rows[1].Cells[0].Value = "Garage";
-		using (new Risposte(DialogResult.OK))
-			Apri(f.chiavi[0]);
+		Apri(f.chiavi[0]);
 		Assert.Equal(33, ram.Aree[1].tempo_uscita & 0x7F);
 		Assert.Equal("Garage", ram.Descrizioni.aree[1].descrizione);
 	}
@@ -194,6 +200,8 @@ public class Centrale2EditorsTests : IDisposable
 	public void Terminali_SensoreAssegnaUnTerminaleLogico()
 	{
 		Form t = Apri(f.chiavi[10]);
+		// The drawing is built when the window loads (formMain shows it inside its panel).
+		Chiama(t, "Living_Terminali_Load", t, EventArgs.Empty);
 		for (int i = 0; i < general.MAX_NUM_TERMINALI_LOGICI; i++) ram.Terminali[i].tipo_term = (byte)general.CodiceTerminal.T_NONUSATO;
 		ram.VettoreTerminaliFisici[2] = 255;
 		Imposta(t, "SelDevice", 0);
