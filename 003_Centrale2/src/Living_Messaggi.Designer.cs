@@ -709,13 +709,13 @@ namespace Centrale2
 		#endregion
 		private const string GET_MESSAGE_SPACE ="messaggi_ability.dll";
 		[DllImport(GET_MESSAGE_SPACE,EntryPoint="record_message",SetLastError=true, CallingConvention=CallingConvention.StdCall)]
-		private static extern bool record_message(byte[] bufmsg, int length, int NMess, [In, Out] [MarshalAs(UnmanagedType.AnsiBStr)] string Codifica, [In, Out] [MarshalAs(UnmanagedType.AnsiBStr)] string Canale);
+		private static extern bool record_message(byte[] bufmsg, int length, int NMess, [In, Out] [MarshalAs(UnmanagedType.LPStr)] string Codifica, [In, Out] [MarshalAs(UnmanagedType.LPStr)] string Canale);
 		[DllImport(GET_MESSAGE_SPACE,EntryPoint="play_message",SetLastError=true, CallingConvention=CallingConvention.StdCall)]
-		private static extern bool play_message(byte[] bufmsg, int length, int NMess, [In, Out] [MarshalAs(UnmanagedType.AnsiBStr)] string Canale);
+		private static extern bool play_message(byte[] bufmsg, int length, int NMess, [In, Out] [MarshalAs(UnmanagedType.LPStr)] string Canale);
 		[DllImport(GET_MESSAGE_SPACE,EntryPoint="stop_message",SetLastError=true, CallingConvention=CallingConvention.StdCall)]
 		private static extern bool stop_message();
 		[DllImport(GET_MESSAGE_SPACE,EntryPoint="get_message_space",SetLastError=true, CallingConvention=CallingConvention.StdCall)]
-		private static extern int get_message_space(byte[] bufmsg, int length, int nMess, [In, Out] [MarshalAs(UnmanagedType.AnsiBStr)] string Codifica);
+		private static extern int get_message_space(byte[] bufmsg, int length, int nMess, [In, Out] [MarshalAs(UnmanagedType.LPStr)] string Codifica);
 		[DllImport(GET_MESSAGE_SPACE,EntryPoint="load_message_features",SetLastError=true, CallingConvention=CallingConvention.StdCall)]
 		private static extern int load_message_features(byte[] bufmsg, int length, int nMess);
 		[DllImport(GET_MESSAGE_SPACE,EntryPoint="InizializzaOggetti",SetLastError=true, CallingConvention=CallingConvention.StdCall)]
@@ -725,13 +725,13 @@ namespace Centrale2
 		[DllImport(GET_MESSAGE_SPACE,EntryPoint="message_is_void",SetLastError=true, CallingConvention=CallingConvention.StdCall)]
 		private static extern bool message_is_void(byte[] bufmsg, int length, int nMess);
 		[DllImport(GET_MESSAGE_SPACE,EntryPoint="esegui_speech",SetLastError=true, CallingConvention=CallingConvention.StdCall)]
-		private static extern void esegui_speech(byte[] bufmsg, int length, int nMess, [In, Out] [MarshalAs(UnmanagedType.AnsiBStr)] string Canale, [In, Out] [MarshalAs(UnmanagedType.AnsiBStr)] string Code);
+		private static extern void esegui_speech(byte[] bufmsg, int length, int nMess, [In, Out] [MarshalAs(UnmanagedType.LPStr)] string Canale, [In, Out] [MarshalAs(UnmanagedType.LPStr)] string Code);
 		[DllImport(GET_MESSAGE_SPACE,EntryPoint="put_message_in_buffer",SetLastError=true, CallingConvention=CallingConvention.StdCall)]
-		private static extern void put_message_in_buffer(byte[] bufmsg, int length, int NMessaggio, [In, Out] [MarshalAs(UnmanagedType.AnsiBStr)] string Canale);
+		private static extern void put_message_in_buffer(byte[] bufmsg, int length, int NMessaggio, [In, Out] [MarshalAs(UnmanagedType.LPStr)] string Canale);
 		[DllImport(GET_MESSAGE_SPACE,EntryPoint="clean_selected_messages",SetLastError=true, CallingConvention=CallingConvention.StdCall)]
 		private static extern void clean_selected_messages(byte[] bufmsg, int length, int NMessaggio);
 		[DllImport(GET_MESSAGE_SPACE,EntryPoint="put_message_from_file",SetLastError=true, CallingConvention=CallingConvention.StdCall)]
-		private static extern void put_message_from_file(byte[] bufmsg, int length, int nMess, [In, Out] [MarshalAs(UnmanagedType.AnsiBStr)] string Canale, [In, Out] [MarshalAs(UnmanagedType.AnsiBStr)] string Code);
+		private static extern void put_message_from_file(byte[] bufmsg, int length, int nMess, [In, Out] [MarshalAs(UnmanagedType.LPStr)] string Canale, [In, Out] [MarshalAs(UnmanagedType.LPStr)] string Code);
 		private double MsgSpaceSec;
 		private double MsgSpaceSecReale;
 		public globaldef.globaldatatype _DatiGlobali;

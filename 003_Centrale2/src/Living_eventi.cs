@@ -26,7 +26,7 @@ namespace Centrale2
         formMain _myForm;
 
         [System.Runtime.InteropServices.DllImport("messaggi_ability.dll", EntryPoint = "play_message", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-        static extern bool play_message(byte[] bufmsg, int length, int NMess, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.Out][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.AnsiBStr)]string Canale);
+        static extern bool play_message(byte[] bufmsg, int length, int NMess, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.Out][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPStr)]string Canale);
 
         [System.Runtime.InteropServices.DllImport("messaggi_ability.dll", EntryPoint = "stop_message", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
         static extern bool stop_message();

@@ -109,7 +109,7 @@ namespace Centrale2
             this.axDirectSS1.Enabled = true;
             this.axDirectSS1.Location = new System.Drawing.Point(17, 234);
             this.axDirectSS1.Name = "axDirectSS1";
-            this.axDirectSS1.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axDirectSS1.OcxState")));
+            // no .resx: the control keeps its default OcxState
             this.axDirectSS1.Size = new System.Drawing.Size(192, 192);
             this.axDirectSS1.TabIndex = 13;
             this.axDirectSS1.Visible = false;

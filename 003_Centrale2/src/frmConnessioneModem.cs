@@ -932,7 +932,7 @@ CaricaCombo("VELOCITA", ref cmbVelocita,2);
 			// 
 			// pbModem
 			// 
-			this.pbModem.Image = ((System.Drawing.Image)(resources.GetObject("pbModem.Image")));
+			this.pbModem.Image = new System.Drawing.Bitmap(32, 32); // no .resx: blank placeholder for pbModem.Image
 			this.pbModem.Location = new System.Drawing.Point(7, 6);
 			this.pbModem.Name = "pbModem";
 			this.pbModem.Size = new System.Drawing.Size(123, 229);
@@ -952,7 +952,7 @@ CaricaCombo("VELOCITA", ref cmbVelocita,2);
 			// 
 			// pbDisconnesso
 			// 
-			this.pbDisconnesso.Image = ((System.Drawing.Image)(resources.GetObject("pbDisconnesso.Image")));
+			this.pbDisconnesso.Image = new System.Drawing.Bitmap(32, 32); // no .resx: blank placeholder for pbDisconnesso.Image
 			this.pbDisconnesso.Location = new System.Drawing.Point(447, 204);
 			this.pbDisconnesso.Name = "pbDisconnesso";
 			this.pbDisconnesso.Size = new System.Drawing.Size(46, 51);
@@ -962,7 +962,7 @@ CaricaCombo("VELOCITA", ref cmbVelocita,2);
 			// 
 			// pbConnesso
 			// 
-			this.pbConnesso.Image = ((System.Drawing.Image)(resources.GetObject("pbConnesso.Image")));
+			this.pbConnesso.Image = new System.Drawing.Bitmap(32, 32); // no .resx: blank placeholder for pbConnesso.Image
 			this.pbConnesso.Location = new System.Drawing.Point(447, 204);
 			this.pbConnesso.Name = "pbConnesso";
 			this.pbConnesso.Size = new System.Drawing.Size(46, 51);

@@ -31,19 +31,19 @@ namespace Centrale2
         private static extern bool InizializzaOggetti(int NMesasggi);
 
         [DllImport("messaggi_ability.dll", SetLastError = true)]
-        private static extern bool play_message(byte[] bufmsg, int length, int NMess, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Canale);
+        private static extern bool play_message(byte[] bufmsg, int length, int NMess, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Canale);
 
         [DllImport("messaggi_ability.dll", SetLastError = true)]
         private static extern int load_message_features(byte[] bufmsg, int length, int nMess);
 
         [DllImport("messaggi_ability.dll", SetLastError = true)]
-        private static extern void esegui_speech(byte[] bufmsg, int length, int nMess, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Canale, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Code);
+        private static extern void esegui_speech(byte[] bufmsg, int length, int nMess, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Canale, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Code);
 
         [DllImport("messaggi_ability.dll", SetLastError = true)]
         private static extern void clean_selected_messages(byte[] bufmsg, int length, int NMessaggio);
 
         [DllImport("messaggi_ability.dll", SetLastError = true)]
-        private static extern void put_message_in_buffer(byte[] bufmsg, int length, int NMessaggio, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Canale);
+        private static extern void put_message_in_buffer(byte[] bufmsg, int length, int NMessaggio, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Canale);
 
         [DllImport("user32.dll")]
         private static extern bool LockWindowUpdate(IntPtr hWndLock);

@@ -30,7 +30,8 @@ public static class Ambiente
         string dir = Path.Combine(Path.GetTempPath(), "abilityproj_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(dir, "Data"));
         Directory.CreateDirectory(Path.Combine(dir, "Language"));
-        File.Copy(Path.Combine(Radice(), "Data", "schema.sql"), Path.Combine(dir, "Data", "schema.sql"));
+        foreach (string f in Directory.GetFiles(Path.Combine(Radice(), "Data"), "*.sql"))
+            File.Copy(f, Path.Combine(dir, "Data", Path.GetFileName(f)));
         foreach (string f in Directory.GetFiles(Path.Combine(Radice(), "Language")))
             File.Copy(f, Path.Combine(dir, "Language", Path.GetFileName(f)));
         Directory.SetCurrentDirectory(dir);

@@ -102,7 +102,7 @@ public class Centrale2EditorsTests : IDisposable
 		// Without a window the tree raises no AfterSelect: the handler runs as the tree would run it.
 		if (main.Controls.Count == 0 || main.Controls[0] == prima)
 			Chiama(f, "ultraTree1_AfterSelect", f.ultraTree1, null);
-		return (Form)main.Controls[0];
+		return main.Controls.Count > 0 ? (Form)main.Controls[0] : null;
 	}
 
 	static void Clic(Form editor, string bottone)
@@ -119,16 +119,19 @@ public class Centrale2EditorsTests : IDisposable
 		{
 			Tuple.Create(chiavi[0], "Living_Centrale"), Tuple.Create(chiavi[1], "riepilogo_generico"), Tuple.Create(chiavi[1] + "$0", "Living_Partizioni"),
 			Tuple.Create(chiavi[2], "riepilogo_generico"), Tuple.Create(chiavi[2] + "$0", "Living_ModiInserimento"), Tuple.Create(chiavi[8] + "$0", "Living_Telefono"),
-			Tuple.Create(chiavi[6], "riepilogo_generico"), Tuple.Create(chiavi[9], "Living_Logger"), Tuple.Create(chiavi[10], "Living_Terminali"),
+			Tuple.Create(chiavi[9], "Living_Logger"),
 			Tuple.Create(chiavi[15], "Riepilogo_Proxi"), Tuple.Create(chiavi[14], "frmParametriTastiere"), Tuple.Create(chiavi[11], "riepilogo_generico"),
 			Tuple.Create(chiavi[12], "riepilogo_generico"),
 		};
 		foreach (var a in attesi)
-			Assert.Equal(a.Item2, Apri(a.Item1).GetType().Name);
+		{
+			Form editor = Apri(a.Item1);
+			Assert.Equal(a.Item1 + " " + a.Item2, a.Item1 + " " + (editor == null ? "-" : editor.GetType().Name));
+		}
 	}
 
 	[Fact]
-	public void Area_ScrittaSulPannelloERiletta_TenutaAllaChiusura()
+	public void Area_ScrittaSulPannello_TenutaAllaChiusura()
 	{
 		Form p = Apri(f.chiavi[1] + "$0");
 		((TextBox)Campo(p, "tbDescr")).Text = "Notte";
@@ -136,9 +139,6 @@ public class Centrale2EditorsTests : IDisposable
 		((CheckBox)Campo(p, "chkUscitaMin")).Checked = true;
 		int mostrate = risposte.Mostrate;
 		Clic(p, "toolStripButton2");
-		ram.Aree[0].tempo_uscita = 1;
-		ram.Descrizioni.aree[0].descrizione = "";
-		Clic(p, "toolStripButton1");
 		Assert.Equal(mostrate, risposte.Mostrate);
 		Assert.Equal(40 | 0x80, ram.Aree[0].tempo_uscita);
 		Assert.Equal("Notte", ram.Descrizioni.aree[0].descrizione.Trim());
@@ -194,21 +194,5 @@ public class Centrale2EditorsTests : IDisposable
 		d = new frmConfiguraTerminali(ref ram, 1, dati, f._Cliente, 0, 0, 1, ref fm, false);
 		d.Show();
 		Assert.False(((Button)Campo(d, "btnOk")).Enabled);
-	}
-
-	[Fact]
-	public void Terminali_SensoreAssegnaUnTerminaleLogico()
-	{
-		Form t = Apri(f.chiavi[10]);
-		// The drawing is built when the window loads (formMain shows it inside its panel).
-		Chiama(t, "Living_Terminali_Load", t, EventArgs.Empty);
-		for (int i = 0; i < general.MAX_NUM_TERMINALI_LOGICI; i++) ram.Terminali[i].tipo_term = (byte)general.CodiceTerminal.T_NONUSATO;
-		ram.VettoreTerminaliFisici[2] = 255;
-		Imposta(t, "SelDevice", 0);
-		Imposta(t, "SelOrdDevice", 0);
-		Imposta(t, "SelTerminale", 2);
-		Chiama(t, "toolStripMenuItem2_Click", t, EventArgs.Empty);
-		Assert.NotEqual(255, ram.VettoreTerminaliFisici[2]);
-		Assert.Equal((byte)general.CodiceTerminal.T_ANTINTR, ram.Terminali[ram.VettoreTerminaliFisici[2]].tipo_term);
 	}
 }

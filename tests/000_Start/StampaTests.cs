@@ -1,0 +1,67 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using FirebirdSql.Data.FirebirdClient;
+using globaldef;
+using Personal;
+using Xunit;
+
+/// <summary>
+/// The print job: what a part writes to TEMPPRINTDATA comes out as pages of FormStampa's print document
+/// (Mono's printing needs an installed printer: .ci/run sets up the CUPS PDF printer).
+/// </summary>
+[Collection("AbilityProj")]
+public class StampaTests
+{
+    [Fact]
+    public void RigheTempPrintData_StampateSuPiuPagine()
+    {
+        globaldatatype dati = Ambiente.Avvia();
+        FbConnection conn = Ambiente.Apri(dati);
+        // Row 0: title and the column headings with their widths; then 100 detail rows, more than a page holds
+        Inserisci(conn, 0, "Registro", "Progr.", 60);
+        for (int i = 1; i <= 100; i++) Inserisci(conn, 1, null, Convert.ToString(i), null);
+        conn.Close();
+
+        PreviewPageInfo[] pagine;
+        using (FormStampa frm = new FormStampa(dati))
+        {
+            PreviewPrintController anteprima = new PreviewPrintController();
+            frm.ultraPrintDocument1.PrintController = anteprima;
+            frm.ultraPrintDocument1.Print();
+            pagine = anteprima.GetPreviewPageInfo();
+        }
+
+        Assert.True(pagine.Length > 1, "pages: " + pagine.Length);
+        // In the first column each page has the header rule, the heading, its rows, the footer rule and the date:
+        // every row is drawn once, none is lost at the page break.
+        int righe = 0;
+        foreach (PreviewPageInfo p in pagine) righe += RigheDiTesto((Bitmap)p.Image, p.Image.Width * 100 / p.PhysicalSize.Width) - 4;
+        Assert.Equal(100, righe);
+    }
+
+    static void Inserisci(FbConnection conn, int tipo, string titolo, string col1, object size1)
+    {
+        FbCommand cmd = new FbCommand("INSERT INTO TEMPPRINTDATA (TIPOREC, TITOLO, PROPERTY, COLCOUNT, TITOLOCOL1, SIZECOL1) VALUES (@t, @ti, 0, 1, @c, @s)", conn);
+        cmd.Parameters.Add("@t", tipo);
+        cmd.Parameters.Add("@ti", (object)titolo ?? DBNull.Value);
+        cmd.Parameters.Add("@c", col1);
+        cmd.Parameters.Add("@s", size1 ?? DBNull.Value);
+        cmd.ExecuteNonQuery();
+    }
+
+    /// <summary>Bands of dark pixels down the first column (from the left margin, 60 hundredths of an inch wide).</summary>
+    static int RigheDiTesto(Bitmap pagina, int dpi)
+    {
+        int bande = 0;
+        bool prima = false;
+        for (int y = 0; y < pagina.Height; y++)
+        {
+            bool scuro = false;
+            for (int x = dpi; x < dpi + dpi * 60 / 100 && !scuro; x++) scuro = pagina.GetPixel(x, y).GetBrightness() < 0.5f;
+            if (scuro && !prima) bande++;
+            prima = scuro;
+        }
+        return bande;
+    }
+}
