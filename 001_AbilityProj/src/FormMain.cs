@@ -98,19 +98,26 @@ namespace AbilityProj
         public static void PreparaDatabase(globaldatatype DatiGlobali)
         {
             string file = DatiGlobali.path_data + "INIMDATA.FDB";
-            if (!File.Exists(file))
+            bool nuovo = !File.Exists(file);
+            if (nuovo)
             {
                 FbConnection.CreateDatabase(StringaConnessione(file), 4096, true, false);
-                FbConnection conn = new FbConnection(StringaConnessione(file));
-                conn.Open();
-                FirebirdSql.Data.Isql.FbScript script = new FirebirdSql.Data.Isql.FbScript(File.ReadAllText(DatiGlobali.path_data + "schema.sql"));
-                script.Parse();
-                FirebirdSql.Data.Isql.FbBatchExecution batch = new FirebirdSql.Data.Isql.FbBatchExecution(conn);
-                batch.AppendSqlStatements(script);
-                batch.Execute(true);
-                conn.Close();
+                EseguiScript(file, DatiGlobali.path_data + "schema.sql");
             }
             new UpdateDatabase(DatiGlobali).VerificaDatabase(204);
+            if (nuovo) EseguiScript(file, DatiGlobali.path_data + "schema_204.sql");
+        }
+
+        static void EseguiScript(string file, string sql)
+        {
+            FbConnection conn = new FbConnection(StringaConnessione(file));
+            conn.Open();
+            FirebirdSql.Data.Isql.FbScript script = new FirebirdSql.Data.Isql.FbScript(File.ReadAllText(sql));
+            script.Parse();
+            FirebirdSql.Data.Isql.FbBatchExecution batch = new FirebirdSql.Data.Isql.FbBatchExecution(conn);
+            batch.AppendSqlStatements(script);
+            batch.Execute(true);
+            conn.Close();
         }
 
         /// <summary>Embedded Firebird, SYSDBA/masterkey, as the program's other connections.</summary>

@@ -13,7 +13,7 @@
 #include <string.h>
 
 #define PAGE 256
-enum { ROUTE_PANEL = 0, ROUTE_MODEM = 1 };
+enum { ROUTE_PANEL = 0, ROUTE_MODEM = 1, ROUTE_REG = 2 };
 
 typedef struct { unsigned char route, dev, num, pad; unsigned int page; unsigned char data[PAGE]; } page_t;
 
@@ -151,6 +151,9 @@ static int check(int len, int addr, int num, unsigned char device, unsigned char
 	if (modem == 1 && !connected()) return 2;
 	long limit = device == 0xFE ? 0x420000L : 0x10000L;
 	if (addr < 0 || (long)addr + num > limit) return 3;
+	/* installer code, disconnect and bus reset (0x4002..0x4005) are command registers inside the revision's
+	   12 bytes: a transfer that starts past 0x4000 and within them keeps its own store, the revision stays */
+	if (*route == ROUTE_PANEL && device == 0 && addr > 0x4000 && addr < 0x400C) *route = ROUTE_REG;
 	return -1;
 }
 
@@ -178,7 +181,7 @@ unsigned char write_d(unsigned char *buf, int len, int addr, int num, unsigned c
 		if (buf[4] == 2) st[0] &= ~4;
 		poke(ROUTE_MODEM, 0, 0, MOD_STATUS_FRAME, st, 4);
 	}
-	if (route == ROUTE_PANEL && modem == 1 && addr == CENT_DISCONNECT) {
+	if (route == ROUTE_REG && modem == 1 && addr == CENT_DISCONNECT) {
 		/* the panel ends the call */
 		unsigned char st[4];
 		peek(ROUTE_MODEM, 0, 0, MOD_STATUS_FRAME, st, 4);

@@ -195,4 +195,27 @@ public class Centrale2EditorsTests : IDisposable
 		d.Show();
 		Assert.False(((Button)Campo(d, "btnOk")).Enabled);
 	}
+
+	[Fact]
+	public void Timer_OreEDateTenuteAllaChiusura()
+	{
+		Form t = Apri(f.chiavi[6] + "$0");
+		((Control)Campo(t, "domOn")).Text = "08.30";
+		((Control)Campo(t, "domOff")).Text = "";
+		((Control)Campo(t, "exc1attDATA")).Text = "25/12";
+		Apri(f.chiavi[0]);
+		Assert.Equal(8, ram.Timers[0].week_days[0].h_on);
+		Assert.Equal(30, ram.Timers[0].week_days[0].min_on);
+		Assert.Equal(255, ram.Timers[0].week_days[0].h_off);
+		Assert.Equal(25, ram.Timers[0].exceptions[0].giorno_start);
+		Assert.Equal(11, ram.Timers[0].exceptions[0].mese_start);
+	}
+
+	[Fact]
+	public void Terminali_Aperti()
+	{
+		Form t = Apri(f.chiavi[10] + "$0");
+		Assert.Equal("Living_Terminali", t.GetType().Name);
+		Apri(f.chiavi[0]);
+	}
 }
