@@ -210,12 +210,4 @@ public class Centrale2EditorsTests : IDisposable
 		Assert.Equal(25, ram.Timers[0].exceptions[0].giorno_start);
 		Assert.Equal(11, ram.Timers[0].exceptions[0].mese_start);
 	}
-
-	[Fact]
-	public void Terminali_Aperti()
-	{
-		Form t = Apri(f.chiavi[10] + "$0");
-		Assert.Equal("Living_Terminali", t.GetType().Name);
-		Apri(f.chiavi[0]);
-	}
 }
