@@ -139,7 +139,9 @@ namespace Centrale2
 			}
 			else
 			{
-				// Example: "COM12" gives 12.
+				// Example: "COM12" gives 12. Under Mono the settings list device paths: /dev/ttyS0 is COM1.
+				System.Text.RegularExpressions.Match dispositivo = System.Text.RegularExpressions.Regex.Match(seriale, @"^/dev/\D*(\d+)$");
+				if (dispositivo.Success) seriale = "COM" + (int.Parse(dispositivo.Groups[1].Value) + 1);
 				string NumeroPorta = seriale.Substring(3);
 				if (NumeroPorta != "")
 					return(Convert.ToByte(NumeroPorta));

@@ -167,6 +167,8 @@ public class Centrale2CoreTests : IDisposable
     [Fact]
     public void LeggiDispositiviDalPannello_PoiRiscriviti()
     {
+        // The port as the settings dialog lists it under Mono.
+        dati.CommSettings[1].SerialeLocale.NumPorta = "/dev/ttyS0";
         formMain f = Apri();
         int etichette = Puntatore(K_SW_STR_TASTIERE);
         Scrivi(EEP_TAST_PRESENTI, new byte[] { 0x05, 0x00 });
