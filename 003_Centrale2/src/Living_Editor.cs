@@ -13,9 +13,14 @@ namespace Centrale2
 	/// </summary>
 	internal static class Living_Editor
 	{
-		/// <summary>Toolbar of the siblings: read (9092), write (9093), print, and the progress bar.</summary>
-		public static ToolStrip Toolbar(Form form, globaldef.globaldatatype dati, EventHandler leggi, EventHandler scrivi, EventHandler stampa, out ToolStripProgressBar pb)
+		/// <summary>
+		/// Toolbar of the siblings: read (9092), write (9093), print, and the progress bar. salva keeps the screen in the
+		/// RAM when the form closes and before the report that stampa opens.
+		/// </summary>
+		public static ToolStrip Toolbar(Form form, globaldef.globaldatatype dati, EventHandler leggi, EventHandler scrivi, Action salva, Func<Form> stampa, out ToolStripProgressBar pb)
 		{
+			if (salva != null)
+				form.FormClosing += delegate { salva(); };
 			ToolStrip ts = new ToolStrip();
 			ts.Name = "toolStrip1";
 			ts.Items.Add(Bottone("toolStripButton1", StringheFunct.CercaStringa(9092, dati.StringheGlobali, 0, true), leggi));
@@ -24,7 +29,12 @@ namespace Centrale2
 			if (stampa != null)
 			{
 				ts.Items.Add(new ToolStripSeparator());
-				ts.Items.Add(Bottone("toolStripButton3", StringheFunct.CercaStringa(9100, dati.StringheGlobali, 0, true), stampa));
+				ts.Items.Add(Bottone("toolStripButton3", StringheFunct.CercaStringa(9100, dati.StringheGlobali, 0, true), delegate
+				{
+					if (salva != null)
+						salva();
+					stampa().ShowDialog();
+				}));
 			}
 			ts.Items.Add(new ToolStripSeparator());
 			pb = new ToolStripProgressBar();
@@ -82,6 +92,27 @@ namespace Centrale2
 			ts.Enabled = attivo;
 			fm.ultraTree1.Enabled = attivo;
 			fm.tabControl1.Enabled = attivo;
+		}
+
+		/// <summary>
+		/// Reads (copia null) or writes the selected items voci[0..nDev-1] in one panel session, each through trasferimento.
+		/// A write first copies the screen into every selected item and asks the confirmation 9198 before writing several.
+		/// False when refused or failed.
+		/// </summary>
+		public static bool Voci(Form form, ToolStrip ts, formMain fm, general.Tag_RAM_Globale ram, globaldef.globaldatatype dati,
+			ref globaldef.globaldatatype.DatiAnagrafici cliente, byte[] voci, byte nDev, Action<byte> copia, Func<Comm, byte, bool> trasferimento)
+		{
+			for (byte x = 0; copia != null && x < nDev; x++)
+				copia(voci[x]);
+			if (copia != null && nDev > 1 && MessageBox.Show(StringheFunct.CercaStringa(9198, dati.StringheGlobali, 0, true), "", MessageBoxButtons.YesNo) != DialogResult.Yes)
+				return false;
+			return Sessione(form, ts, fm, ram, dati, ref cliente, copia != null, delegate(Comm l)
+			{
+				bool ok = true;
+				for (byte x = 0; x < nDev; x++)
+					ok &= trasferimento(l, voci[x]);
+				return ok;
+			});
 		}
 
 		/// <summary>

@@ -40,7 +40,8 @@ namespace Centrale2
 			dgvLogger.AllowUserToAddRows = false;
 			dgvLogger.Name = "dgvLogger";
 			Controls.Add(dgvLogger);
-			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, null, toolStripButton3_Click, out toolStripProgressBar1);
+			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, null, null,
+				delegate { return new Living_Stampe(_ram, _DatiGlobali, 9, 0, _Cliente); }, out toolStripProgressBar1);
 			Name = "Living_Logger";
 		}
 
@@ -74,11 +75,6 @@ namespace Centrale2
 				return l.LeggiLogger(ref _ram, ref toolStripProgressBar1);
 			}))
 				StructToForm();
-		}
-
-		private void toolStripButton3_Click(object sender, EventArgs e)
-		{
-			new Living_Stampe(_ram, _DatiGlobali, 9, 0, _Cliente).ShowDialog();
 		}
 	}
 }

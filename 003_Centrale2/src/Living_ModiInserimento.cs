@@ -61,10 +61,10 @@ namespace Centrale2
 			}
 			nudUscita = Living_Editor.Riga(p, StringheFunct.CercaStringa(9001, _DatiGlobali.StringheGlobali, 112, true), Living_Editor.Numero(0, general.MAX_NUM_ZONE + 3), ref y);
 			Controls.Add(p);
-			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, toolStripButton3_Click, out toolStripProgressBar1);
+			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, delegate { FormToStruct(_MODI[0]); },
+				delegate { return new Living_Stampe(_ram, _DatiGlobali, general.IDX_MODI_INSERIMENTO, 0, _Cliente); }, out toolStripProgressBar1);
 			tbDescr.TextChanged += tbDescr_TextChanged;
 			Name = "Living_ModiInserimento";
-			FormClosing += Living_ModiInserimento_FormClosing;
 		}
 
 		private void StructToForm()
@@ -87,11 +87,6 @@ namespace Centrale2
 			_ram.ModoIns[modo].uscita = Convert.ToByte(nudUscita.Value);
 		}
 
-		private void Living_ModiInserimento_FormClosing(object sender, FormClosingEventArgs e)
-		{
-			FormToStruct(_MODI[0]);
-		}
-
 		private void tbDescr_TextChanged(object sender, EventArgs e)
 		{
 			if (_tree.SelectedNodes.Count == 1)
@@ -100,13 +95,8 @@ namespace Centrale2
 
 		private void toolStripButton1_Click(object sender, EventArgs e)
 		{
-			if (!Living_Editor.Sessione(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, false, delegate(Comm l)
-			{
-				bool ok = true;
-				for (byte x = 0; x < _nDev; x++)
-					ok &= l.LeggiModiInserimento(ref _ram, _MODI[x], ref toolStripProgressBar1) && l.LeggiDescrizioniModins(ref _ram, _MODI[x], ref toolStripProgressBar1);
-				return ok;
-			}))
+			if (!Living_Editor.Voci(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, _MODI, _nDev, null, delegate(Comm l, byte v)
+				{ return l.LeggiModiInserimento(ref _ram, v, ref toolStripProgressBar1) && l.LeggiDescrizioniModins(ref _ram, v, ref toolStripProgressBar1); }))
 				return;
 			_myForm.aggiungiModoInserimento((byte)general.MAX_NUM_MODI_INS, true);
 			StructToForm();
@@ -114,23 +104,8 @@ namespace Centrale2
 
 		private void toolStripButton2_Click(object sender, EventArgs e)
 		{
-			for (byte x = 0; x < _nDev; x++)
-				FormToStruct(_MODI[x]);
-			if (_nDev > 1 && MessageBox.Show(StringheFunct.CercaStringa(9198, _DatiGlobali.StringheGlobali, 0, true), "", MessageBoxButtons.YesNo) != DialogResult.Yes)
-				return;
-			Living_Editor.Sessione(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, true, delegate(Comm l)
-			{
-				bool ok = true;
-				for (byte x = 0; x < _nDev; x++)
-					ok &= l.ScriviModiInserimento(ref _ram, _MODI[x], ref toolStripProgressBar1) && l.ScriviDescrizioniModins(ref _ram, _MODI[x], ref toolStripProgressBar1);
-				return ok;
-			});
-		}
-
-		private void toolStripButton3_Click(object sender, EventArgs e)
-		{
-			FormToStruct(_MODI[0]);
-			new Living_Stampe(_ram, _DatiGlobali, general.IDX_MODI_INSERIMENTO, 0, _Cliente).ShowDialog();
+			Living_Editor.Voci(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, _MODI, _nDev, FormToStruct, delegate(Comm l, byte v)
+				{ return l.ScriviModiInserimento(ref _ram, v, ref toolStripProgressBar1) && l.ScriviDescrizioniModins(ref _ram, v, ref toolStripProgressBar1); });
 		}
 	}
 }

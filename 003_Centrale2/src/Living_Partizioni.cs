@@ -62,10 +62,10 @@ namespace Centrale2
 			chkResetTel = Living_Editor.Riga(p, StringheFunct.CercaStringa(9467, _DatiGlobali.StringheGlobali, 0, true), new CheckBox(), ref y);
 			chkAutoins = Living_Editor.Riga(p, StringheFunct.CercaStringa(9367, _DatiGlobali.StringheGlobali, 0, true), new CheckBox(), ref y);
 			Controls.Add(p);
-			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, toolStripButton3_Click, out toolStripProgressBar1);
+			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, delegate { FormToStruct(_AREE[0]); },
+				delegate { return new Living_Stampe(_ram, _DatiGlobali, general.IDX_ZONE_ALLARME, 0, _Cliente); }, out toolStripProgressBar1);
 			tbDescr.TextChanged += tbDescr_TextChanged;
 			Name = "Living_Partizioni";
-			FormClosing += Living_Partizioni_FormClosing;
 		}
 
 		private void StructToForm()
@@ -97,11 +97,6 @@ namespace Centrale2
 			_ram.Aree[area].opzioni.self_arm = (byte)(chkAutoins.Checked ? 1 : 0);
 		}
 
-		private void Living_Partizioni_FormClosing(object sender, FormClosingEventArgs e)
-		{
-			FormToStruct(_AREE[0]);
-		}
-
 		private void tbDescr_TextChanged(object sender, EventArgs e)
 		{
 			if (_tree.SelectedNodes.Count == 1)
@@ -111,13 +106,8 @@ namespace Centrale2
 		/// <summary>Reads the selected areas and their descriptions, refreshes the tree and shows the first one.</summary>
 		private void toolStripButton1_Click(object sender, EventArgs e)
 		{
-			if (!Living_Editor.Sessione(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, false, delegate(Comm l)
-			{
-				bool ok = true;
-				for (byte x = 0; x < _nDev; x++)
-					ok &= l.LeggiPartizioni(ref _ram, _AREE[x], ref toolStripProgressBar1) && l.LeggiDescrizioniAree(ref _ram, _AREE[x], ref toolStripProgressBar1);
-				return ok;
-			}))
+			if (!Living_Editor.Voci(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, _AREE, _nDev, null, delegate(Comm l, byte v)
+				{ return l.LeggiPartizioni(ref _ram, v, ref toolStripProgressBar1) && l.LeggiDescrizioniAree(ref _ram, v, ref toolStripProgressBar1); }))
 				return;
 			_myForm.aggiungiPartizioni((byte)general.MAX_NUM_PARTIZIONI, true);
 			StructToForm();
@@ -126,23 +116,8 @@ namespace Centrale2
 		/// <summary>Copies the screen into every selected area and writes them; several need the confirmation 9198.</summary>
 		private void toolStripButton2_Click(object sender, EventArgs e)
 		{
-			for (byte x = 0; x < _nDev; x++)
-				FormToStruct(_AREE[x]);
-			if (_nDev > 1 && MessageBox.Show(StringheFunct.CercaStringa(9198, _DatiGlobali.StringheGlobali, 0, true), "", MessageBoxButtons.YesNo) != DialogResult.Yes)
-				return;
-			Living_Editor.Sessione(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, true, delegate(Comm l)
-			{
-				bool ok = true;
-				for (byte x = 0; x < _nDev; x++)
-					ok &= l.ScriviPartizioni(ref _ram, _AREE[x], ref toolStripProgressBar1) && l.ScriviDescrizioniAree(ref _ram, _AREE[x], ref toolStripProgressBar1);
-				return ok;
-			});
-		}
-
-		private void toolStripButton3_Click(object sender, EventArgs e)
-		{
-			FormToStruct(_AREE[0]);
-			new Living_Stampe(_ram, _DatiGlobali, general.IDX_ZONE_ALLARME, 0, _Cliente).ShowDialog();
+			Living_Editor.Voci(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, _AREE, _nDev, FormToStruct, delegate(Comm l, byte v)
+				{ return l.ScriviPartizioni(ref _ram, v, ref toolStripProgressBar1) && l.ScriviDescrizioniAree(ref _ram, v, ref toolStripProgressBar1); });
 		}
 	}
 }

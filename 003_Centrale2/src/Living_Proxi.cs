@@ -70,10 +70,13 @@ namespace Centrale2
 				cmbMacro[k].SelectionChangeCommitted += cmbMacro_SelectionChangeCommitted;
 			}
 			Controls.Add(p);
-			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, toolStripButton3_Click, out toolStripProgressBar1);
+			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, delegate
+			{
+				for (byte x = 0; x < Math.Max((byte)1, _nDev); x++)
+					formToStruct(_PROXI[x]);
+			}, delegate { return new Living_Stampe(_ram, _DatiGlobali, 101, 0, _Cliente); }, out toolStripProgressBar1);
 			tbDescr.TextChanged += tbDescr_TextChanged;
 			Name = "Living_Proxi";
-			FormClosing += Living_Proxi_FormClosing;
 		}
 
 		private general.t_macro_code[] Macro(byte proxi)
@@ -160,12 +163,6 @@ namespace Centrale2
 			caricaComboParametriMacro(cmbParametro[k], cmbMacro[k].SelectedIndex, 0);
 		}
 
-		private void Living_Proxi_FormClosing(object sender, FormClosingEventArgs e)
-		{
-			for (byte x = 0; x < Math.Max((byte)1, _nDev); x++)
-				formToStruct(_PROXI[x]);
-		}
-
 		private void tbDescr_TextChanged(object sender, EventArgs e)
 		{
 			if (_tree.SelectedNodes.Count == 1)
@@ -174,13 +171,8 @@ namespace Centrale2
 
 		private void toolStripButton1_Click(object sender, EventArgs e)
 		{
-			if (!Living_Editor.Sessione(this, toolStrip1, _myMainForm, _ram, _DatiGlobali, ref _Cliente, false, delegate(Comm l)
-			{
-				bool ok = true;
-				for (byte x = 0; x < _nDev; x++)
-					ok &= l.LeggiProxi(ref _ram, _PROXI[x], ref toolStripProgressBar1) && l.LeggiDescrizioniProxi(ref _ram, _PROXI[x], ref toolStripProgressBar1);
-				return ok;
-			}))
+			if (!Living_Editor.Voci(this, toolStrip1, _myMainForm, _ram, _DatiGlobali, ref _Cliente, _PROXI, _nDev, null, delegate(Comm l, byte v)
+				{ return l.LeggiProxi(ref _ram, v, ref toolStripProgressBar1) && l.LeggiDescrizioniProxi(ref _ram, v, ref toolStripProgressBar1); }))
 				return;
 			_myMainForm.CompilaDataSetProxi();
 			structToForm();
@@ -189,24 +181,11 @@ namespace Centrale2
 		/// <summary>Reader data, then its configuration, then its description, each only if the step before succeeded.</summary>
 		private void toolStripButton2_Click(object sender, EventArgs e)
 		{
-			for (byte x = 0; x < _nDev; x++)
-				formToStruct(_PROXI[x]);
-			if (_nDev > 1 && MessageBox.Show(StringheFunct.CercaStringa(9198, _DatiGlobali.StringheGlobali, 0, true), "", MessageBoxButtons.YesNo) != DialogResult.Yes)
-				return;
-			Living_Editor.Sessione(this, toolStrip1, _myMainForm, _ram, _DatiGlobali, ref _Cliente, true, delegate(Comm l)
+			Living_Editor.Voci(this, toolStrip1, _myMainForm, _ram, _DatiGlobali, ref _Cliente, _PROXI, _nDev, formToStruct, delegate(Comm l, byte v)
 			{
-				bool ok = true;
-				for (byte x = 0; x < _nDev; x++)
-					ok &= l.ScriviProxi(ref _ram, _PROXI[x], ref toolStripProgressBar1) && l.ScriviConfigurazioneProxi(ref _ram, _PROXI[x], ref toolStripProgressBar1)
-						&& l.ScriviDescrizioniProxi(ref _ram, _PROXI[x], ref toolStripProgressBar1);
-				return ok;
+				return l.ScriviProxi(ref _ram, v, ref toolStripProgressBar1) && l.ScriviConfigurazioneProxi(ref _ram, v, ref toolStripProgressBar1)
+					&& l.ScriviDescrizioniProxi(ref _ram, v, ref toolStripProgressBar1);
 			});
-		}
-
-		private void toolStripButton3_Click(object sender, EventArgs e)
-		{
-			formToStruct(_PROXI[0]);
-			new Living_Stampe(_ram, _DatiGlobali, 101, 0, _Cliente).ShowDialog();
 		}
 	}
 }

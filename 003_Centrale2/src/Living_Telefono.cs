@@ -64,10 +64,10 @@ namespace Centrale2
 			chkVivavoce = Living_Editor.Riga(p, StringheFunct.CercaStringa(9030, _DatiGlobali.StringheGlobali, 0, true), new CheckBox(), ref y);
 			nudTempoVivavoce = Living_Editor.Riga(p, StringheFunct.CercaStringa(9029, _DatiGlobali.StringheGlobali, 0, true), Living_Editor.Numero(1, 250), ref y);
 			Controls.Add(p);
-			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, toolStripButton3_Click, out toolStripProgressBar1);
+			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, delegate { FormToStruct(_TELEFONI[0]); },
+				delegate { return new Living_Stampe(_ram, _DatiGlobali, general.IDX_TELEFONO, 0, _Cliente); }, out toolStripProgressBar1);
 			tbDescr.TextChanged += tbDescr_TextChanged;
 			Name = "Living_Telefono";
-			FormClosing += Living_Telefono_FormClosing;
 		}
 
 		private void StructToForm()
@@ -100,11 +100,6 @@ namespace Centrale2
 			e.Handled = general.ControlloKeyPress(general.MAX_NUM_CIFRE_TELEFONO, e, new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', ',', '#', '*' });
 		}
 
-		private void Living_Telefono_FormClosing(object sender, FormClosingEventArgs e)
-		{
-			FormToStruct(_TELEFONI[0]);
-		}
-
 		private void tbDescr_TextChanged(object sender, EventArgs e)
 		{
 			if (_tree.SelectedNodes.Count == 1)
@@ -113,13 +108,8 @@ namespace Centrale2
 
 		private void toolStripButton1_Click(object sender, EventArgs e)
 		{
-			if (!Living_Editor.Sessione(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, false, delegate(Comm l)
-			{
-				bool ok = true;
-				for (byte x = 0; x < _nDev; x++)
-					ok &= l.LeggiTelefono(ref _ram, _TELEFONI[x], ref toolStripProgressBar1) && l.LeggiDescrizioniNumtel(ref _ram, _TELEFONI[x], ref toolStripProgressBar1);
-				return ok;
-			}))
+			if (!Living_Editor.Voci(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, _TELEFONI, _nDev, null, delegate(Comm l, byte v)
+				{ return l.LeggiTelefono(ref _ram, v, ref toolStripProgressBar1) && l.LeggiDescrizioniNumtel(ref _ram, v, ref toolStripProgressBar1); }))
 				return;
 			_myForm.aggiungiTelefono((byte)general.MAX_NUM_TELEFONO, true);
 			StructToForm();
@@ -127,23 +117,8 @@ namespace Centrale2
 
 		private void toolStripButton2_Click(object sender, EventArgs e)
 		{
-			for (byte x = 0; x < _nDev; x++)
-				FormToStruct(_TELEFONI[x]);
-			if (_nDev > 1 && MessageBox.Show(StringheFunct.CercaStringa(9198, _DatiGlobali.StringheGlobali, 0, true), "", MessageBoxButtons.YesNo) != DialogResult.Yes)
-				return;
-			Living_Editor.Sessione(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, true, delegate(Comm l)
-			{
-				bool ok = true;
-				for (byte x = 0; x < _nDev; x++)
-					ok &= l.ScriviTelefono(ref _ram, _TELEFONI[x], ref toolStripProgressBar1) && l.ScriviDescrizioniNumtel(ref _ram, _TELEFONI[x], ref toolStripProgressBar1);
-				return ok;
-			});
-		}
-
-		private void toolStripButton3_Click(object sender, EventArgs e)
-		{
-			FormToStruct(_TELEFONI[0]);
-			new Living_Stampe(_ram, _DatiGlobali, general.IDX_TELEFONO, 0, _Cliente).ShowDialog();
+			Living_Editor.Voci(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, _TELEFONI, _nDev, FormToStruct, delegate(Comm l, byte v)
+				{ return l.ScriviTelefono(ref _ram, v, ref toolStripProgressBar1) && l.ScriviDescrizioniNumtel(ref _ram, v, ref toolStripProgressBar1); });
 		}
 	}
 }

@@ -466,24 +466,23 @@ namespace Centrale2 {
         /// which this form uses as the marker for a field left blank.
         /// </summary>
         private byte CodificaStringToTimer(object MyVal, byte Tipo) {
-            // The value keeps the mask's literals ("08.30", "25/12", "  .  " when blank), so the two
-            // fields are read by position: the culture's date parsing takes "08.30" for a date and
-            // rejects "25/12". A blank field gives 255.
-            string testo = MyVal.ToString();
-            string campo = testo.Length < 5 ? "" : (Tipo == 0 || Tipo == 3 ? testo.Substring(0, 2) : testo.Substring(3, 2)).Trim();
-            if (campo == "")
+            // An empty field must return 255 here, before any date conversion is tried on it.
+            if (MyVal.ToString() == "")
                 return 255;
 
             switch (Tipo) {
                 case 0:
                     //** ritorno l'ora
+                    return (byte) general.ConvertiToDateTime(MyVal).Hour;
                 case 1:
                     //** ritorno i mintuti
+                    return (byte) general.ConvertiToDateTime(MyVal).Minute;
                 case 2:
                     //** ritorno i mesi
+                    return (byte) general.ConvertiToDateTime(MyVal).Month;
                 case 3:
                     //** ritorno i giorni
-                    return Convert.ToByte(campo);
+                    return (byte) general.ConvertiToDateTime(MyVal).Day;
             }
             return 255;
         }

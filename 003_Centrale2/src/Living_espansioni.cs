@@ -51,10 +51,13 @@ namespace Centrale2
 			tbDescr.MaxLength = 16;
 			chkRadio = Living_Editor.Riga(p, StringheFunct.CercaStringa(9429, _DatiGlobali.StringheGlobali, 0, true), new CheckBox(), ref y);
 			Controls.Add(p);
-			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, toolStripButton3_Click, out toolStripProgressBar1);
+			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, delegate
+			{
+				for (byte x = 0; x < Math.Max((byte)1, _nDev); x++)
+					formToStruct(_ESPANSIONI[x]);
+			}, delegate { return new Living_Stampe(_ram, _DatiGlobali, 102, 0, _Cliente); }, out toolStripProgressBar1);
 			tbDescr.TextChanged += tbDescr_TextChanged;
 			Name = "Living_espansioni";
-			FormClosing += Living_espansioni_FormClosing;
 		}
 
 		private void structToForm()
@@ -70,12 +73,6 @@ namespace Centrale2
 				_ram.Descrizioni.expander[exp].descrizione = tbDescr.Text;
 		}
 
-		private void Living_espansioni_FormClosing(object sender, FormClosingEventArgs e)
-		{
-			for (byte x = 0; x < Math.Max((byte)1, _nDev); x++)
-				formToStruct(_ESPANSIONI[x]);
-		}
-
 		private void tbDescr_TextChanged(object sender, EventArgs e)
 		{
 			if (_tree.SelectedNodes.Count == 1)
@@ -84,13 +81,8 @@ namespace Centrale2
 
 		private void toolStripButton1_Click(object sender, EventArgs e)
 		{
-			if (!Living_Editor.Sessione(this, toolStrip1, _myMainForm, _ram, _DatiGlobali, ref _Cliente, false, delegate(Comm l)
-			{
-				bool ok = true;
-				for (byte x = 0; x < _nDev; x++)
-					ok &= l.LeggiDescrizioniExpander(ref _ram, _ESPANSIONI[x], ref toolStripProgressBar1);
-				return ok;
-			}))
+			if (!Living_Editor.Voci(this, toolStrip1, _myMainForm, _ram, _DatiGlobali, ref _Cliente, _ESPANSIONI, _nDev, null, delegate(Comm l, byte v)
+				{ return l.LeggiDescrizioniExpander(ref _ram, v, ref toolStripProgressBar1); }))
 				return;
 			_myMainForm.CompilaDataSetExpander();
 			structToForm();
@@ -99,23 +91,8 @@ namespace Centrale2
 		/// <summary>The configuration (presence and radio), then the description of each selected expander.</summary>
 		private void toolStripButton2_Click(object sender, EventArgs e)
 		{
-			for (byte x = 0; x < _nDev; x++)
-				formToStruct(_ESPANSIONI[x]);
-			if (_nDev > 1 && MessageBox.Show(StringheFunct.CercaStringa(9198, _DatiGlobali.StringheGlobali, 0, true), "", MessageBoxButtons.YesNo) != DialogResult.Yes)
-				return;
-			Living_Editor.Sessione(this, toolStrip1, _myMainForm, _ram, _DatiGlobali, ref _Cliente, true, delegate(Comm l)
-			{
-				bool ok = true;
-				for (byte x = 0; x < _nDev; x++)
-					ok &= l.ScriviConfigurazioneExpander(ref _ram, _ESPANSIONI[x], ref toolStripProgressBar1) && l.ScriviDescrizioniExpander(ref _ram, _ESPANSIONI[x], ref toolStripProgressBar1);
-				return ok;
-			});
-		}
-
-		private void toolStripButton3_Click(object sender, EventArgs e)
-		{
-			formToStruct(_ESPANSIONI[0]);
-			new Living_Stampe(_ram, _DatiGlobali, 102, 0, _Cliente).ShowDialog();
+			Living_Editor.Voci(this, toolStrip1, _myMainForm, _ram, _DatiGlobali, ref _Cliente, _ESPANSIONI, _nDev, formToStruct, delegate(Comm l, byte v)
+				{ return l.ScriviConfigurazioneExpander(ref _ram, v, ref toolStripProgressBar1) && l.ScriviDescrizioniExpander(ref _ram, v, ref toolStripProgressBar1); });
 		}
 	}
 }

@@ -48,9 +48,9 @@ namespace Centrale2
 			int y = 8;
 			chkParametro = Living_Editor.Riga(p, StringheFunct.CercaStringa(9337, _DatiGlobali.StringheGlobali, 118, true), new CheckBox(), ref y);
 			Controls.Add(p);
-			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, toolStripButton3_Click, out toolStripProgressBar1);
+			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, delegate { FormToStruct(); },
+				delegate { return new Living_Stampe(_ram, _DatiGlobali, 101, 0, _Cliente); }, out toolStripProgressBar1);
 			Name = "Riepilogo_Proxi";
-			FormClosing += Riepilogo_Proxi_FormClosing;
 		}
 
 		private void StructToForm()
@@ -76,11 +76,6 @@ namespace Centrale2
 			_ram.Centrale.Opzioni = myLib.general.SetBit32(_ram.Centrale.Opzioni, BIT_PARAMETRO_LETTORI, chkParametro.Checked);
 		}
 
-		private void Riepilogo_Proxi_FormClosing(object sender, FormClosingEventArgs e)
-		{
-			FormToStruct();
-		}
-
 		/// <summary>The common parameter, then every reader and its description (index 65535 = all).</summary>
 		private void toolStripButton1_Click(object sender, EventArgs e)
 		{
@@ -101,12 +96,6 @@ namespace Centrale2
 			{
 				return l.ScriviParametriLettore(ref _ram, ref toolStripProgressBar1);
 			});
-		}
-
-		private void toolStripButton3_Click(object sender, EventArgs e)
-		{
-			FormToStruct();
-			new Living_Stampe(_ram, _DatiGlobali, 101, 0, _Cliente).ShowDialog();
 		}
 	}
 }

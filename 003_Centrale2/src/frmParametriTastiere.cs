@@ -46,9 +46,9 @@ namespace Centrale2
 				chkOpzioni[k] = Living_Editor.Riga(p, StringheFunct.CercaStringa(9337, _DatiGlobali.StringheGlobali, 111 + k, true), new CheckBox(), ref y);
 			nudTempoMessaggi = Living_Editor.Riga(p, StringheFunct.CercaStringa(9340, _DatiGlobali.StringheGlobali, 104, true), Living_Editor.Numero(0, 255), ref y);
 			Controls.Add(p);
-			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, toolStripButton3_Click, out toolStripProgressBar1);
+			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, delegate { FormToStruct(); },
+				delegate { return new Living_Stampe(_ram, _DatiGlobali, 100, 0, _Cliente); }, out toolStripProgressBar1);
 			Name = "frmParametriTastiere";
-			FormClosing += frmParametriTastiere_FormClosing;
 		}
 
 		private void StructToForm()
@@ -63,11 +63,6 @@ namespace Centrale2
 			for (int k = 0; k < BIT_OPZIONI.Length; k++)
 				_ram.Centrale.Opzioni = myLib.general.SetBit32(_ram.Centrale.Opzioni, BIT_OPZIONI[k], chkOpzioni[k].Checked);
 			_ram.Centrale.t_mess_locale = Convert.ToByte(nudTempoMessaggi.Value);
-		}
-
-		private void frmParametriTastiere_FormClosing(object sender, FormClosingEventArgs e)
-		{
-			FormToStruct();
 		}
 
 		private void toolStripButton1_Click(object sender, EventArgs e)
@@ -86,12 +81,6 @@ namespace Centrale2
 			{
 				return l.ScriviParametriTastiera(ref _ram, ref toolStripProgressBar1) && l.ScriviMessTast(ref _ram, ref toolStripProgressBar1);
 			});
-		}
-
-		private void toolStripButton3_Click(object sender, EventArgs e)
-		{
-			FormToStruct();
-			new Living_Stampe(_ram, _DatiGlobali, 100, 0, _Cliente).ShowDialog();
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
     public enum MaskMode { IncludeLiterals, IncludeBoth }
     public enum EditAsType { Date, Time, OnlyUpperCase }
 
-    // Value is the text with its literals ("08.30"); the input mask's h, m, d, y, n and 9 take digits.
+    // Value is the text with its literals ("08.30"), or "" when nothing is typed; the input mask's h, m, d, y, n and 9 take digits.
     public partial class UltraMaskedEdit : MaskedTextBox
     {
         string inputMask;
@@ -16,7 +16,8 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
         public UltraMaskedEdit() { TextMaskFormat = MaskFormat.IncludeLiterals; }
 
-        public string Value { get { return Text; } set { Text = value; } }
+        // A field with nothing typed in it has no value (""), not its literals.
+        public string Value { get { return MaskedTextProvider != null && MaskedTextProvider.AssignedEditPositionCount == 0 ? "" : Text; } set { Text = value; } }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
         public EditAsType EditAs { get { return editAs; } set { editAs = value; ShowMask(); } }
         public string InputMask { get { return inputMask; } set { inputMask = value; ShowMask(); } }

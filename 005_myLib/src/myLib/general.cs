@@ -155,8 +155,15 @@ namespace myLib
             return Convert.ToBoolean(valore, CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// A text as the masked editors give it, in the Italian order ("08.30" a time, "25/12" a day and month),
+        /// or else in the invariant form; an empty value gives DateTime.MinValue.
+        /// </summary>
         public static DateTime ConvertiToDateTime(object valore)
         {
+            DateTime data;
+            if (valore is string && DateTime.TryParseExact(((string)valore).Trim(), new[] { "H.mm", "d/M" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out data))
+                return data;
             return Vuoto(valore) ? DateTime.MinValue : Convert.ToDateTime(valore, CultureInfo.InvariantCulture);
         }
 

@@ -42,6 +42,9 @@ public abstract class EditorTest : IDisposable
 		immagine = Path.Combine(Path.GetTempPath(), "pannello_" + Guid.NewGuid().ToString("N") + ".img");
 		Environment.SetEnvironmentVariable("ABILITY_PANEL_IMAGE", immagine);
 		shell = new FormMain(dati);
+		// The editors fill their fields in Load, which runs once the shell has a window.
+		shell.Show();
+		Application.DoEvents();
 		globaldatatype.DatiAnagrafici cliente = shell.NuovoCliente(globaldatatype.TALMENEX_ABILITY, 0, 0);
 		cliente.Nome = "Rossi";
 		cliente.Codice = "000001";
