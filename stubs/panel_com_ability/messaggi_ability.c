@@ -31,7 +31,11 @@ static unsigned int used_end(const unsigned char *buf, int len)
 
 int set_fixed_messages(unsigned char *buf, int len) { return 1; }
 int InizializzaOggetti(int n) { return 1; }
-int message_is_void(unsigned char *buf, int len, int n) { return is_void(buf, len, n); }
+/* void is a header with no samples (zeroed or erased flash); one that points out of the flash is left to the caller's checks */
+int message_is_void(unsigned char *buf, int len, int n)
+{
+	return n < 0 || n * 10 + 10 > len || rd32(buf + n * 10 + 4) <= rd32(buf + n * 10);
+}
 int play_message(unsigned char *buf, int len, int n, const char *canale) { return !is_void(buf, len, n); }
 int stop_message(void) { return 1; }
 int record_message(unsigned char *buf, int len, int n, const char *codifica, const char *canale) { return 0; }
