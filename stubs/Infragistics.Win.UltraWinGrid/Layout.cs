@@ -284,7 +284,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal abstract UltraGridLayout Layout { get; }
         internal void Changed() { Layout?.Changed(); }
 
-        public string Caption { get { return caption; } set { caption = value; Changed(); } }
+        public string Caption { get { return caption; } set { if (caption == value) return; caption = value; Changed(); } }
         internal string CaptionIfSet { get { return caption; } }
         public string ToolTipText { get; set; }
         public Appearance Appearance
