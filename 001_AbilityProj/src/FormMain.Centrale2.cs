@@ -47,13 +47,9 @@ namespace AbilityProj
             string file = DatiGlobali.path_data + "DEFAULT.FDB", tabelle = DatiGlobali.path_data + "default_centrale2.sql";
             if (File.Exists(file) || !File.Exists(tabelle)) return;
             FbConnection.CreateDatabase(StringaConnessione(file), 4096, true, false);
+            EseguiScript(file, tabelle);
             FbConnection conn = new FbConnection(StringaConnessione(file));
             conn.Open();
-            FirebirdSql.Data.Isql.FbScript script = new FirebirdSql.Data.Isql.FbScript(File.ReadAllText(tabelle));
-            script.Parse();
-            FirebirdSql.Data.Isql.FbBatchExecution batch = new FirebirdSql.Data.Isql.FbBatchExecution(conn);
-            batch.AppendSqlStatements(script);
-            batch.Execute(true);
             // The rows of model m (key m + 1) are the program's own defaults (general.InizializzaRam), written by Load_default's Save methods.
             Centrale2.Load_default tabelle2 = new Centrale2.Load_default();
             for (short modello = 0; modello < 6; modello++)

@@ -9,7 +9,7 @@ namespace Centrale2
 	/// <summary>
 	/// Editor of the selected proximity readers (_ram.proxi, Descrizioni.proxi), opened from a reader node of
 	/// formMain's tree, the sibling of Living_Tastiere: description, areas, and the macro of the red, yellow, green
-	/// and blue keys (type 0 none, i + 1 macro i; parameter as in Living_Tastiere's caricaComboParametriMacro).
+	/// and blue keys (type 0 none, i + 1 macro i; the parameter list of Living_Tastiere.caricaComboParametriMacro).
 	/// The areas go to every selected reader, the rest to the first.
 	/// </summary>
 	public class Living_Proxi : Form
@@ -31,7 +31,7 @@ namespace Centrale2
 		private TextBox tbDescr;
 		private CheckBox[] chkAree = new CheckBox[NUM_AREE];
 		private ComboBox[] cmbMacro = new ComboBox[NUM_MACRO];
-		private ComboBox[] cmbParametro = new ComboBox[NUM_MACRO];
+		private Infragistics.Win.UltraWinEditors.UltraComboEditor[] cmbParametro = new Infragistics.Win.UltraWinEditors.UltraComboEditor[NUM_MACRO];
 
 		public Living_Proxi(ref general.Tag_RAM_Globale ram, ref globaldef.globaldatatype DatiGlobali, byte[] PROXI, UltraTree myTree, byte nDev,
 			ref UltraProgressBar pb1, ref globaldef.globaldatatype.DatiAnagrafici cliente, formMain myMainForm)
@@ -65,8 +65,8 @@ namespace Centrale2
 				cmbMacro[k].Items.Add(StringheFunct.CercaStringa(9038, _DatiGlobali.StringheGlobali, 0, true));
 				for (byte i = 0; i < general.MAX_NUM_MACRO; i++)
 					cmbMacro[k].Items.Add(_ram.Descrizioni.macro[i].descrizione);
-				cmbParametro[k] = Living_Editor.Riga(p, "", new ComboBox(), ref y);
-				cmbParametro[k].DropDownStyle = ComboBoxStyle.DropDownList;
+				cmbParametro[k] = Living_Editor.Riga(p, "", new Infragistics.Win.UltraWinEditors.UltraComboEditor(), ref y);
+				cmbParametro[k].DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
 				cmbMacro[k].SelectionChangeCommitted += cmbMacro_SelectionChangeCommitted;
 			}
 			Controls.Add(p);
@@ -94,7 +94,7 @@ namespace Centrale2
 			for (byte k = 0; k < NUM_MACRO; k++)
 			{
 				cmbMacro[k].SelectedIndex = m[k].tipo < cmbMacro[k].Items.Count ? m[k].tipo : 0;
-				caricaComboParametriMacro(cmbParametro[k], cmbMacro[k].SelectedIndex, m[k].parametro);
+				Living_Tastiere.caricaComboParametriMacro(ref cmbParametro[k], cmbMacro[k].SelectedIndex, m[k].parametro, _ram, _Cliente);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace Centrale2
 			for (byte k = 0; k < NUM_MACRO; k++)
 			{
 				m[k].tipo = (byte)Math.Max(0, cmbMacro[k].SelectedIndex);
-				m[k].parametro = cmbParametro[k].SelectedItem is Voce ? ((Voce)cmbParametro[k].SelectedItem).Valore : (byte)0;
+				m[k].parametro = Convert.ToByte(cmbParametro[k].SelectedItem.DataValue);
 			}
 			_ram.proxi[proxi].mod_ins_rosso = m[0];
 			_ram.proxi[proxi].mod_ins_giallo = m[1];
@@ -117,50 +117,10 @@ namespace Centrale2
 			_ram.proxi[proxi].mod_ins_blu = m[3];
 		}
 
-		/// <summary>An item of a parameter list: the stored value and its caption.</summary>
-		private class Voce
-		{
-			public byte Valore;
-			public string Testo;
-			public Voce(int valore, string testo) { Valore = (byte)valore; Testo = testo; }
-			public override string ToString() { return Testo; }
-		}
-
-		/// <summary>
-		/// Type 1 lists the arming modes, types 5 and 6 the fixed outputs (MAX_NUM_ZONE..+2) and the logical outputs,
-		/// any other type a single "-" with value 0. A stored value not in the list selects the first item.
-		/// </summary>
-		private void caricaComboParametriMacro(ComboBox mycombo, int TipoMacro, byte selected)
-		{
-			mycombo.Items.Clear();
-			switch (TipoMacro)
-			{
-				case 1:
-					for (byte i = 0; i < general.MAX_NUM_MODI_INS; i++)
-						mycombo.Items.Add(new Voce(i, _ram.Descrizioni.modins[i].descrizione));
-					break;
-				case 5:
-				case 6:
-					for (byte i = 0; i < 3; i++)
-						mycombo.Items.Add(new Voce(general.MAX_NUM_ZONE + i, _ram.Descrizioni.uscitefisse[i].descrizione));
-					for (byte i = 0; i < general.MAX_NUM_TERMINALI_FISICI; i++)
-						if (_ram.VettoreTerminaliFisici[i] != 255 && _ram.Terminali[_ram.VettoreTerminaliFisici[i]].tipo_term == (byte)general.CodiceTerminal.T_CONTOUT)
-							mycombo.Items.Add(new Voce(_ram.VettoreTerminaliFisici[i], _ram.Descrizioni.logici[_ram.VettoreTerminaliFisici[i]].descrizione.Trim()));
-					break;
-				default:
-					mycombo.Items.Add(new Voce(0, "-"));
-					break;
-			}
-			mycombo.SelectedIndex = 0;
-			foreach (Voce v in mycombo.Items)
-				if (v.Valore == selected)
-					mycombo.SelectedItem = v;
-		}
-
 		private void cmbMacro_SelectionChangeCommitted(object sender, EventArgs e)
 		{
 			int k = Array.IndexOf(cmbMacro, sender);
-			caricaComboParametriMacro(cmbParametro[k], cmbMacro[k].SelectedIndex, 0);
+			Living_Tastiere.caricaComboParametriMacro(ref cmbParametro[k], cmbMacro[k].SelectedIndex, 0, _ram, _Cliente);
 		}
 
 		private void tbDescr_TextChanged(object sender, EventArgs e)

@@ -417,6 +417,12 @@ namespace Centrale2 {
         /// </summary>
         private void caricaComboParametriMacro(ref Infragistics.Win.UltraWinEditors.UltraComboEditor mycombo, Int32 TipoMacro, Byte selected)
         {
+            caricaComboParametriMacro(ref mycombo, TipoMacro, selected, _ram, _Cliente);
+        }
+
+        // The readers' keys take the same parameter list (Living_Proxi).
+        internal static void caricaComboParametriMacro(ref Infragistics.Win.UltraWinEditors.UltraComboEditor mycombo, Int32 TipoMacro, Byte selected, general.Tag_RAM_Globale _ram, globaldef.globaldatatype.DatiAnagrafici _Cliente)
+        {
             mycombo.Items.Clear();
             switch (TipoMacro) {
                 // Here the value equals the position, and selected must be below MAX_NUM_MODI_INS
