@@ -84,13 +84,15 @@ namespace AbilityProj
             conn.Close();
         }
 
-        /// <summary>Saves the client and its RAM image; a new client gets its serial number here.</summary>
+        /// <summary>Saves the client and its RAM image, with the screen of the editor open in it; a new client gets its serial number here.</summary>
         partial void SalvaCentrale2(ref globaldatatype.DatiAnagrafici cliente, UltraTab tab)
         {
             foreach (Control c in tab.TabPage.Controls)
             {
                 Centrale2.formMain finestra = c as Centrale2.formMain;
                 if (finestra == null) continue;
+                // The open editor's screen goes into the RAM first, as when the editor closes.
+                finestra.SalvaEditor();
                 long seriale = cliente.Seriale;
                 new Centrale2.Database(finestra, DatiGlobali.StringheGlobali).SaveProgrammazione(cliente, ref seriale,
                     DatiGlobali.path_data + DatiGlobali.stA7DBfilesoluzioni, (Centrale2.general.Tag_RAM_Globale)finestra.Tag);

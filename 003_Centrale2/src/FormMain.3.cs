@@ -124,9 +124,9 @@ namespace Centrale2
         private void ultraTree1_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
         {
             
-            // Every drag source in this form passes an Image, so the tree accepts only bitmap
-            // data.
-            if (e.Data.GetDataPresent(System.Windows.Forms.DataFormats.Bitmap))
+            // Every drag source in this form passes a Bitmap of imageList1, so the tree accepts only
+            // that data (named after its type: Mono has no conversion to DataFormats.Bitmap).
+            if (e.Data.GetDataPresent(typeof(System.Drawing.Bitmap)))
                 e.Effect = System.Windows.Forms.DragDropEffects.Copy;
             else
                 e.Effect = System.Windows.Forms.DragDropEffects.None;

@@ -235,6 +235,7 @@ namespace Centrale2
 					++idxEvento;
 				}
 			}
+			aggiungiZoneUscite();
 		}
 
 		public void ModificaEventiZone()
@@ -273,6 +274,7 @@ namespace Centrale2
 				}
 			}
 			ultraTree1.Nodes[3].Nodes[6].Nodes[general.IDX_ESCLUSIONE_ZONA].Expanded = nodoEspanso;
+			aggiungiZoneUscite();
 		}
 
 		public void ModificaEventiAree(byte IDArea)

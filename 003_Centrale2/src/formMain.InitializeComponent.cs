@@ -251,14 +251,28 @@ namespace Centrale2
 		}
 
 		/// <summary>
+		/// Keeps the screen of the editor shown in mainPanel in the RAM, as the editor does when it
+		/// closes (Soluzione > Salva): AfterSelect closes it and opens the selected node's editor again.
+		/// </summary>
+		public void SalvaEditor()
+		{
+			if (mainPanel.Controls.Count > 0 && ultraTree1.SelectedNodes.Count > 0)
+				ultraTree1_AfterSelect(ultraTree1, new Infragistics.Win.UltraWinTree.SelectEventArgs(ultraTree1.SelectedNodes));
+		}
+
+		/// <summary>
 		/// Paste: copies the item of the copy key onto the item of the paste key, both of one kind
-		/// (IsCompatibile offers the item only then), with the Copia* helpers; the editor shown is
-		/// reopened so that it shows the pasted values.
+		/// (IsCompatibile offers the item only then), with the Copia* helpers. The editor shown
+		/// closes first, keeping its screen in the RAM, so that its old fields don't overwrite the
+		/// pasted values; it is then opened again with them.
 		/// </summary>
 		private void toolStripMenuItem2_Click(object sender, EventArgs e)
 		{
 			if (!IsCompatibile())
 				return;
+			if (mainPanel.Controls.Count > 0)
+				((Form)mainPanel.Controls[0]).Close();
+			mainPanel.Controls.Clear();
 			int da = trovaDispositivo1(sKeyCopy);
 			int a = trovaDispositivo1(sKeyPaste);
 			if (sKeyPaste.Contains(chiavi[1]))
@@ -284,7 +298,7 @@ namespace Centrale2
 				CopiaTastiera(_RAM_Globale.tastiere[da], ref _RAM_Globale.tastiere[a]);
 			else if (sKeyPaste.Contains(chiavi[15]))
 				CopiaProxi(_RAM_Globale.proxi[da], ref _RAM_Globale.proxi[a]);
-			if (ultraTree1.SelectedNodes.Count > 0 && ultraTree1.SelectedNodes[0].Key == sKeyPaste)
+			if (ultraTree1.SelectedNodes.Count > 0)
 				ultraTree1_AfterSelect(ultraTree1, new Infragistics.Win.UltraWinTree.SelectEventArgs(ultraTree1.SelectedNodes));
 		}
 

@@ -338,6 +338,41 @@ namespace Centrale2
             }
         }
 
+        /// <summary>
+        /// The children of the zones' node (Nodes[3].Nodes[1].Nodes[0]): one for each terminal configured as a zone,
+        /// as the zone events take them (isZona); and of the outputs' node (.Nodes[1]): one for each terminal of type
+        /// 1 or 2, as the outputs' summary takes them. Each is keyed chiavi[11] or chiavi[12] + "$" + the logical
+        /// terminal and captioned with its description. While the terminals stay the same only the captions change,
+        /// so the selected node stays in the tree.
+        /// </summary>
+        public void aggiungiZoneUscite()
+        {
+            for (int ramo = 0; ramo < 2; ramo++)
+            {
+                Infragistics.Win.UltraWinTree.UltraTreeNodesCollection nodi = ultraTree1.Nodes[3].Nodes[1].Nodes[ramo].Nodes;
+                System.Collections.Generic.List<string> voluti = new System.Collections.Generic.List<string>();
+                for (int i = 0; i < general.MAX_NUM_TERMINALI; i++)
+                {
+                    byte tipo = _RAM_Globale.Terminali[i].tipo_term;
+                    if (ramo == 0 ? i < general.MAX_NUM_ZONE && isZona(i) : general.getFisico(_RAM_Globale, i) != 255 && (tipo == 1 || tipo == 2))
+                        voluti.Add(chiavi[11 + ramo] + "$" + i.ToString());
+                }
+                bool uguali = nodi.Count == voluti.Count;
+                for (int k = 0; uguali && k < nodi.Count; k++)
+                    uguali = nodi[k].Key == voluti[k];
+                if (!uguali)
+                    nodi.Clear();
+                for (int k = 0; k < voluti.Count; k++)
+                {
+                    string testo = _RAM_Globale.Descrizioni.logici[trovaDispositivo1(voluti[k])].descrizione;
+                    if (uguali)
+                        nodi[k].Text = testo;
+                    else
+                        nodi.Add(voluti[k], testo);
+                }
+            }
+        }
+
         private int DeterminaOrdinaleMsg(int tipo)
         {
 

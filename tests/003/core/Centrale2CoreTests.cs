@@ -208,6 +208,10 @@ public class Centrale2CoreTests : IDisposable
         Imposta(f, "Compo_Sel", (byte)0);
         f.fromDoubleClick = true;
         f.nodoSelezionato = f.ultraTree1.Nodes[0];
+        // The tree takes the grid's image as DoDragDrop hands it on
+        DragEventArgs entra = new DragEventArgs(new DataObject(((ImageList)Campo(f, "imageList1")).Images[1]), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+        Chiama(f, "ultraTree1_DragEnter", f.ultraTree1, entra);
+        Assert.Equal(DragDropEffects.Copy, entra.Effect);
         f.ultraTree1_DragDrop(f.ultraTree1, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         Assert.True(myLib.general.IsBitSet16(ram.DevPresenti.Tastiere, 2));
         Assert.Equal(f.chiavi[14] + "$2", f.ultraTree1.Nodes[0].Nodes[0].Key);
@@ -264,6 +268,14 @@ public class Centrale2CoreTests : IDisposable
         formMain f = Apri();
         Ram(f).Aree[0].tempo_uscita = 55;
         Ram(f).Descrizioni.aree[0].descrizione = "Piano terra";
+        // Phone 1 pasted onto phone 2 shown in its editor, then phone 3 typed and left in its open editor
+        Ram(f).NumeriTel[0].numero = "0612345";
+        Nodo(f.ultraTree1, f.chiavi[8] + "$1").Selected = true;
+        Imposta(f, "sKeyCopy", f.chiavi[8] + "$0");
+        Imposta(f, "sKeyPaste", f.chiavi[8] + "$1");
+        Chiama(f, "toolStripMenuItem2_Click", f, EventArgs.Empty);
+        Nodo(f.ultraTree1, f.chiavi[8] + "$2").Selected = true;
+        ((TextBox)Campo(((Panel)Campo(f, "mainPanel")).Controls[0], "tbNumero")).Text = "0561234567";
         shell.SalvaCliente();
         long seriale = shell.Clienti[0].Seriale;
         Assert.True(seriale > 0);
@@ -278,6 +290,7 @@ public class Centrale2CoreTests : IDisposable
             Assert.Equal(55, Ram(f2).Aree[0].tempo_uscita);
             Assert.Equal("Piano terra", Ram(f2).Descrizioni.aree[0].descrizione);
             Assert.Equal("Piano terra", Nodo(f2.ultraTree1, f2.chiavi[1] + "$0").Text);
+            Assert.Equal(new[] { "0612345", "0561234567" }, new[] { Ram(f2).NumeriTel[1].numero.Trim(), Ram(f2).NumeriTel[2].numero.Trim() });
         }
 
         new Centrale2.Database(null, dati.StringheGlobali).EliminaProgrammazione(seriale, dati.path_data + dati.stA7DBfilesoluzioni);

@@ -80,8 +80,7 @@ public class EditoriSingoliTests : EditorTest
 	[Fact]
 	public void ZonaELogger_ModificaInRamELetturaDelRegistro()
 	{
-		// The zone editor works on the RAM only: nothing in the checkout adds zone nodes, so one is added as the others are.
-		Nodo(f.ultraTree1.Nodes, f.chiavi[11]).Nodes.Add(f.chiavi[11] + "$0", "");
+		// The zone editor works on the RAM only; the new client's terminals 1-15 are zones, each with its node.
 		Form z = Apri(f.chiavi[11] + "$0");
 		((NumericUpDown)Campo(z, "nudCicli")).Value = 4;
 		((TextBox)Campo(z, "tbDescr")).Text = "Finestra";
