@@ -338,12 +338,15 @@ namespace Centrale2
             }
         }
 
+        // The keys last put under the zones' node and under the outputs' node, joined.
+        private string[] zoneUscite = new string[2];
+
         /// <summary>
         /// The children of the zones' node (Nodes[3].Nodes[1].Nodes[0]): one for each terminal configured as a zone,
         /// as the zone events take them (isZona); and of the outputs' node (.Nodes[1]): one for each terminal of type
         /// 1 or 2, as the outputs' summary takes them. Each is keyed chiavi[11] or chiavi[12] + "$" + the logical
-        /// terminal and captioned with its description. While the terminals stay the same only the captions change,
-        /// so the selected node stays in the tree.
+        /// terminal and captioned with its description. The nodes are made again only when the terminals change, so
+        /// a node taken out with Delete stays out, and otherwise only the captions change.
         /// </summary>
         public void aggiungiZoneUscite()
         {
@@ -357,19 +360,16 @@ namespace Centrale2
                     if (ramo == 0 ? i < general.MAX_NUM_ZONE && isZona(i) : general.getFisico(_RAM_Globale, i) != 255 && (tipo == 1 || tipo == 2))
                         voluti.Add(chiavi[11 + ramo] + "$" + i.ToString());
                 }
-                bool uguali = nodi.Count == voluti.Count;
-                for (int k = 0; uguali && k < nodi.Count; k++)
-                    uguali = nodi[k].Key == voluti[k];
-                if (!uguali)
-                    nodi.Clear();
-                for (int k = 0; k < voluti.Count; k++)
+                if (zoneUscite[ramo] != string.Join(",", voluti))
                 {
-                    string testo = _RAM_Globale.Descrizioni.logici[trovaDispositivo1(voluti[k])].descrizione;
-                    if (uguali)
-                        nodi[k].Text = testo;
-                    else
-                        nodi.Add(voluti[k], testo);
+                    // Kept before Clear: a selected node cleared moves the selection, and the editor that closes comes back here.
+                    zoneUscite[ramo] = string.Join(",", voluti);
+                    nodi.Clear();
+                    foreach (string chiave in voluti)
+                        nodi.Add(chiave, "");
                 }
+                for (int k = 0; k < nodi.Count; k++)
+                    nodi[k].Text = _RAM_Globale.Descrizioni.logici[trovaDispositivo1(nodi[k].Key)].descrizione;
             }
         }
 

@@ -109,11 +109,16 @@ public class TerminaliStampeTests : EditorTest
 		Assert.Equal("Living_Terminali", t.GetType().Name);
 		byte logico = ram.VettoreTerminaliFisici[4];
 		Assert.Equal(2, Stato(t, 0, 0, 4));
+		int zone = Nodo(f.ultraTree1.Nodes, f.chiavi[11]).Nodes.Count;
 
 		// "Delete" in the menu of the panel's fifth terminal
 		Menu(t, 180, 100, "pbElimina");
 		Assert.Equal(1, Stato(t, 0, 0, 4));
 		Assert.Equal(255, ram.VettoreTerminaliFisici[4]);
+		// The tree follows: its zone goes; the first expansion's first terminal made input/output gets an output node
+		Assert.Equal(zone - 1, Nodo(f.ultraTree1.Nodes, f.chiavi[11]).Nodes.Count);
+		Menu(t, 380, 60, "pbIO");
+		Assert.Equal(f.chiavi[12] + "$" + ram.VettoreTerminaliFisici[10], Nodo(f.ultraTree1.Nodes, f.chiavi[12]).Nodes[0].Key);
 
 		int mostrate = risposte.Mostrate;
 		Clic(t, "toolStripButton2");
