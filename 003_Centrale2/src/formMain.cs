@@ -338,6 +338,41 @@ namespace Centrale2
             }
         }
 
+        // The keys last put under the zones' node and under the outputs' node, joined.
+        private string[] zoneUscite = new string[2];
+
+        /// <summary>
+        /// The children of the zones' node (Nodes[3].Nodes[1].Nodes[0]): one for each terminal configured as a zone,
+        /// as the zone events take them (isZona); and of the outputs' node (.Nodes[1]): one for each terminal of type
+        /// 1 or 2, as the outputs' summary takes them. Each is keyed chiavi[11] or chiavi[12] + "$" + the logical
+        /// terminal and captioned with its description. The nodes are made again only when the terminals change, so
+        /// a node taken out with Delete stays out, and otherwise only the captions change.
+        /// </summary>
+        public void aggiungiZoneUscite()
+        {
+            for (int ramo = 0; ramo < 2; ramo++)
+            {
+                Infragistics.Win.UltraWinTree.UltraTreeNodesCollection nodi = ultraTree1.Nodes[3].Nodes[1].Nodes[ramo].Nodes;
+                System.Collections.Generic.List<string> voluti = new System.Collections.Generic.List<string>();
+                for (int i = 0; i < general.MAX_NUM_TERMINALI; i++)
+                {
+                    byte tipo = _RAM_Globale.Terminali[i].tipo_term;
+                    if (ramo == 0 ? i < general.MAX_NUM_ZONE && isZona(i) : general.getFisico(_RAM_Globale, i) != 255 && (tipo == 1 || tipo == 2))
+                        voluti.Add(chiavi[11 + ramo] + "$" + i.ToString());
+                }
+                if (zoneUscite[ramo] != string.Join(",", voluti))
+                {
+                    // Kept before Clear: a selected node cleared moves the selection, and the editor that closes comes back here.
+                    zoneUscite[ramo] = string.Join(",", voluti);
+                    nodi.Clear();
+                    foreach (string chiave in voluti)
+                        nodi.Add(chiave, "");
+                }
+                for (int k = 0; k < nodi.Count; k++)
+                    nodi[k].Text = _RAM_Globale.Descrizioni.logici[trovaDispositivo1(nodi[k].Key)].descrizione;
+            }
+        }
+
         private int DeterminaOrdinaleMsg(int tipo)
         {
 
