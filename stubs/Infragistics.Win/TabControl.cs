@@ -118,13 +118,14 @@ namespace Infragistics.Win.UltraWinTabControl
             List<TabPage> order = new List<TabPage>();
             foreach (UltraTab t in Tabs.List) if (t.TabPage != null) order.Add(t.TabPage);
             foreach (TabPage p in TabPages) if (!order.Contains(p)) order.Add(p);
-            bool same = order.Count == TabPages.Count;
-            for (int i = 0; same && i < order.Count; i++) same = TabPages[i] == order[i];
-            if (same) return;
+            // Pages already in place stay (taking out a page that holds the focus breaks Mono's TabControl).
+            int keep = 0;
+            while (keep < TabPages.Count && TabPages[keep] == order[keep]) keep++;
+            if (keep == order.Count) return;
             TabPage selected = base.SelectedTab;
             SuspendLayout();
-            TabPages.Clear();
-            foreach (TabPage p in order) TabPages.Add(p);
+            while (TabPages.Count > keep) TabPages.RemoveAt(TabPages.Count - 1);
+            for (int i = keep; i < order.Count; i++) TabPages.Add(order[i]);
             if (selected != null) base.SelectedTab = selected;
             ResumeLayout();
             foreach (UltraTab t in Tabs.List) ShowImage(t);

@@ -73,6 +73,29 @@ public class SoluzioniTests
         Assert.EndsWith("- Rossi", fm2.ActiveTab.Tabs[0].Text);
     }
 
+    /// <summary>A second solution opened beside the first (issue 12): each saves from its own tab; closing one shows the other.</summary>
+    [Fact]
+    public void DueSoluzioniAffiancate_SalvateEChiusa()
+    {
+        globaldatatype dati = Ambiente.Avvia();
+        FormMain fm = new FormMain(dati);
+        fm.Show();
+        long primo = NuovaSalvata(dati, fm, 0, 1, 2, "000001");
+        fm.ActiveTab.SelectedTab.TabPage.SelectNextControl(null, true, true, true, true);
+        long secondo = NuovaSalvata(dati, fm, 1, 1, 0, "000002");
+        Assert.Equal(2, fm.ActiveTab.TabPages.Count);
+        Assert.NotEqual(primo, secondo);
+        fm.ActiveTab.Tabs[0].Selected = true;
+        fm.SalvaCliente();
+        Assert.Equal(primo, fm.Clienti[0].Seriale);
+        Assert.Single(Elenco(dati, "000001"));
+        Assert.Single(Elenco(dati, "000002"));
+
+        fm.ChiudiCliente();
+        Assert.Equal(secondo, fm.Clienti[fm.ClienteAttivo()].Seriale);
+        Assert.True(fm.ActiveTab.SelectedTab.TabPage.Visible);
+    }
+
     /// <summary>Customer data of the open client, from the menu: shown on its tab and saved with the client.</summary>
     [Fact]
     public void DatiCliente_ModificatiESalvatiConLaSoluzione()
