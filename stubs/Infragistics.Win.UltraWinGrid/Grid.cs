@@ -736,6 +736,8 @@ namespace Infragistics.Win.UltraWinGrid
                 if (Rows != rows || View.DataSource != rows?.View)
                 {
                     Rows = rows;
+                    // The columns come first: Mono binds a column to its data when the data source is set.
+                    SyncColumns();
                     View.DataSource = rows?.View;
                 }
                 SyncColumns();

@@ -1,16 +1,16 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AbilityProj;
 using FirebirdSql.Data.FirebirdClient;
 using globaldef;
-using Infragistics.Win.UltraWinToolbars;
 using myLib;
 using Xunit;
 
-/// <summary>Customers export and import (DbManager.AggiornaDB from the shell's menu), after the database utility wrote xml\StructDb.xml.</summary>
+/// <summary>Customers export and import (DbManager.AggiornaDB from the shell's menu) on a new installation: xml\StructDb.xml as the build ships it.</summary>
 [Collection("AbilityProj")]
 public class ClientiXmlTests
 {
@@ -18,12 +18,18 @@ public class ClientiXmlTests
 
     static object Campo(object o, string nome) { return o.GetType().GetField(nome, Privato).GetValue(o); }
 
-    static void Esegui(object o, string metodo, params object[] argomenti) { o.GetType().GetMethod(metodo, Privato).Invoke(o, argomenti); }
+    /// <summary>Clicks the toolbar button of the tool, as the user does.</summary>
+    static void Strumento(DbManager.AggiornaDB frm, string chiave)
+    {
+        ToolStrip barra = (ToolStrip)((Control)Campo(frm, "_AggiornaDB_Toolbars_Dock_Area_Bottom")).Controls[0];
+        barra.Items[chiave].PerformClick();
+    }
 
+    /// <summary>Ticks every customer in the grid's view, as the user's clicks do.</summary>
     static void Spunta(DbManager.AggiornaDB frm)
     {
-        Infragistics.Win.UltraWinGrid.UltraGrid griglia = (Infragistics.Win.UltraWinGrid.UltraGrid)Campo(frm, "ugClienti");
-        for (int i = 0; i < griglia.Rows.Count; i++) griglia.Rows[i].Cells["sel"].Value = true;
+        DataGridView vista = ((Control)Campo(frm, "ugClienti")).Controls.OfType<DataGridView>().First();
+        foreach (DataGridViewRow r in vista.Rows) r.Cells["sel"].Value = true;
     }
 
     static DbManager.AggiornaDB Apri(globaldatatype dati, byte from)
@@ -48,16 +54,17 @@ public class ClientiXmlTests
     public void EsportaPoiImporta_CodiceOccupatoPrendeUnCodiceLibero()
     {
         globaldatatype dati = Ambiente.Avvia();
-        Directory.CreateDirectory(dati.path_xml.Replace('\\', '/'));
+        string xml = dati.path_xml.Replace('\\', '/');
+        Directory.CreateDirectory(xml);
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xml", "StructDb.xml"), xml + "StructDb.xml");
         long seriale = Salva(dati, 0, "Rossi");
-        Esegui(Apri(dati, 0), "button1_Click", null, EventArgs.Empty);
 
         DbManager.AggiornaDB esporta = Apri(dati, 1);
         Spunta(esporta);
         string file = Path.Combine(Directory.GetCurrentDirectory(), "esportati");
         ((SaveFileDialog)Campo(esporta, "saveFileDialog1")).FileName = file;
         using (Risposte.FileDialog())
-            Esegui(esporta, "EsportaClienti");
+            Strumento(esporta, "esporta");
         string[] esportati = Directory.GetFiles(Directory.GetCurrentDirectory(), "esportati*.xml");
         Assert.Single(esportati);
 
@@ -65,13 +72,10 @@ public class ClientiXmlTests
         Salva(dati, seriale, "Verdi");
         DbManager.AggiornaDB importa = Apri(dati, 2);
         ((OpenFileDialog)Campo(importa, "openFileDialog1")).FileName = esportati[0];
-        UltraToolbarsManager barra = (UltraToolbarsManager)Campo(importa, "ultraToolbarsManager1");
-        object clic = Activator.CreateInstance(typeof(ToolClickEventArgs), Privato, null, new object[] { barra.Tools["carica"] }, null);
         using (Risposte.FileDialog())
-            Esegui(importa, "ultraToolbarsManager1_ToolClick", barra, clic);
+            Strumento(importa, "carica");
         Spunta(importa);
-        using (new Risposte(DialogResult.Yes))
-            Esegui(importa, "ImportaClienti");
+        Strumento(importa, "importa");
 
         DataSet ds = new DataSet();
         general.LoadCustomersToDataset(dati.path_data + "INIMDATA.FDB", 0, ref ds);
