@@ -781,7 +781,7 @@ namespace Infragistics.Win.UltraWinGrid
                     DataGridViewAutoSizeColumnMode mode = fill ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
                     if (dc.AutoSizeMode != mode) dc.AutoSizeMode = mode;
                     if (c.Width > 0) { if (fill) dc.FillWeight = c.Width; else if (dc.Width != c.Width) dc.Width = c.Width; }
-                    bool readOnly = cellClick == CellClickAction.RowSelect || readOnlyBand || (data != null && data.ReadOnly == DefaultableBoolean.True);
+                    bool readOnly = readOnlyBand || (data != null && data.ReadOnly == DefaultableBoolean.True);
                     if (dc.ReadOnly != readOnly) dc.ReadOnly = readOnly;
                     DataGridViewColumnSortMode sortMode = click == HeaderClickAction.SortSingle ? DataGridViewColumnSortMode.Programmatic : DataGridViewColumnSortMode.NotSortable;
                     if (dc.SortMode != sortMode) dc.SortMode = sortMode;
@@ -925,7 +925,9 @@ namespace Infragistics.Win.UltraWinGrid
                 UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex);
                 if (c == null || c.Hidden) return;
                 if ((c.ValueList ?? c.Column.ValueList) != null) grid.ShowList(this, c, e.RowIndex, e.ColumnIndex);
-                else if (View.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn && !View.Columns[e.ColumnIndex].ReadOnly && !View.IsCurrentCellInEditMode)
+                // With RowSelect a click selects the row; the cell is edited by typing or F2.
+                else if (View.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn && !View.Columns[e.ColumnIndex].ReadOnly && !View.IsCurrentCellInEditMode
+                    && View.SelectionMode != DataGridViewSelectionMode.FullRowSelect)
                     View.BeginEdit(true);
             }
 

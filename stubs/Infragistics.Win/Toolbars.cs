@@ -203,9 +203,19 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (t.SharedProps.Shortcut != Shortcut.None && (Keys)t.SharedProps.Shortcut == e.KeyData)
                 {
                     e.Handled = true;
-                    ToolClick?.Invoke(this, new ToolClickEventArgs(t));
+                    ClickTool(t);
                     return;
                 }
+        }
+
+        // Raises ToolClick; a dialog that the handler showed gives the focus back to the control that had it (as Windows does
+        // when the dialog's owner is activated again; Mono without a window manager leaves no control focused).
+        void ClickTool(ToolBase tool)
+        {
+            Control focused = container;
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null) focused = ((ContainerControl)focused).ActiveControl;
+            ToolClick?.Invoke(this, new ToolClickEventArgs(tool));
+            if (focused != null && focused != container && !focused.IsDisposed && !container.ContainsFocus && focused.CanFocus) focused.Focus();
         }
 
         void ShowAll() { if (!initializing) foreach (UltraToolbarsDockArea a in Areas) a.Show(this); }
@@ -228,7 +238,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 item.DisplayStyle = style == ToolDisplayStyle.TextOnlyAlways || item.Image == null ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
                 if (bar.Settings.TextBelowImage) item.TextImageRelation = TextImageRelation.ImageAboveText;
                 if (instance.InstanceProps.Width > 0) item.Width = instance.InstanceProps.Width;
-                if (!(item is ToolStripTextBox)) item.Click += (s, e) => ToolClick?.Invoke(this, new ToolClickEventArgs(tool));
+                if (!(item is ToolStripTextBox)) item.Click += (s, e) => ClickTool(tool);
                 strip.Items.Add(item);
             }
             return strip;
