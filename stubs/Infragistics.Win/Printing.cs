@@ -53,8 +53,24 @@ namespace Infragistics.Win.Printing
         }
     }
 
+    // Mono's preview dialog: its print button (the toolbar's first) only logs; here it prints the document to the default printer.
     public partial class UltraPrintPreviewDialog : PrintPreviewDialog
     {
-        public UltraPrintPreviewDialog(IContainer container) { container?.Add(this); }
+        public UltraPrintPreviewDialog(IContainer container)
+        {
+            container?.Add(this);
+            foreach (Control c in Controls)
+                if (c is ToolBar bar && bar.Buttons.Count > 0)
+                    bar.ButtonClick += (s, e) => { if (e.Button == bar.Buttons[0] && Document != null) Print(Document); };
+        }
+
+        // The preview leaves its own controller on the document: the print goes through the printer's.
+        static void Print(PrintDocument document)
+        {
+            PrintController preview = document.PrintController;
+            document.PrintController = new StandardPrintController();
+            try { document.Print(); }
+            finally { document.PrintController = preview; }
+        }
     }
 }

@@ -1,6 +1,11 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using globaldef;
 using Personal;
@@ -8,7 +13,7 @@ using Xunit;
 
 /// <summary>
 /// The print job: what a part writes to TEMPPRINTDATA comes out as pages of FormStampa's print document
-/// (Mono's printing needs an installed printer: .ci/run sets up the CUPS PDF printer).
+/// and the preview's print button prints them (Mono's printing needs an installed printer: .ci/run sets up the CUPS PDF printer).
 /// </summary>
 [Collection("AbilityProj")]
 public class StampaTests
@@ -38,6 +43,46 @@ public class StampaTests
         int righe = 0;
         foreach (PreviewPageInfo p in pagine) righe += RigheDiTesto((Bitmap)p.Image, p.Image.Width * 100 / p.PhysicalSize.Width) - 4;
         Assert.Equal(100, righe);
+    }
+
+    /// <summary>The preview's print button prints the document to the default printer: CUPS's PDF printer writes a file.</summary>
+    [Fact]
+    public void AnteprimaTastoStampa_ScrivePdf()
+    {
+        globaldatatype dati = Ambiente.Avvia();
+        FbConnection conn = Ambiente.Apri(dati);
+        Inserisci(conn, 0, "Registro", "Progr.", 60);
+        Inserisci(conn, 1, null, "1", null);
+        conn.Close();
+        string cartella = CartellaPdf();
+        string[] prima = Directory.Exists(cartella) ? Directory.GetFiles(cartella) : new string[0];
+
+        using (FormStampa frm = new FormStampa(dati))
+        using (new Risposte(DialogResult.Cancel, "UltraPrintPreviewDialog", f =>
+        {
+            ToolBar bar = f.Controls.OfType<ToolBar>().First();
+            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) });
+        }))
+        {
+            frm.ultraPrintPreviewDialog1.Document = frm.ultraPrintDocument1;
+            frm.ultraPrintPreviewDialog1.ShowDialog();
+        }
+
+        string[] nuovi = new string[0];
+        for (int i = 0; i < 300 && nuovi.Length == 0; i++)
+        {
+            Thread.Sleep(100);
+            if (Directory.Exists(cartella)) nuovi = Directory.GetFiles(cartella, "*.pdf").Except(prima).ToArray();
+        }
+        Assert.Single(nuovi);
+    }
+
+    /// <summary>cups-pdf's output folder (its Out setting) for this user.</summary>
+    static string CartellaPdf()
+    {
+        string cartella = File.ReadAllLines("/etc/cups/cups-pdf.conf").Select(l => l.Trim()).Last(l => l.StartsWith("Out ")).Substring(4).Trim();
+        string home = File.ReadAllLines("/etc/passwd").Select(l => l.Split(':')).First(c => c[0] == Environment.UserName)[5];
+        return cartella.Replace("${HOME}", home).Replace("${USER}", Environment.UserName);
     }
 
     static void Inserisci(FbConnection conn, int tipo, string titolo, string col1, object size1)
