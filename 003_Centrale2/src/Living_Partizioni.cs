@@ -51,16 +51,16 @@ namespace Centrale2
 			int y = 10;
 			tbDescr = Living_Editor.Riga(p, StringheFunct.CercaStringa(9005, _DatiGlobali.StringheGlobali, 0, true), new TextBox(), ref y);
 			tbDescr.MaxLength = 16;
-			nudUscita = Living_Editor.Riga(p, StringheFunct.CercaStringa(9047, _DatiGlobali.StringheGlobali, 0, true), Living_Editor.Numero(0, 125), ref y);
+			nudUscita = Living_Editor.Riga(p, StringheFunct.CercaStringa(9006, _DatiGlobali.StringheGlobali, 0, true), Living_Editor.Numero(0, 125), ref y);
 			chkUscitaMin = Living_Editor.Riga(p, StringheFunct.CercaStringa(9340, _DatiGlobali.StringheGlobali, 105, true), new CheckBox(), ref y);
-			nudIngresso = Living_Editor.Riga(p, StringheFunct.CercaStringa(9048, _DatiGlobali.StringheGlobali, 0, true), Living_Editor.Numero(0, 125), ref y);
+			nudIngresso = Living_Editor.Riga(p, StringheFunct.CercaStringa(9007, _DatiGlobali.StringheGlobali, 0, true), Living_Editor.Numero(0, 125), ref y);
 			chkIngressoMin = Living_Editor.Riga(p, StringheFunct.CercaStringa(9340, _DatiGlobali.StringheGlobali, 105, true), new CheckBox(), ref y);
-			nudPreavviso = Living_Editor.Riga(p, StringheFunct.CercaStringa(9043, _DatiGlobali.StringheGlobali, 0, true), Living_Editor.Numero(0, 250), ref y);
-			nudRonda = Living_Editor.Riga(p, StringheFunct.CercaStringa(9001, _DatiGlobali.StringheGlobali, 106, true), Living_Editor.Numero(1, 250), ref y);
+			nudPreavviso = Living_Editor.Riga(p, StringheFunct.CercaStringa(9008, _DatiGlobali.StringheGlobali, 0, true), Living_Editor.Numero(0, 250), ref y);
+			nudRonda = Living_Editor.Riga(p, StringheFunct.CercaStringa(9010, _DatiGlobali.StringheGlobali, 0, true), Living_Editor.Numero(1, 250), ref y);
 			nudTimer = Living_Editor.Riga(p, StringheFunct.CercaStringa(9003, _DatiGlobali.StringheGlobali, 0, true), Living_Editor.Numero(0, general.MAX_NUM_TIMERS), ref y);
-			chkAutoreset = Living_Editor.Riga(p, StringheFunct.CercaStringa(9058, _DatiGlobali.StringheGlobali, 100, true), new CheckBox(), ref y);
+			chkAutoreset = Living_Editor.Riga(p, StringheFunct.CercaStringa(9011, _DatiGlobali.StringheGlobali, 0, true), new CheckBox(), ref y);
 			chkResetTel = Living_Editor.Riga(p, StringheFunct.CercaStringa(9467, _DatiGlobali.StringheGlobali, 0, true), new CheckBox(), ref y);
-			chkAutoins = Living_Editor.Riga(p, StringheFunct.CercaStringa(9367, _DatiGlobali.StringheGlobali, 0, true), new CheckBox(), ref y);
+			chkAutoins = Living_Editor.Riga(p, StringheFunct.CercaStringa(9012, _DatiGlobali.StringheGlobali, 0, true), new CheckBox(), ref y);
 			Controls.Add(p);
 			toolStrip1 = Living_Editor.Toolbar(this, _DatiGlobali, toolStripButton1_Click, toolStripButton2_Click, delegate { FormToStruct(_AREE[0]); },
 				delegate { return new Living_Stampe(_ram, _DatiGlobali, general.IDX_ZONE_ALLARME, 0, _Cliente); }, out toolStripProgressBar1);
