@@ -361,8 +361,9 @@ namespace Infragistics.Win.UltraWinGrid
         {
             get
             {
+                // A cell is active only in the active row: the view's own first cell, current once bound, is not.
                 DataGridViewCell c = activeView.View.CurrentCell;
-                return c == null ? null : activeView.CellAt(c.RowIndex, c.ColumnIndex);
+                return c == null || activeRow == null ? null : activeView.CellAt(c.RowIndex, c.ColumnIndex);
             }
         }
 

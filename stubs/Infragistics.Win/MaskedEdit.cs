@@ -1,5 +1,6 @@
 // Stand-in for the Infragistics control library: the masked editor (Infragistics.Win.UltraWinMaskedEdit) on a Windows Forms MaskedTextBox.
 using System;
+using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 
@@ -32,6 +33,27 @@ namespace Infragistics.Win.UltraWinMaskedEdit
                 else m.Append('\\').Append(c);
             }
             Mask = m.ToString();
+        }
+
+        // The hour and minute places of a time mask take only what makes a valid time (00-23, 00-59), as typed.
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            string campi = (inputMask ?? "").Replace("<", "").Replace(">", "");
+            if (char.IsDigit(e.KeyChar) && campi.IndexOf('h') >= 0 && MaskedTextProvider != null)
+            {
+                MaskedTextProvider p = (MaskedTextProvider)MaskedTextProvider.Clone();
+                if (IsOverwriteMode || SelectionLength > 0) p.Replace(e.KeyChar, p.FindEditPositionFrom(SelectionStart, true));
+                else p.InsertAt(e.KeyChar, SelectionStart);
+                string t = p.ToString(true, true);
+                if (!Valido(t, campi.IndexOf("hh"), 23) || !Valido(t, campi.IndexOf("mm"), 59)) { e.Handled = true; return; }
+            }
+            base.OnKeyPress(e);
+        }
+
+        static bool Valido(string t, int i, int massimo)
+        {
+            if (i < 0 || i + 1 >= t.Length || !char.IsDigit(t[i])) return true;
+            return (t[i] - '0') * 10 <= massimo && (!char.IsDigit(t[i + 1]) || (t[i] - '0') * 10 + t[i + 1] - '0' <= massimo);
         }
     }
 }

@@ -108,12 +108,16 @@ public class Centrale2EditorsTests : EditorTest
 	public void Timer_OreEDateTenuteAllaChiusura()
 	{
 		Form t = Apri(f.chiavi[6] + "$0");
-		((Control)Campo(t, "domOn")).Text = "08.30";
+		// The hour and minute places take only a valid time: 2, 5 refused, 3, 9 refused, 5, 9 give 23.59.
+		Control domOn = (Control)Campo(t, "domOn");
+		domOn.Text = "";
+		foreach (char c in "253959") Chiama(domOn, "OnKeyPress", new KeyPressEventArgs(c));
+		Assert.Equal("23.59", domOn.Text);
 		((Control)Campo(t, "domOff")).Text = "";
 		((Control)Campo(t, "exc1attDATA")).Text = "25/12";
 		Apri(f.chiavi[0]);
-		Assert.Equal(8, ram.Timers[0].week_days[0].h_on);
-		Assert.Equal(30, ram.Timers[0].week_days[0].min_on);
+		Assert.Equal(23, ram.Timers[0].week_days[0].h_on);
+		Assert.Equal(59, ram.Timers[0].week_days[0].min_on);
 		Assert.Equal(255, ram.Timers[0].week_days[0].h_off);
 		Assert.Equal(25, ram.Timers[0].exceptions[0].giorno_start);
 		Assert.Equal(11, ram.Timers[0].exceptions[0].mese_start);

@@ -25,6 +25,7 @@ public class RiepiloghiTests : EditorTest
 	static UltraGridCell Attiva(UltraGrid g, int riga, string colonna)
 	{
 		DataGridView v = (DataGridView)Campo(Campo(g, "main"), "View");
+		g.ActiveRow = g.Rows[riga];
 		v.CurrentCell = v.Rows[riga].Cells[colonna];
 		return g.ActiveCell;
 	}
@@ -214,6 +215,9 @@ public class RiepiloghiTests : EditorTest
 		ram.Icona[2].DatiIco.dati[3 + 2] = 0x04;
 		ram.Icona[2].DatiIco.dati[3 + 2 + general.MAX_NUM_COLONNE] = 0x01;
 		UltraGrid g = Griglia(f.chiavi[2]);
+		// The page shows its icon with no row active yet.
+		using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(300, 100))
+			((Panel)Campo(g.FindForm(), "panel3")).DrawToBitmap(b, new System.Drawing.Rectangle(0, 0, 300, 100));
 		g.Rows[1].Cells[6].Value = 2;
 		g.ActiveRow = g.Rows[1];
 		Func<int, int, bool> pieno = (riga, colonna) => (bool)Chiama(g.FindForm(), "verificaCella", (byte)riga, (byte)colonna, (byte)0, (byte)0);
