@@ -102,14 +102,14 @@ namespace Centrale2
                 case "TTX":
                     currimpianto.componenti[NElemento].device = 1;
                     currimpianto.componenti[NElemento].ord = ord;
-                    currimpianto.componenti[NElemento].terminali = "1";
+                    currimpianto.componenti[NElemento].terminali = "11";
                     currimpianto.componenti[NElemento].zone = ";";
                     currimpianto.componenti[NElemento].Abilitato = true;
                     break;
                 case "TTXD":
                     currimpianto.componenti[NElemento].device = 1;
                     currimpianto.componenti[NElemento].ord = ord;
-                    currimpianto.componenti[NElemento].terminali = "1";
+                    currimpianto.componenti[NElemento].terminali = "11";
                     currimpianto.componenti[NElemento].zone = ";";
                     currimpianto.componenti[NElemento].Abilitato = false;
                     break;

@@ -4,7 +4,8 @@
    The file is $ABILITY_PANEL_IMAGE, else panel_ability.img next to the program's .exe (else in the current folder).
    A new image holds what a panel fresh from the factory answers to the program's checks: the revision string at
    0x4000 ("1.05 " + the model code of $ABILITY_PANEL_MODEL, default 0510B), the installer PIN 9999, the status
-   byte in end-user mode and the label pointers; the local modem holds its revision.
+   byte in end-user mode, the label pointers and a terminal map with no terminal assigned; the local
+   modem holds its revision.
    Route: modem flag 2 reaches the local modem's memory, flags 0 and 1 the panel (1 only while the modem's call is
    up). Codes: 0 OK, 1 error (byte count larger than the buffer), 2 timeout (no call up), 3 NACK (address out of
    the device's range). */
@@ -105,6 +106,10 @@ static void seed(void)
 	/* installer PIN after the 10 user PINs of eep_pin_codici (3518, PRO layout 5556 for the 1030 models) */
 	unsigned char pin[6] = { 9, 9, 9, 9, 0xFF, 0xFF };
 	poke(ROUTE_PANEL, 0xFF, 0, (model[0] == '1' ? 5556 : 3518) + 6 * 10, pin, 6);
+	/* eep_prg_term_cent: the 70 physical terminals with no logical terminal assigned (NO_FUNZION) */
+	unsigned char term[70];
+	memset(term, 0xFF, sizeof term);
+	poke(ROUTE_PANEL, 0xFF, 0, model[0] == '1' ? 7710 : 4458, term, sizeof term);
 	/* label pointers k_sw_str_aree .. k_sw_str_macro (16404 + 2i) into the free EEPROM from 25984 */
 	static const int sizes[12] = { 160, 480, 320, 320, 320, 320, 800, 80, 240, 32, 768, 464 };
 	unsigned int where = 25984;

@@ -143,6 +143,25 @@ public class TerminaliStampeTests : EditorTest
 		Assert.Equal(2, Stato(t, 2, 0, 0));
 	}
 
+	[System.Runtime.InteropServices.DllImport("panel_com_ability.dll")]
+	static extern byte write_d(byte[] buf, int len, int addr, int num, byte device, byte numDev, byte port, byte modem, byte packLen, byte nTent, uint limite);
+
+	[Fact]
+	public void Terminali_LettiDalPannello_LasciatiConLaTastiera()
+	{
+		// The panel's map (eep_prg_term_cent): as a new panel holds it, but for the second terminal of keypad 2
+		byte[] mappa = new byte[70];
+		for (int i = 0; i < mappa.Length; i++) mappa[i] = 255;
+		mappa[60 + 2 * 1 + 1] = 0;
+		Assert.Equal(0, write_d(mappa, 70, 4458, 70, 0xFF, 0, 1, 0, 64, 3, 100));
+		Form t = Apri(f.chiavi[10]);
+		Clic(t, "toolStripButton1");
+		Assert.Equal(1, Stato(t, 0, 0, 4));
+		Apri(f.chiavi[0]);
+		Assert.Equal(0, ram.VettoreTerminaliFisici[63]);
+		Assert.Equal(255, ram.VettoreTerminaliFisici[4]);
+	}
+
 	[Fact]
 	public void Terminali_Trascinamento_SoloSuTerminaleLibero()
 	{
@@ -233,7 +252,8 @@ public class TerminaliStampeTests : EditorTest
 		Form l = Apri(f.chiavi[9]);
 		bool mostrata = false;
 		int mostrate = risposte.Mostrate;
-		using (new Risposte(DialogResult.OK, "Living_Stampe", s => mostrata = true))
+		// The report form is open while its Load shows the warning: no report is put in its viewer
+		using (new Risposte(DialogResult.OK, "Living_Stampe", s => mostrata = ((CrystalReportViewer)Campo(s, "CRViewer")).ReportSource != null))
 			Clic(l, "toolStripButton3");
 		Assert.Equal(mostrate + 1, risposte.Mostrate);
 		Assert.False(mostrata);
