@@ -574,8 +574,9 @@ namespace Centrale2 {
 			for (int i = 0; i < _ram.logger.Length; i++) {
 				// The test is strictly greater, so an event with the same time as the newest
 				// stored one is not inserted again. Because the filter uses time and not array
-				// position, it also works when the RAM buffer starts again from its first slot.
-				if (_ram.logger [i].event_time > last_event_time) {
+				// position, it also works when the RAM buffer starts again from its first slot. An empty slot
+				// (logger_type 255) is no event and is not saved.
+				if (_ram.logger [i].logger_type.data != 255 && _ram.logger [i].event_time > last_event_time) {
 					DataRow myrow = myds.Tables ["LIVING_LOGGER"].NewRow ();
 					myrow ["NUMEROSERIE"] = seriale2;
 					// NUMEROEVENTO and PROGRESSIVO always receive the same number.

@@ -122,4 +122,54 @@ public class Centrale2EditorsTests : EditorTest
 		Assert.Equal(25, ram.Timers[0].exceptions[0].giorno_start);
 		Assert.Equal(11, ram.Timers[0].exceptions[0].mese_start);
 	}
+
+	/// <summary>The rows of the client's log in the solutions database.</summary>
+	int RigheLogger()
+	{
+		FbConnection conn = Ambiente.Apri(dati);
+		FbCommand cmd = new FbCommand("SELECT COUNT(*) FROM LIVING_LOGGER WHERE NUMEROSERIE = @s", conn);
+		cmd.Parameters.Add("@s", shell.Clienti[0].Seriale);
+		int n = Convert.ToInt32(cmd.ExecuteScalar());
+		conn.Close();
+		return n;
+	}
+
+	/// <summary>FormLimitiDate answered with the days from the 10th + da to the 10th + a of December 2026.</summary>
+	Risposte Giorni(int da, int a)
+	{
+		return new Risposte(DialogResult.OK, "FormLimitiDate", d =>
+		{
+			((AbilityProj.FormLimitiDate)d).ultraDateTimeEditor1.Value = new DateTime(2026, 12, 10 + da, 9, 0, 0);
+			((AbilityProj.FormLimitiDate)d).ultraDateTimeEditor2.Value = new DateTime(2026, 12, 10 + a, 9, 0, 0);
+		});
+	}
+
+	[Fact]
+	public void Logger_SalvatoCaricatoPerGiorniEdEliminato()
+	{
+		// The client saved, three events read from the panel: on the 10th, 11th and 12th at 18:00
+		shell.SalvaCliente();
+		for (int i = 0; i < 3; i++)
+		{
+			ram.logger[i].event_time = myLib.general.DateTimeToSeconds(1, new DateTime(2026, 12, 10 + i, 18, 0, 0));
+			ram.logger[i].logger_type.data = (byte)(1 + i);
+		}
+		Form l = Apri(f.chiavi[9]);
+		DataGridView lista = (DataGridView)Campo(l, "dgvLogger");
+		Clic(l, "toolStripButton4");
+		Assert.Equal(3, RigheLogger());
+
+		// Loaded for the 11th and 12th
+		using (Giorni(1, 2))
+			Clic(l, "toolStripButton5");
+		Assert.Equal(2, lista.Rows.Count);
+		Assert.Equal(2, ram.logger[0].logger_type.data);
+
+		// The 10th and 11th deleted: the 12th is left
+		using (Giorni(0, 1))
+			Clic(l, "toolStripButton6");
+		Assert.Equal(1, RigheLogger());
+		Assert.Equal(1, lista.Rows.Count);
+		Assert.Equal(0, risposte.Mostrate);
+	}
 }
