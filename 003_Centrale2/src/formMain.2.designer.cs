@@ -618,6 +618,9 @@ namespace Centrale2
                             ((Form)mainPanel.Controls[0]).Top = mainPanel.ClientRectangle.Top;
                             ((Form)mainPanel.Controls[0]).Left = mainPanel.ClientRectangle.Left;
                             ((Form)mainPanel.Controls[0]).Show();
+                            // Mono lays a maximized child form out with the borders it does not have: docked once shown, it
+                            // fills the panel and scrolls its own content, as a maximized child does.
+                            ((Form)mainPanel.Controls[0]).Dock = DockStyle.Fill;
                             mainPanel.Refresh();
                         }
                     }

@@ -53,7 +53,8 @@ namespace Infragistics.Win.Misc
         public bool FlatMode { get { return FlatStyle == FlatStyle.Flat; } set { FlatStyle = value ? FlatStyle.Flat : FlatStyle.Standard; } }
     }
 
-    public partial class UltraExpandableGroupBoxPanel : Panel { }
+    // The box's content: it fills the box below the caption, wherever the designer left a folded one (-10000, -10000).
+    public partial class UltraExpandableGroupBoxPanel : Panel { public UltraExpandableGroupBoxPanel() { Dock = DockStyle.Fill; } }
 
     // A group box that folds to its caption when its header is clicked, and unfolds to ExpandedSize.
     public partial class UltraExpandableGroupBox : GroupBox, ISupportInitialize
