@@ -83,12 +83,14 @@ namespace Centrale2
 		}
 
 		/// <summary>
-		/// Runs azione on the solutions database under the client's serial and shows the log again. A client not saved
-		/// yet has no serial: the warning avviso is shown instead, as on the type-0 logger.
+		/// Runs azione on the solutions database under the client's serial, as formMain holds it once the solution is
+		/// saved, and shows the log again. A client not saved yet has no serial: the warning avviso is shown instead, as
+		/// on the type-0 logger.
 		/// </summary>
 		private void Archivio(ushort avviso, Action<Database, FirebirdSql.Data.FirebirdClient.FbConnection, long> azione)
 		{
-			if (_Cliente.Seriale <= 0)
+			long seriale = _myMainForm._Cliente.Seriale;
+			if (seriale <= 0)
 			{
 				MessageBox.Show(StringheFunct.CercaStringa(avviso, _DatiGlobali.StringheGlobali, 0, true));
 				return;
@@ -97,7 +99,7 @@ namespace Centrale2
 			FirebirdSql.Data.FirebirdClient.FbConnection conn = new FirebirdSql.Data.FirebirdClient.FbConnection();
 			if (!myLib.general.ApriChiudiConnessione(ref conn, "SYSDBA", "masterkey", nomedata, true))
 				return;
-			azione(new Database(_myMainForm, _DatiGlobali.StringheGlobali), conn, _Cliente.Seriale);
+			azione(new Database(_myMainForm, _DatiGlobali.StringheGlobali), conn, seriale);
 			myLib.general.ApriChiudiConnessione(ref conn, "SYSDBA", "masterkey", nomedata, false);
 			StructToForm();
 		}

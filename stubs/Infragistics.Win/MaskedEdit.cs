@@ -17,8 +17,12 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
         public UltraMaskedEdit() { TextMaskFormat = MaskFormat.IncludeLiterals; }
 
-        // A field with nothing typed in it has no value (""), not its literals.
-        public string Value { get { return MaskedTextProvider != null && MaskedTextProvider.AssignedEditPositionCount == 0 ? "" : Text; } set { Text = value; } }
+        // A field with nothing typed in it, or a time not typed to its end ("2_.__"), has no value (""), not its literals.
+        public string Value
+        {
+            get { return MaskedTextProvider != null && (MaskedTextProvider.AssignedEditPositionCount == 0 || (editAs == EditAsType.Time && !MaskCompleted)) ? "" : Text; }
+            set { Text = value; }
+        }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
         public EditAsType EditAs { get { return editAs; } set { editAs = value; ShowMask(); } }
         public string InputMask { get { return inputMask; } set { inputMask = value; ShowMask(); } }

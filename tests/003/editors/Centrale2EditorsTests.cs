@@ -113,7 +113,10 @@ public class Centrale2EditorsTests : EditorTest
 		domOn.Text = "";
 		foreach (char c in "253959") Chiama(domOn, "OnKeyPress", new KeyPressEventArgs(c));
 		Assert.Equal("23.59", domOn.Text);
-		((Control)Campo(t, "domOff")).Text = "";
+		// A time not typed to its end is no time: the field is kept blank
+		Control domOff = (Control)Campo(t, "domOff");
+		domOff.Text = "";
+		Chiama(domOff, "OnKeyPress", new KeyPressEventArgs('2'));
 		((Control)Campo(t, "exc1attDATA")).Text = "25/12";
 		Apri(f.chiavi[0]);
 		Assert.Equal(23, ram.Timers[0].week_days[0].h_on);
@@ -147,14 +150,14 @@ public class Centrale2EditorsTests : EditorTest
 	[Fact]
 	public void Logger_SalvatoCaricatoPerGiorniEdEliminato()
 	{
-		// The client saved, three events read from the panel: on the 10th, 11th and 12th at 18:00
-		shell.SalvaCliente();
+		// Three events read from the panel, on the 10th, 11th and 12th at 18:00; the client saved with the log open
 		for (int i = 0; i < 3; i++)
 		{
 			ram.logger[i].event_time = myLib.general.DateTimeToSeconds(1, new DateTime(2026, 12, 10 + i, 18, 0, 0));
 			ram.logger[i].logger_type.data = (byte)(1 + i);
 		}
 		Form l = Apri(f.chiavi[9]);
+		shell.SalvaCliente();
 		DataGridView lista = (DataGridView)Campo(l, "dgvLogger");
 		Clic(l, "toolStripButton4");
 		Assert.Equal(3, RigheLogger());
