@@ -156,8 +156,10 @@ public class Centrale2EditorsTests : EditorTest
 			ram.logger[i].event_time = myLib.general.DateTimeToSeconds(1, new DateTime(2026, 12, 10 + i, 18, 0, 0));
 			ram.logger[i].logger_type.data = (byte)(1 + i);
 		}
-		Form l = Apri(f.chiavi[9]);
+		Apri(f.chiavi[9]);
 		shell.SalvaCliente();
+		// Salva keeps the editor's screen by opening it again
+		Form l = (Form)((Panel)Campo(f, "mainPanel")).Controls[0];
 		DataGridView lista = (DataGridView)Campo(l, "dgvLogger");
 		Clic(l, "toolStripButton4");
 		Assert.Equal(3, RigheLogger());
