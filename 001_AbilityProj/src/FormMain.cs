@@ -324,9 +324,15 @@ namespace AbilityProj
             frmCliente.Dispose();
         }
 
-        /// <summary>Print preview of what a part wrote to TEMPPRINTDATA.</summary>
+        /// <summary>Print preview of what a part wrote to TEMPPRINTDATA; nothing opens while no part has written to it
+        /// (FormStampa, as its callers in the parts, takes a filled table).</summary>
         private void mnuStampa_Click(object sender, EventArgs e)
         {
+            FbConnection conn = null;
+            if (!myLib.general.ApriChiudiConnessione(ref conn, "SYSDBA", "masterkey", DatiGlobali.path_data + "INIMDATA.FDB", true)) return;
+            object riga = new FbCommand("SELECT FIRST 1 TIPOREC FROM TEMPPRINTDATA", conn).ExecuteScalar();
+            conn.Close();
+            if (riga == null) return;
             Personal.FormStampa frm = new Personal.FormStampa(DatiGlobali);
             frm.ultraPrintPreviewDialog1.Document = frm.ultraPrintDocument1;
             frm.ultraPrintPreviewDialog1.ShowDialog();

@@ -77,6 +77,21 @@ public class StampaTests
         Assert.Single(nuovi);
     }
 
+    /// <summary>The shell's Anteprima di stampa with nothing in TEMPPRINTDATA: no preview window, no error box.</summary>
+    [Fact]
+    public void AnteprimaDallaShell_TabellaVuota_NessunaFinestra()
+    {
+        globaldatatype dati = Ambiente.Avvia();
+        AbilityProj.FormMain fm = new AbilityProj.FormMain(dati);
+        ToolStripMenuItem soluzione = (ToolStripMenuItem)fm.MainMenuStrip.Items[0];
+        using (Risposte anteprima = new Risposte(DialogResult.Cancel, "UltraPrintPreviewDialog", null))
+        using (Risposte errori = new Risposte(DialogResult.OK))
+        {
+            soluzione.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == fm.Testo(107)).PerformClick();
+            Assert.Equal(0, anteprima.Mostrate + errori.Mostrate);
+        }
+    }
+
     /// <summary>cups-pdf's output folder (its Out setting) for this user.</summary>
     static string CartellaPdf()
     {
