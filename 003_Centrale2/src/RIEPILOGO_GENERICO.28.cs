@@ -620,8 +620,9 @@ namespace Centrale2
 			}
 			public DrawPhase GetPhasesToFilter (ref UIElementDrawParams drawParams)
 			{
+				// DrawElement (riepilogo_generico.29.cs) draws the headers in the pre-draw pass.
 				if (drawParams.Element is HeaderUIElement)
-					return DrawPhase.AfterDrawElement;
+					return DrawPhase.BeforeDrawElement;
 				else if (drawParams.Element is RowSelectorUIElement)
 					return DrawPhase.AfterDrawElement;
 				else

@@ -207,7 +207,9 @@ namespace Centrale2
         #endregion
 
 		/// <summary>
-		/// Draws _testo inside Rect using DirectionVertical, so the text runs vertically.
+		/// Draws _testo inside Rect as DirectionVertical lays it out: top to bottom, glyphs turned clockwise, the line at
+		/// Rect's left edge. libgdiplus puts DirectionVertical text outside Rect, so the line is drawn as horizontal text
+		/// on the Graphics turned a quarter turn clockwise about Rect's top-left corner.
 		/// </summary>
 		public static void DisegnaTestoOrizzontale(string _testo, Graphics graf, ref globaldef.globaldatatype.StringheGlobaliType stringhe, Rectangle Rect)
 		{
@@ -218,8 +220,12 @@ namespace Centrale2
 			StringFormat format = new StringFormat();
 			SolidBrush brush1 = new SolidBrush(Color.FromArgb(255, 0, 0, 0));
 
-			format.FormatFlags = StringFormatFlags.DirectionVertical;
-			graf.DrawString(carattere_descrizione, font1, brush1, Rect, format);
+			System.Drawing.Drawing2D.GraphicsState stato = graf.Save();
+			graf.TranslateTransform(Rect.Left, Rect.Top);
+			graf.RotateTransform(90);
+			format.LineAlignment = StringAlignment.Far;
+			graf.DrawString(carattere_descrizione, font1, brush1, new RectangleF(0, -Rect.Width, Rect.Height, Rect.Width), format);
+			graf.Restore(stato);
 		}
 
 		#region // TRASMISSIONI

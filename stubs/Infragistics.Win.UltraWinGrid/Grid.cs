@@ -800,6 +800,8 @@ namespace Infragistics.Win.UltraWinGrid
 
                 View.RowHeadersVisible = selectors != DefaultableBoolean.False;
                 View.ColumnHeadersVisible = band.ColHeadersVisible;
+                // ColHeaderLines makes the headers that many lines tall, whatever their captions hold.
+                if (band.ColHeaderLines > 1) { View.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing; View.ColumnHeadersHeight = band.ColHeaderLines * (View.ColumnHeadersDefaultCellStyle.Font ?? View.Font).Height + 6; }
                 View.SelectionMode = cellClick == CellClickAction.RowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.RowHeaderSelect;
                 View.AllowUserToOrderColumns = layout.Override.AllowColMoving != AllowColMoving.NotAllowed;
                 View.AutoSizeColumnsMode = fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -60,6 +61,27 @@ public class RiepiloghiTests : EditorTest
 		Mostra_Tiene(f.chiavi[7] + "$" + general.IDX_ALLARME_ZONA, 0, "_COD_EV_ON", "21", "4B", () => ram.eventi[0].event_code_att.ToString("X"));
 		Mostra_Tiene(f.chiavi[13] + "$1", 0, "_Descrizione", "Benvenuto", "Arrivederci", () => ram.MessaggiVocali.messaggi[12].Descrizione);
 		Assert.Equal(0x80, ram.Uscite[1].tempo_mono & 0x80);
+	}
+
+	/// <summary>The headers that the pages' draw filters write (areas after the grid's own drawing, zones before it)
+	/// show their text inside their own cell, running down the header.</summary>
+	[Fact]
+	public void Riepiloghi_IntestazioniDelFiltroVerticaliNellaCella()
+	{
+		foreach (var c in new[] { Tuple.Create(f.chiavi[1], "_TEMPO_RONDA"), Tuple.Create(f.chiavi[11], "_CICLI_ALL") })
+		{
+			DataGridView v = (DataGridView)Campo(Campo(Griglia(c.Item1), "main"), "View");
+			Application.DoEvents();
+			Bitmap b = new Bitmap(v.Width, v.Height);
+			v.DrawToBitmap(b, new Rectangle(0, 0, v.Width, v.Height));
+			Rectangle r = v.GetCellDisplayRectangle(v.Columns[c.Item2].Index, -1, false);
+			r.Inflate(-2, -2);
+			int alto = 0, largo = 0;
+			for (int x = r.Left; x < r.Right; x++)
+				for (int y = r.Top; y < r.Bottom; y++)
+					if (b.GetPixel(x, y).GetBrightness() < 0.4f) { alto = Math.Max(alto, y - r.Top + 1); largo = Math.Max(largo, x - r.Left + 1); }
+			Assert.True(alto > 40 && largo < 15, c.Item2 + ": ink " + largo + " x " + alto + " in " + r);
+		}
 	}
 
 	/// <summary>Writes the edited page to the panel, spoils the RAM, reads the page back.</summary>
