@@ -346,10 +346,10 @@ namespace Centrale2 {
             int device = -1, ordDevice = -1, terminale = -1;
 
 
-            // Screen position less the panel's offset from the top-level control, adjusted by 5
-            // and 30 px. These constants appear to allow for the form border and title bar.
-            posSelX = Control.MousePosition.X - TrovaOffsetX(pnlDrawing) - 5;
-            posSelY = Control.MousePosition.Y - TrovaOffsetY(pnlDrawing) - 30;
+            // Screen position turned into panel coordinates, as the right-click and double-click
+            // handlers get them from their event.
+            posSelX = pnlDrawing.PointToClient(Control.MousePosition).X;
+            posSelY = pnlDrawing.PointToClient(Control.MousePosition).Y;
 
             ElaboraSelezione(posSelX, posSelY, ref device, ref ordDevice, ref terminale);
             if ((terminale != -1) && (terminale < 11)) {

@@ -507,10 +507,9 @@ namespace Centrale2
             int stato;
             if (e.Button == MouseButtons.Left && e.Clicks == 1)
             {
-                // Screen mouse position is turned into panel coordinates: the panel offset is
-                // subtracted, plus a fixed adjustment on each axis.
-                Xmouse = System.Windows.Forms.Control.MousePosition.X - TrovaOffsetX(this.pnlDrawing) - 5;
-                Ymouse = System.Windows.Forms.Control.MousePosition.Y - TrovaOffsetY(this.pnlDrawing) - 30;
+                // Screen mouse position is turned into panel coordinates.
+                Xmouse = this.pnlDrawing.PointToClient(System.Windows.Forms.Control.MousePosition).X;
+                Ymouse = this.pnlDrawing.PointToClient(System.Windows.Forms.Control.MousePosition).Y;
 
                 ElaboraSelezione(Xmouse, Ymouse, ref device, ref ord, ref terminale);
                 // Only hits in the range 0..10 count as terminals. Anything else resets the cursor
@@ -534,7 +533,8 @@ namespace Centrale2
                         // Payload format is "device#ord#terminale#stato". Whoever handles the drop
                         // must split it in this order. stato is the character code 2..7, which is
                         // re-inserted as stato - 2.
-                        pnlDrawing.DoDragDrop(device + "#" + ord + "#" + terminale + "#" + stato, DragDropEffects.Move);
+                        estremiTrascinati = device + "#" + ord + "#" + terminale + "#" + stato;
+                        pnlDrawing.DoDragDrop(estremiTrascinati, DragDropEffects.Move);
                     }
                     else
                     { bDoDragDrop = false; }

@@ -83,12 +83,13 @@ namespace Centrale2
             int yPos = -1, ordyPos = -1, terminalePos = -1;
             if (bDoDragDrop)
             {
-                X = System.Windows.Forms.Control.MousePosition.X - TrovaOffsetX(pnlDrawing) - 5;    //Offset X nella posizione del mouse
-                Y = System.Windows.Forms.Control.MousePosition.Y - TrovaOffsetY(pnlDrawing) - 30;   //Offset Y nella posizione del mouse
+                X = pnlDrawing.PointToClient(System.Windows.Forms.Control.MousePosition).X;
+                Y = pnlDrawing.PointToClient(System.Windows.Forms.Control.MousePosition).Y;
 
                 // The payload is "device#ord#terminal#type". All four parts must be integers, or
-                // Convert.ToInt32 throws.
-                string estremi = e.Data.GetData(DataFormats.StringFormat).ToString();
+                // Convert.ToInt32 throws. It is taken as MouseDown kept it: for a drop made without
+                // motion Mono hands no data, or that of an earlier drag.
+                string estremi = estremiTrascinati;
                 string[] sKeyParts = estremi.Split(new char[] { '#' });
 
                 yacquisito = Convert.ToInt32(sKeyParts[0]);         //Device trascinato

@@ -62,6 +62,8 @@ namespace Centrale2
 		private globaldef.globaldatatype.DatiAnagrafici _cliente;
 		private Infragistics.Win.UltraWinProgressBar.UltraProgressBar _pb;
 		private impianto currimpianto;
+		/// <summary>The payload of the drag that pnlDrawing_MouseDown started, which pnlDrawing_DragDrop reads.</summary>
+		private string estremiTrascinati;
 
 		/// <summary>Terminals on the panel (the numeric twin in riepilogo_generico.2 uses 10).</summary>
 		private const short N_TTX = 10;

@@ -28,8 +28,8 @@ public class TerminaliStampeTests : EditorTest
 	static void Trascina(Form t, int x1, int y1, int x2, int y2)
 	{
 		Control disegno = (Control)Campo(t, "pnlDrawing");
-		// The handlers read the mouse on the screen, less the offsets of the drawing in its parents
-		Size scarto = new Size((int)Chiama(t, "TrovaOffsetX", disegno) + 5, (int)Chiama(t, "TrovaOffsetY", disegno) + 30);
+		// The handlers read the mouse on the screen, turned into the drawing's coordinates
+		Size scarto = (Size)disegno.PointToScreen(Point.Empty);
 		Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI"), msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
 		System.Reflection.MethodInfo posta = xplat.GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic,
 			null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
