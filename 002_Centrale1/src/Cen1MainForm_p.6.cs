@@ -37,6 +37,9 @@ namespace Centrale1
             ugMessVoc.DisplayLayout.Bands[0].Columns[1].Header.ToolTipText = myLib.StringheFunct.CercaStringa(3015, _DatiGlobali.StringheGlobali, 1, true);
             ugMessVoc.DisplayLayout.Override.HeaderClickAction = HeaderClickAction.Default;
 
+            // Without a saved layout LoadLayout does not run: the SMS and phone panes get their captions here too.
+            ImpostaTab("sms", 3011, 9);
+            ImpostaTab("telefono", 3044, 7);
             ImpostaTab("parametri", 3016, 8);
             ugParametri.DataSource = udParametri;
             ugParametri.DisplayLayout.Bands[0].Override.CellAppearance.FontData.Bold = DefaultableBoolean.True;
