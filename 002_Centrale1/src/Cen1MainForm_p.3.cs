@@ -219,6 +219,42 @@ namespace Centrale1
                         }
                     }
 
+                    // SMS: the grid's rows, as StructToForm fills them from the SMS collection.
+                    if (chiave == "" || chiave == "sms")
+                    {
+                        for (i = 0; i < ugSms.Rows.Count; i++)
+                        {
+                            _RamGlobale.Sms.SmsCollection[i].Descrizione = myLib.general.ConvertiToString(ugSms.Rows[i].Cells["descr"].Value);
+                            _RamGlobale.Sms.SmsCollection[i].Messaggio = myLib.general.ConvertiToString(ugSms.Rows[i].Cells["messaggio"].Value);
+                        }
+                    }
+
+                    // Funzioni su numeri di telefono: the columns that StructToForm fills, with the
+                    // five output boxes as bits 0-4 of callerid_uscite.
+                    if (chiave == "" || chiave == "telefono")
+                    {
+                        for (i = 0; i < ugFunzNumTel.Rows.Count; i++)
+                        {
+                            UltraGridRow r = ugFunzNumTel.Rows[i];
+                            _RamGlobale.NumeriTel.FunzNumTel[i].descrizione = myLib.general.ConvertiToString(r.Cells["descr"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].numero = myLib.general.ConvertiToString(r.Cells["numero"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].listanerain = Convert.ToBoolean(r.Cells["nerain"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].listaneraout = Convert.ToBoolean(r.Cells["neraout"].Value);
+                            for (int j = 0; j < 5; j++)
+                                _RamGlobale.NumeriTel.FunzNumTel[i].callerid_uscite = myLib.general.SetBit(_RamGlobale.NumeriTel.FunzNumTel[i].callerid_uscite, (byte)j, Convert.ToBoolean(r.Cells["out" + (j + 1)].Value));
+                            _RamGlobale.NumeriTel.FunzNumTel[i].callerid_buzzer = Convert.ToBoolean(r.Cells["buzzer"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].callerid_messvoc = myLib.general.ConvertiToInt32(r.Cells["messvoc"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].sms_uscite = Convert.ToBoolean(r.Cells["smsuscite"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].sms_buzzer = Convert.ToBoolean(r.Cells["smsbuzzer"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].sms_voce = Convert.ToBoolean(r.Cells["smsvoce"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].sms_stato = Convert.ToBoolean(r.Cells["smsstato"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].devia = Convert.ToBoolean(r.Cells["devia"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].callerid_ins = Convert.ToBoolean(r.Cells["callerid_ins"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].callerid_dis = Convert.ToBoolean(r.Cells["callerid_dis"].Value);
+                            _RamGlobale.NumeriTel.FunzNumTel[i].sms_insdis = Convert.ToBoolean(r.Cells["smsinsdis"].Value);
+                        }
+                    }
+
                     if (chiave == "" || chiave == "codici")
                     {
                         _RamGlobale.Codici.Codice[0].pin = edcodinst.Text.Trim();

@@ -6,6 +6,7 @@
  *          0x10000          SIM phone book, entries 0-111 of 80 bytes (number 40, text 40)
  *          0x12300          modem data, 12 fields of 64 bytes (see MODEM_*)
  *          0x12600          last SMS sent: number 40, text 200
+ *          0x126F0          the credit query's reply, 64 bytes
  *   LINK   a symlink created to the pseudo-terminal's slave (the port name the program is given).
  * Binary mode: 8-byte header (command 0 read / 1 write, 0, 0, address high, address low, 0, length,
  * sum of the 7 bytes); a read is answered with the data and their sum, a write with the sum of its
@@ -29,9 +30,9 @@
 #define MODEM_OFF (PB_OFF + PB_N * PB_LEN)
 #define MODEM_LEN 64
 enum { MODEM_OPER, MODEM_CSQ, MODEM_IMEI, MODEM_IMEISV, MODEM_IMSI, MODEM_SW, MODEM_HW, MODEM_FS, MODEM_DATE, MODEM_TIME, MODEM_MAKER, MODEM_MODEL, MODEM_N };
-#define CREDIT_OFF (MODEM_OFF + 11 * MODEM_LEN)   /* the credit reply lives in the 12th field */
 #define SMS_OFF (MODEM_OFF + MODEM_N * MODEM_LEN)
-#define IMG_LEN (SMS_OFF + 240)
+#define CREDIT_OFF (SMS_OFF + 240)
+#define IMG_LEN (CREDIT_OFF + MODEM_LEN)
 
 #define ADDR_AT 0x4002
 #define ADDR_REVISION 0xFED4

@@ -640,6 +640,13 @@ namespace Infragistics.Win.UltraWinGrid
                     if (c != null && !grid.syncing && !UltraGridCell.Same(c.OriginalValue, c.Value)) grid.AfterCellUpdate?.Invoke(grid, new CellEventArgs(c));
                 };
                 View.EditingControlShowing += EditingControlShowing;
+                // Mono places the editing control only when the edit begins: it follows its column's new width.
+                View.ColumnWidthChanged += (s, e) =>
+                {
+                    DataGridViewCell cc = View.CurrentCell;
+                    if (View.IsCurrentCellInEditMode && cc.ColumnIndex == e.Column.Index)
+                        cc.PositionEditingControl(true, true, View.GetCellDisplayRectangle(cc.ColumnIndex, cc.RowIndex, false), View.ClientRectangle, cc.InheritedStyle, false, false, false, false);
+                };
                 View.CellClick += CellClick;
                 View.CellMouseUp += (s, e) =>
                 {
@@ -653,14 +660,14 @@ namespace Infragistics.Win.UltraWinGrid
                 View.CellContentClick += (s, e) =>
                 {
                     UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex);
-                    if (c != null && c.Column.Style == ColumnStyle.Button) grid.ClickCellButton?.Invoke(grid, new CellEventArgs(c));
+                    if (c != null && c.Column.Style == ColumnStyle.Button) ClickButton(c, e.RowIndex, e.ColumnIndex);
                 };
                 View.CellMouseClick += (s, e) =>
                 {
                     UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex);
                     if (c == null || c.Column.Style != ColumnStyle.EditButton) return;
                     Rectangle r = View.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-                    if (EditButtonRect(new Rectangle(0, 0, r.Width, r.Height)).Contains(e.Location)) grid.ClickCellButton?.Invoke(grid, new CellEventArgs(c));
+                    if (EditButtonRect(new Rectangle(0, 0, r.Width, r.Height)).Contains(e.Location)) ClickButton(c, e.RowIndex, e.ColumnIndex);
                 };
                 View.CellDoubleClick += (s, e) =>
                 {
@@ -709,6 +716,15 @@ namespace Infragistics.Win.UltraWinGrid
                 View.DragOver += (s, e) => grid.OnDragOver(e);
                 View.DragDrop += (s, e) => grid.OnDragDrop(e);
                 View.DragLeave += (s, e) => grid.OnDragLeave(e);
+            }
+
+            // The clicked cell becomes the active one before its button's click is raised, as in the grid.
+            void ClickButton(UltraGridCell c, int row, int column)
+            {
+                grid.activeView = this;
+                grid.selecting = true;
+                try { View.CurrentCell = View.Rows[row].Cells[column]; } catch (InvalidOperationException) { } finally { grid.selecting = false; }
+                grid.ClickCellButton?.Invoke(grid, new CellEventArgs(c));
             }
 
             internal UltraGridRow RowAt(int index)
@@ -769,6 +785,8 @@ namespace Infragistics.Win.UltraWinGrid
                         if (dc != null) View.Columns.Remove(dc);
                         dc = (DataGridViewColumn)Activator.CreateInstance(want);
                         dc.Name = c.Key;
+                        // The view binds a column to its data when the column is added (setting the name later does not).
+                        dc.DataPropertyName = table != null && table.Columns.Contains(c.Key) ? c.Key : "";
                         View.Columns.Add(dc);
                     }
                     // Only what differs is set, so that the view does not rebuild its rows for nothing.

@@ -191,6 +191,8 @@ namespace Infragistics.Win.UltraWinEditors
         protected override void UpdateEditText()
         {
             if (showing) return;
+            // Typed text is taken first (the box calls this when it loses the focus), as NumericUpDown does.
+            if (UserEdit) { ValidateEditText(); return; }
             showing = true;
             try
             {

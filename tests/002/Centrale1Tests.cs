@@ -231,7 +231,7 @@ public class Centrale1Tests
             Assert.Equal("2.01", fm.Clienti[0].Firmware);
 
             Griglia(f, "ugUscite").Rows[0].Cells["descr"].Value = "Salotto";
-            Ram(f).NumeriTel.FunzNumTel[1].numero = "3332223333";
+            Griglia(f, "ugFunzNumTel").Rows[1].Cells["numero"].Value = "3332223333";
             Assert.Equal(0, fm.Centrale1Scrivi());
             Assert.Equal("Salotto", p.Testo(0x2656, 20));
             Assert.Equal("3330001111", p.Testo(0x10000 + 80, 40));
