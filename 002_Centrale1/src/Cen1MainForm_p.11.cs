@@ -23,6 +23,8 @@ namespace Centrale1
 		{
 			if (ednewcodinst.Text == ednewcodinst2.Text)
 			{
+				// The current installer code is stored before talking to the panel (Comm takes it when built).
+				_RamGlobale.Codici.Codice[0].pin = (edcodinst.Text).Trim();
 				Comm COM = new Comm(_DatiGlobali,_RamGlobale, ultraStatusBar1.Panels[1], true, false);
 
 				SerialPort PortComm = new SerialPort();
@@ -33,9 +35,6 @@ namespace Centrale1
 				PortComm.StopBits = _DatiGlobali.CommSettings[0].SerialeLocale.StopBit;
 				PortComm.ReadTimeout = 2000;
 				PortComm.WriteTimeout = 2000;
-
-				// The current installer code is stored before talking to the panel.
-				_RamGlobale.Codici.Codice[0].pin = (edcodinst.Text).Trim();
 
 				if (COM.LoadFromPanel(ref _Cliente, 0, ednewcodinst.Text, false) == 0)
 				{

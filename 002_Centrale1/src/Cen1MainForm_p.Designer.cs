@@ -137,14 +137,15 @@ namespace Centrale1
 			this.grpcodiciacc.Controls.Add(this.ugCodeaccesso);
 			this.grpCodinst = new UltraGroupBox { Location = new Point(10, 100), Size = new Size(440, 150) };
 			this.lbNew1 = new Label { Location = new Point(10, 20), Size = new Size(150, 20) };
-			this.ednewcodinst = new MaskedTextBox { Location = new Point(170, 18), Size = new Size(80, 22), Mask = "999999", PromptChar = ' ', PasswordChar = '*' };
+			// No PasswordChar: with one, Mono's MaskedTextBox gives its TextChanged handlers the starred text.
+			this.ednewcodinst = new MaskedTextBox { Location = new Point(170, 18), Size = new Size(80, 22), Mask = "999999", PromptChar = ' ' };
 			this.lbNew2 = new Label { Location = new Point(10, 46), Size = new Size(150, 20) };
-			this.ednewcodinst2 = new MaskedTextBox { Location = new Point(170, 44), Size = new Size(80, 22), Mask = "999999", PromptChar = ' ', PasswordChar = '*' };
+			this.ednewcodinst2 = new MaskedTextBox { Location = new Point(170, 44), Size = new Size(80, 22), Mask = "999999", PromptChar = ' ' };
 			this.btncambiacodice = new Button { Location = new Point(270, 30), Size = new Size(150, 26), Enabled = false };
 			this.lbNewUte1 = new Label { Location = new Point(10, 86), Size = new Size(150, 20) };
-			this.edNewCodUte = new MaskedTextBox { Location = new Point(170, 84), Size = new Size(80, 22), Mask = "999999", PromptChar = ' ', PasswordChar = '*' };
+			this.edNewCodUte = new MaskedTextBox { Location = new Point(170, 84), Size = new Size(80, 22), Mask = "999999", PromptChar = ' ' };
 			this.lbNewUte2 = new Label { Location = new Point(10, 112), Size = new Size(150, 20) };
-			this.edNewCodUte2 = new MaskedTextBox { Location = new Point(170, 110), Size = new Size(80, 22), Mask = "999999", PromptChar = ' ', PasswordChar = '*' };
+			this.edNewCodUte2 = new MaskedTextBox { Location = new Point(170, 110), Size = new Size(80, 22), Mask = "999999", PromptChar = ' ' };
 			this.btncambiacodiceutente = new Button { Location = new Point(270, 96), Size = new Size(150, 26), Enabled = false };
 			this.grpCodinst.Controls.AddRange(new Control[] { this.lbNew1, this.ednewcodinst, this.lbNew2, this.ednewcodinst2, this.btncambiacodice,
 				this.lbNewUte1, this.edNewCodUte, this.lbNewUte2, this.edNewCodUte2, this.btncambiacodiceutente });

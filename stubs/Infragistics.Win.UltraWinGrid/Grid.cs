@@ -721,9 +721,10 @@ namespace Infragistics.Win.UltraWinGrid
             // The clicked cell becomes the active one before its button's click is raised, as in the grid.
             void ClickButton(UltraGridCell c, int row, int column)
             {
-                grid.activeView = this;
                 grid.selecting = true;
                 try { View.CurrentCell = View.Rows[row].Cells[column]; } catch (InvalidOperationException) { } finally { grid.selecting = false; }
+                // After the child rows it shows (whose view takes a current cell when refilled).
+                grid.activeView = this;
                 grid.ClickCellButton?.Invoke(grid, new CellEventArgs(c));
             }
 
@@ -749,12 +750,11 @@ namespace Infragistics.Win.UltraWinGrid
             // Shows the rows with the columns and settings of their band.
             internal void Show(RowsCollection rows)
             {
-                if (Rows != rows || View.DataSource != rows?.View)
-                {
-                    Rows = rows;
-                    View.DataSource = rows?.View;
-                }
+                bool bind = Rows != rows || View.DataSource != rows?.View;
+                Rows = rows;
+                // The columns first: the view binds those it holds, by their data names, when its source is set.
                 SyncColumns();
+                if (bind) View.DataSource = rows?.View;
                 ApplyRowVisibility(null);
             }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -140,6 +141,35 @@ public class Centrale1Tests
     }
 
     static general.Tag_RAM_Globale Ram(Cen1MainForm_p f) { return (general.Tag_RAM_Globale)f.Tag; }
+
+    /// <summary>The grid stand-in's views: 0 the top rows, 1 the active row's first child band.</summary>
+    static DataGridView Vista(Control c, int n)
+    {
+        List<DataGridView> v = new List<DataGridView>();
+        Action<Control> cerca = null;
+        cerca = x => { foreach (Control y in x.Controls) { if (y is DataGridView) v.Add((DataGridView)y); cerca(y); } };
+        cerca(c);
+        return v[n];
+    }
+
+    /// <summary>Types a value into a cell of a view, as the user does, and leaves the cell.</summary>
+    static void Digita(DataGridView v, int riga, string colonna, string testo)
+    {
+        v.CurrentCell = v.Rows[riga].Cells[colonna];
+        Assert.True(v.BeginEdit(true));
+        v.EditingControl.Text = testo;
+        v.EndEdit();
+    }
+
+    /// <summary>A mouse click on a cell's button: the edit button at the cell's right edge, or a button cell.</summary>
+    static void ClicBottone(DataGridView v, int riga, string colonna)
+    {
+        int c = v.Columns[colonna].Index;
+        Rectangle r = v.GetCellDisplayRectangle(c, riga, false);
+        MethodInfo m = typeof(DataGridView).GetMethod(v.Columns[c] is DataGridViewButtonColumn ? "OnCellContentClick" : "OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+        m.Invoke(v, new object[] { v.Columns[c] is DataGridViewButtonColumn ? new DataGridViewCellEventArgs(c, riga)
+            : new DataGridViewCellMouseEventArgs(c, riga, r.Width - 9, r.Height / 2, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+    }
     static UltraGrid Griglia(Cen1MainForm_p f, string nome) { return (UltraGrid)Campo(f, nome); }
 
     static UltraGridRow Parametro(Cen1MainForm_p f, int tag)
@@ -176,7 +206,25 @@ public class Centrale1Tests
         Griglia(f, "ugEventi").Rows[3].Cells["mess2"].Value = true;
         Griglia(f, "ugEventi").Rows[3].Cells["outon2"].Value = true;
         Griglia(f, "ugMessVoc").Rows[2].Cells[1].Value = "Allarme";
-        ((UltraNumericEditor)Campo(f, "tbPeriodo")).Value = 24;
+        Griglia(f, "ugSms").Rows[0].Cells["messaggio"].Value = "Allarme casa";
+        Griglia(f, "ugSms").Rows[1].Cells["descr"].Value = "Rete";
+        Griglia(f, "ugFunzNumTel").Rows[0].Cells["descr"].Value = "Mario";
+        Griglia(f, "ugFunzNumTel").Rows[0].Cells["numero"].Value = "3331234567";
+        Griglia(f, "ugFunzNumTel").Rows[0].Cells["out2"].Value = true;
+        // The event's log box shows bit 6 of its options (set for a new client).
+        Assert.Equal(true, Vista(Griglia(f, "ugEventi"), 0).Rows[0].Cells["log"].FormattedValue);
+        // Typed: the delay time (parameter 22, the first parameter row's second child) and the period.
+        f.ultraDockManager1.ControlPanes["parametri"].Activate();
+        Griglia(f, "ugParametri").ActiveRow = Griglia(f, "ugParametri").Rows[0];
+        Application.DoEvents();
+        Digita(Vista(Griglia(f, "ugParametri"), 1), 1, "valore", "45");
+        f.ultraDockManager1.ControlPanes["evprog"].Activate();
+        UltraNumericEditor periodo = (UltraNumericEditor)Campo(f, "tbPeriodo");
+        Application.DoEvents();
+        periodo.Focus();
+        periodo.Controls.OfType<TextBox>().First().Text = "24";
+        ((Control)Campo(f, "ultraDateTimeEditor2")).Focus();
+        Application.DoEvents();
         ((MaskedTextBox)Campo(f, "edCodice")).Text = "ABC1";
         fm.SalvaCliente();
         long seriale = fm.Clienti[0].Seriale;
@@ -197,6 +245,12 @@ public class Centrale1Tests
         Assert.True(Convert.ToBoolean(Griglia(g, "ugEventi").Rows[3].Cells["outon2"].Value));
         Assert.False(Convert.ToBoolean(Griglia(g, "ugEventi").Rows[3].Cells["outon3"].Value));
         Assert.Equal("Allarme", Convert.ToString(Griglia(g, "ugMessVoc").Rows[2].Cells[1].Value));
+        Assert.Equal("Allarme casa", Convert.ToString(Griglia(g, "ugSms").Rows[0].Cells["messaggio"].Value));
+        Assert.Equal("Rete", Convert.ToString(Griglia(g, "ugSms").Rows[1].Cells["descr"].Value));
+        Assert.Equal("Mario", Convert.ToString(Griglia(g, "ugFunzNumTel").Rows[0].Cells["descr"].Value));
+        Assert.Equal("3331234567", Convert.ToString(Griglia(g, "ugFunzNumTel").Rows[0].Cells["numero"].Value));
+        Assert.True(Convert.ToBoolean(Griglia(g, "ugFunzNumTel").Rows[0].Cells["out2"].Value));
+        Assert.Equal(45, Convert.ToInt32(Parametro(g, 22).Cells["valore"].Value));
         Assert.Equal(24, Convert.ToInt32(((UltraNumericEditor)Campo(g, "tbPeriodo")).Value));
         Assert.Equal("ABC1", ((MaskedTextBox)Campo(g, "edCodice")).Text);
         fm.Close();
@@ -269,17 +323,27 @@ public class Centrale1Tests
         {
             Cen1MainForm_p f;
             FormMain fm = Shell(p, out f);
-            ((MaskedTextBox)Campo(f, "edcodinst")).Text = "0000";
+            f.ultraDockManager1.ControlPanes["codici"].Activate();
+            Application.DoEvents();
+            // The buttons are enabled by the typed codes (TextChanged); a wrong current code is refused.
             ((MaskedTextBox)Campo(f, "ednewcodinst")).Text = "1234";
             ((MaskedTextBox)Campo(f, "ednewcodinst2")).Text = "1234";
-            Clic(f, "btncambiacodice_Click");
+            ((MaskedTextBox)Campo(f, "edcodinst")).Text = "9999";
+            using (Dialoghi d = new Dialoghi())
+            {
+                ((Button)Campo(f, "btncambiacodice")).PerformClick();
+                Assert.Contains("MessageBoxForm", d.Tipi);
+            }
+            Assert.Equal("0000", p.Testo(0x2B88, 6));
+            ((MaskedTextBox)Campo(f, "edcodinst")).Text = "0000";
+            ((Button)Campo(f, "btncambiacodice")).PerformClick();
             Assert.Equal("1234", p.Testo(0x2B88, 6));
             Assert.Equal("1234", Ram(f).Codici.Codice[0].pin);
 
             ((MaskedTextBox)Campo(f, "edcodute")).Text = "0001";
             ((MaskedTextBox)Campo(f, "edNewCodUte")).Text = "5678";
             ((MaskedTextBox)Campo(f, "edNewCodUte2")).Text = "5678";
-            Clic(f, "btncambiacodiceutente_Click");
+            ((Button)Campo(f, "btncambiacodiceutente")).PerformClick();
             Assert.Equal("5678", p.Testo(0x2B8E, 6));
             Assert.Equal("1234", p.Testo(0x2B88, 6));
             fm.Close();
@@ -296,16 +360,18 @@ public class Centrale1Tests
             f.ultraDockManager1.ControlPanes["uscite"].Activate();
             Application.DoEvents();
             UltraGrid ug = Griglia(f, "ugUscite");
-            ug.ActiveRow = ug.Rows[2];
-            Clic(f, "ugUscite_ClickCellButton", ug, new CellEventArgs(ug.Rows[2].Cells["btnleggires"]));
+            foreach (UltraGridColumn col in ug.DisplayLayout.Bands[0].Groups["grpcalibra"].Columns) col.Hidden = false;
+            Application.DoEvents();
+            // The buttons of rows other than the active one: each acts on its own row.
+            ug.ActiveRow = ug.Rows[0];
+            ClicBottone(Vista(ug, 0), 2, "btnleggires");
             Assert.Equal("12340", Convert.ToString(ug.Rows[2].Cells["btnleggires"].Value));
 
-            globaldatatype.DatiAnagrafici cliente = fm.Clienti[0];
-            general.Tag_RAM_Globale ram = Ram(f);
-            sceltarescalibra c = new sceltarescalibra(ref cliente, 2, ref dati, ref ram, f.ultraStatusBar1.Panels[1]);
-            c.Show();
+            ug.ActiveRow = ug.Rows[0];
+            using (new Dialoghi(DialogResult.Yes)) ClicBottone(Vista(ug, 0), 1, "btncalibra");
+            sceltarescalibra c = Application.OpenForms.OfType<sceltarescalibra>().Single();
             c.cbResistenza.SelectedIndex = 0;
-            Clic(c, "btCalibra_Click");
+            ((Button)Campo(c, "btCalibra")).PerformClick();
             byte[] img = p.Leggi();
             Assert.Equal(105, img[0x0AB0 + 1]);
             Assert.Equal(105, img[0x2BCE + 1]);
@@ -403,6 +469,7 @@ public class Centrale1Tests
             Assert.Equal("351234567890123", m.imei);
             Assert.Equal("222011234567890", m.sim_numero);
             Assert.Equal("TELIT", m.costruttore);
+            Assert.Equal("GM862-GSM", m.nome_modulo);
             Assert.Equal("01234567 00-01-0002-03-04-05", m.identificativo);
 
             string risposta = "";
