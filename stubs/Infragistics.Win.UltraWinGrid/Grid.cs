@@ -644,7 +644,7 @@ namespace Infragistics.Win.UltraWinGrid
                 View.ColumnWidthChanged += (s, e) =>
                 {
                     DataGridViewCell cc = View.CurrentCell;
-                    if (View.IsCurrentCellInEditMode && cc.ColumnIndex == e.Column.Index)
+                    if (View.IsCurrentCellInEditMode && cc.ColumnIndex == e.Column.Index && e.Column.AutoSizeMode != DataGridViewAutoSizeColumnMode.Fill)
                         cc.PositionEditingControl(true, true, View.GetCellDisplayRectangle(cc.ColumnIndex, cc.RowIndex, false), View.ClientRectangle, cc.InheritedStyle, false, false, false, false);
                 };
                 View.CellClick += CellClick;
