@@ -641,6 +641,13 @@ namespace Infragistics.Win.UltraWinGrid
                     if (c != null && !grid.syncing && !UltraGridCell.Same(c.OriginalValue, c.Value)) grid.AfterCellUpdate?.Invoke(grid, new CellEventArgs(c));
                 };
                 View.EditingControlShowing += EditingControlShowing;
+                // Mono places the editing control only when the edit begins: it follows its column's new width.
+                View.ColumnWidthChanged += (s, e) =>
+                {
+                    DataGridViewCell cc = View.CurrentCell;
+                    if (View.IsCurrentCellInEditMode && cc.ColumnIndex == e.Column.Index && e.Column.AutoSizeMode != DataGridViewAutoSizeColumnMode.Fill)
+                        cc.PositionEditingControl(true, true, View.GetCellDisplayRectangle(cc.ColumnIndex, cc.RowIndex, false), View.ClientRectangle, cc.InheritedStyle, false, false, false, false);
+                };
                 View.CellClick += CellClick;
                 View.CellMouseUp += (s, e) =>
                 {
@@ -654,14 +661,14 @@ namespace Infragistics.Win.UltraWinGrid
                 View.CellContentClick += (s, e) =>
                 {
                     UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex);
-                    if (c != null && c.Column.Style == ColumnStyle.Button) grid.ClickCellButton?.Invoke(grid, new CellEventArgs(c));
+                    if (c != null && c.Column.Style == ColumnStyle.Button) ClickButton(c, e.RowIndex, e.ColumnIndex);
                 };
                 View.CellMouseClick += (s, e) =>
                 {
                     UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex);
                     if (c == null || c.Column.Style != ColumnStyle.EditButton) return;
                     Rectangle r = View.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-                    if (EditButtonRect(new Rectangle(0, 0, r.Width, r.Height)).Contains(e.Location)) grid.ClickCellButton?.Invoke(grid, new CellEventArgs(c));
+                    if (EditButtonRect(new Rectangle(0, 0, r.Width, r.Height)).Contains(e.Location)) ClickButton(c, e.RowIndex, e.ColumnIndex);
                 };
                 View.CellDoubleClick += (s, e) =>
                 {
@@ -712,6 +719,16 @@ namespace Infragistics.Win.UltraWinGrid
                 View.DragLeave += (s, e) => grid.OnDragLeave(e);
             }
 
+            // The clicked cell becomes the active one before its button's click is raised, as in the grid.
+            void ClickButton(UltraGridCell c, int row, int column)
+            {
+                grid.selecting = true;
+                try { View.CurrentCell = View.Rows[row].Cells[column]; } catch (InvalidOperationException) { } finally { grid.selecting = false; }
+                // After the child rows it shows (whose view takes a current cell when refilled).
+                grid.activeView = this;
+                grid.ClickCellButton?.Invoke(grid, new CellEventArgs(c));
+            }
+
             internal UltraGridRow RowAt(int index)
             {
                 if (Rows == null || index < 0 || index >= View.Rows.Count) return null;
@@ -734,14 +751,11 @@ namespace Infragistics.Win.UltraWinGrid
             // Shows the rows with the columns and settings of their band.
             internal void Show(RowsCollection rows)
             {
-                if (Rows != rows || View.DataSource != rows?.View)
-                {
-                    Rows = rows;
-                    // The columns come first: Mono binds a column to its data when the data source is set.
-                    SyncColumns();
-                    View.DataSource = rows?.View;
-                }
+                bool bind = Rows != rows || View.DataSource != rows?.View;
+                Rows = rows;
+                // The columns first: the view binds those it holds, by their data names, when its source is set.
                 SyncColumns();
+                if (bind) View.DataSource = rows?.View;
                 ApplyRowVisibility(null);
             }
 
@@ -772,6 +786,8 @@ namespace Infragistics.Win.UltraWinGrid
                         if (dc != null) View.Columns.Remove(dc);
                         dc = (DataGridViewColumn)Activator.CreateInstance(want);
                         dc.Name = c.Key;
+                        // The view binds a column to its data when the column is added (setting the name later does not).
+                        dc.DataPropertyName = table != null && table.Columns.Contains(c.Key) ? c.Key : "";
                         View.Columns.Add(dc);
                     }
                     // Only what differs is set, so that the view does not rebuild its rows for nothing.
