@@ -45,7 +45,7 @@ namespace Centrale2
 			return ts;
 		}
 
-		private static ToolStripButton Bottone(string nome, string testo, EventHandler click)
+		internal static ToolStripButton Bottone(string nome, string testo, EventHandler click)
 		{
 			ToolStripButton b = new ToolStripButton(nome.Substring(nome.Length - 1));
 			b.Name = nome;

@@ -75,11 +75,7 @@ namespace Centrale2
 
 		private ToolStripButton Bottone(string nome, ushort testo, EventHandler click)
 		{
-			ToolStripButton b = new ToolStripButton(nome.Substring(nome.Length - 1));
-			b.Name = nome;
-			b.ToolTipText = StringheFunct.CercaStringa(testo, _DatiGlobali.StringheGlobali, 0, true);
-			b.Click += click;
-			return b;
+			return Living_Editor.Bottone(nome, StringheFunct.CercaStringa(testo, _DatiGlobali.StringheGlobali, 0, true), click);
 		}
 
 		/// <summary>
