@@ -147,8 +147,10 @@ static void at(const char *cmd)
     else if (!strcmp(cmd, "AT+CGSN?")) { snprintf(body, sizeof body, "IMEI: %.63s\r\nIMEISV: %.63s", field(MODEM_IMEI), field(MODEM_IMEISV)); reply(body); }
     else if (!strcmp(cmd, "AT+CIMI")) reply(field(MODEM_IMSI));
     else if (!strcmp(cmd, "AT+CGMR")) {
-        snprintf(body, sizeof body, "SW ver: %.63s\r\nHW ver: %.63s\r\nFS ver: %.63s\r\nBuild Date: %.63s\r\nBuild Time: %.63s",
-            field(MODEM_SW), field(MODEM_HW), field(MODEM_FS), field(MODEM_DATE), field(MODEM_TIME));
+        /* a 2.0x firmware's modem gives no FS ver line */
+        int n = snprintf(body, sizeof body, "SW ver: %.63s\r\nHW ver: %.63s\r\n", field(MODEM_SW), field(MODEM_HW));
+        if (memcmp(img + ADDR_REVISION, "2.0", 3)) n += snprintf(body + n, sizeof body - n, "FS ver: %.63s\r\n", field(MODEM_FS));
+        snprintf(body + n, sizeof body - n, "Build Date: %.63s\r\nBuild Time: %.63s", field(MODEM_DATE), field(MODEM_TIME));
         reply(body);
     }
     else if (!strcmp(cmd, "AT+CGMI")) reply(field(MODEM_MAKER));

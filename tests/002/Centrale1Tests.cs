@@ -470,6 +470,7 @@ public class Centrale1Tests
             Assert.Equal("222011234567890", m.sim_numero);
             Assert.Equal("TELIT", m.costruttore);
             Assert.Equal("GM862-GSM", m.nome_modulo);
+            Assert.Equal(new[] { "07.03.402", "1.0", "Jun 10 2008", "10:00:00" }, new[] { m.sw_ver, m.fw_ver, m.bu_date, m.bu_time });
             Assert.Equal("01234567 00-01-0002-03-04-05", m.identificativo);
 
             string risposta = "";
