@@ -1181,9 +1181,9 @@ namespace AbilityProj
             }
 
             // This tests the combo's index rather than the parameter, and the two agree when
-            // called from the selection handler. Panel types other than 0 and 1 get neither block,
-            // so frame, retry and timeout fields keep what the previous selection left.
-            if(cbTipoCentrale.SelectedIndex == 1)
+            // called from the selection handler. Every panel type other than 0 gets the block
+            // below.
+            if(cbTipoCentrale.SelectedIndex >= 1)
             {
                 rbUsb.Enabled = true;
                 this.tbIndirizzo.Value = _DatiGlobali.CommSettings[TipoCentrale].IPAddress;
