@@ -46,6 +46,11 @@ namespace AbilityProj
             {
                 if (ultraDateTimeEditor1.Value == null || ultraDateTimeEditor2.Value == null || !(ultraDateTimeEditor2.DateTime < ultraDateTimeEditor1.DateTime))
                     Close();
+                else
+                {
+                    DialogResult = System.Windows.Forms.DialogResult.None;
+                    return;
+                }
             }
             Close();
         }
