@@ -658,7 +658,7 @@ namespace AbilityProj
 						
 						}
 
-						if(Stringa.Substring(0,1) == "@" && Stringa.Length >= 3)
+						if(Stringa.Length >= 3 && Stringa.Substring(0,1) == "@")
 						{
 							// cambio di dimanesione.  somma 1 perchè i caratteri di codice partono
 							// da 1
@@ -668,7 +668,7 @@ namespace AbilityProj
 						
 						}
 
-						if(Stringa.Substring(0,1) == "_" && Stringa.Length >= 1)
+						if(Stringa.Length >= 1 && Stringa.Substring(0,1) == "_")
 						{
 							// sollineato
 							this.ColHeader.Font = new Font(this.ColHeader.Font,FontStyle.Underline);
@@ -678,7 +678,7 @@ namespace AbilityProj
 						}
 
 
-						if(Stringa.Substring(0,1) == "+" && Stringa.Length >= 1)
+						if(Stringa.Length >= 1 && Stringa.Substring(0,1) == "+")
 						{
 							// grassetto
 							this.ColHeader.Font = new Font(this.ColHeader.Font,FontStyle.Bold);
@@ -820,7 +820,7 @@ namespace AbilityProj
 									
 
 									int dimensione = Convert.ToInt32(Stringa.Substring(1,2));
-									ColHeader.Font = new Font(this.detail.Font.Name,(float) dimensione);
+									detail.Font = new Font(this.detail.Font.Name,(float) dimensione);
 									Stringa = Stringa.Remove(0,3);
 						
 								}
