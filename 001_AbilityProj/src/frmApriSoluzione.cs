@@ -326,6 +326,18 @@ namespace AbilityProj
             }
             return sCodifica;
         }
+        private static string EscapeLike(string s)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach (char c in s)
+            {
+                if (c == '*' || c == '%' || c == '[' || c == ']')
+                    sb.Append('[').Append(c).Append(']');
+                else
+                    sb.Append(c);
+            }
+            return sb.ToString();
+        }
         /// <summary>
         /// Rebuilds the list from dsClienti using the tree selection and the search box. With no
         /// node selected, only the name filter applies.
@@ -375,7 +387,7 @@ namespace AbilityProj
                 sCondizione = sCondizione + " AND";
             // Doubling single quotes keeps a name such as O'Brien inside the quoted LIKE literal
             // of the DataTable filter expression.
-            string sRicerca = txtRicerca.Text.Replace("'", "''");
+            string sRicerca = EscapeLike(txtRicerca.Text).Replace("'", "''");
             // Newest modification first. An empty search gives '%%', which matches every name.
             System.Data.DataRow[] drRows = dsClienti.Tables[0].Select(sCondizione + " NOME like '%" + sRicerca + "%'", "DATAULTMODIFICA desc");
             for (int iPosition = 0; iPosition < drRows.Length; iPosition++)
