@@ -36,7 +36,7 @@ namespace Centrale1
 				PortComm.ReadTimeout = 2000;
 				PortComm.WriteTimeout = 2000;
 
-				if (COM.LoadFromPanel(ref _Cliente, 0, ednewcodinst.Text, false) == 0)
+				if (COM.LoadFromPanel(ref _Cliente, 0, edcodinst.Text, false) == 0)
 				{
 					if (COM.SendToPanel(ref _Cliente, 0, ednewcodinst.Text, false) == 0)
 					{
@@ -278,7 +278,7 @@ namespace Centrale1
 				PortComm.ReadTimeout = 2000;
 				PortComm.WriteTimeout = 2000;
 
-				_RamGlobale.Codici.Codice[1].pin = (edNewCodUte.Text).Trim();
+				_RamGlobale.Codici.Codice[1].pin = (edcodute.Text).Trim();
 
 				if (COM.LoadFromPanel(ref _Cliente, 1, edcodute.Text, false) == 0)
 				{
