@@ -70,6 +70,7 @@ namespace Centrale1
                                     if (codice < 8)
                                     {
                                         op1 = myLib.general.SetBit(op1, (byte)codice, (bool)ugParametri.Rows[i].ChildBands[0].Rows[j].Cells["stato"].Value);
+                                        continue;
                                     }
                                     // Codes 30-32 become bits 0-2 of op3, stored in opzioni_1. The
                                     // continue keeps them out of the code checks below and the
