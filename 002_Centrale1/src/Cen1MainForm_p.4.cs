@@ -119,7 +119,7 @@ namespace Centrale1
               // Firmware versions are compared as doubles against entries of Release. A row that
               // exists only from Release[2] on is appended last, so the fixed indexes 0..3 of the
               // rows before it do not move.
-              if (myLib.general.ConvertiToDouble(_Cliente.Firmware) >= myLib.general.ConvertiToDouble(Centrale1.general.Release[2]))
+              if (myLib.general.ConvertiToDouble(_Cliente.Firmware) >= myLib.general.ConvertiToDouble(Centrale1.general.Release[2]) && _Cliente.Modello == 1)
                   udParametri.Rows[3].GetChildRows("param").Add(new object[] { StringheFunct.CercaStringa(3206, _DatiGlobali.StringheGlobali, 0, true), myLib.general.IsBitSet(b3, 1) });
 
               ugParametri.DisplayLayout.Rows[3].ChildBands["param"].Rows[0].Cells["valore"].Hidden = true;
@@ -132,8 +132,8 @@ namespace Centrale1
               ugParametri.DisplayLayout.Rows[3].ChildBands["param"].Rows[3].Tag = (byte) 25;
 
               // Index 4 exists only if the Release[2] row above was added. The firmware condition
-              // here must stay the same as the one at the add. The extra Modello == 1 check only
-              // limits when the row gets its Tag and hidden cell.
+              // here must stay the same as the one at the add. The Modello == 1 check matches
+              // the model test used when the row is added.
               if (myLib.general.ConvertiToDouble(_Cliente.Firmware) >= myLib.general.ConvertiToDouble(Centrale1.general.Release[2]))
               {
                   if (_Cliente.Modello == 1)
