@@ -621,10 +621,20 @@ namespace Centrale1
                     return false;
                 }
                 // new = nominal × old / 10 / raw. Example: nominal 10000, old 100, raw 950 (9500
-                // ohm) gives 105.26, rounded to 105. A raw value of 0 throws
-                // DivideByZeroException, and a result above 255 makes Convert.ToByte throw.
+                // ohm) gives 105.26, rounded to 105. A raw value of 0, or a result above 255,
+                // closes the port and returns false.
+                if (result == 0)
+                {
+                    myComm.Close();
+                    return false;
+                }
                 decimal calcoloCorrezione = ((decimal)esatto * myBuffer[0]) / 10 / result;
                 calcoloCorrezione = decimal.Round(calcoloCorrezione);
+                if (calcoloCorrezione > 255)
+                {
+                    myComm.Close();
+                    return false;
+                }
                 Valore = Convert.ToByte(calcoloCorrezione);
                 myBuffer[0] = Valore;
                 // Marks the input so that leggiZonesAdj does not overwrite this fresh value with
