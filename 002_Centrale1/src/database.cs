@@ -33,9 +33,10 @@ namespace Centrale1
             if (!System.Text.RegularExpressions.Regex.IsMatch(nometabella, "^[A-Za-z0-9_]+$"))
                 return;
 
+            FbTransaction tr = null;
             try
             {
-                FbTransaction tr = miaConn.BeginTransaction();
+                tr = miaConn.BeginTransaction();
 
                 // LOGGER keys its rows on SERIALE, while every other table uses NUMEROSERIE, so
                 // the column has to be chosen by table name.
@@ -49,6 +50,7 @@ namespace Centrale1
             }
             catch (FbException exc)
             {
+                if (tr != null) tr.Rollback();
                 // A Firebird exception can carry several errors, and each one is shown in its own
                 // message box.
                 for (Int16 i = 0; i < exc.Errors.Count; i++) 
