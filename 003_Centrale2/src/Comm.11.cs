@@ -599,8 +599,8 @@ namespace Centrale2
                 pb1.Visible = true;
                 pb1.Minimum = 0;
                 // One step to start, three for the labels, and one for the write. The bar
-                // therefore ends at 5 against a maximum of 4.
-                pb1.Maximum = 4;
+                // therefore ends at 5, its maximum.
+                pb1.Maximum = 5;
                 pb1.Value = 0;
                 pb1.Value = 1;
                 for (Byte i = 0; i < 3; i++)
