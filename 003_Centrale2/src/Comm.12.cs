@@ -46,6 +46,8 @@ namespace Centrale2
             byte step = Convert.ToByte(general.MAX_NUM_PARTIZIONI / 2 + 1);
             Dummy = new byte[count];
             ret = read_d_d(ref Dummy, count, mappaRam.com_read_stato_area, count, 0, 0, PortaSeriale, 0);
+            if (ret != 0)
+                return 1;
             for (byte i = 0; i < general.MAX_NUM_PARTIZIONI; i++)
             {
                 // Even partitions use the low nibble and odd partitions the high nibble, so
@@ -395,6 +397,7 @@ namespace Centrale2
                 // Block i starts at 0x9000 + i*30, so the blocks are 0x9000, 0x901E, 0x903C and so
                 // on.
                 arr = Convert.ToUInt16(0x9000 + (i *10 * 3));
+                Esito = 0;
                 // Each reply carries one leading status byte before the 30 data bytes. Only 0xCC
                 // marks the block as valid.
                 DimBuffRead = 30 + 1;
