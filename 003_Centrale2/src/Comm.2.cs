@@ -194,10 +194,9 @@ namespace Centrale2
                 pb1.Maximum = 2;
                 pb1.Value = 0;
                 if (PortaSeriale == 0xFF) return false;
-                // The offset steps by MAX_NUM_WLS_PGM_DATA per terminal, while the write below
-                // steps by 2 per terminal, and this read takes a full-block length. Read and write
-                // therefore use different strides for the same index.
-                lepData = read_d_d(wDati, mappaRam.MAX_NUM_WLS_PGM_DATA, mappaRam.eep_wls_pgm_data + (mappaRam.MAX_NUM_WLS_PGM_DATA * quale), mappaRam.MAX_NUM_WLS_PGM_DATA, 0xff, 0, PortaSeriale, 0);
+                // One terminal's pair is read at eep_wls_pgm_data + 2 * quale, the same offset
+                // the write below uses.
+                lepData = read_d_d(wDati, 2, mappaRam.eep_wls_pgm_data + (2 * quale), 2, 0xff, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 if (lepData == 0)
                 {
