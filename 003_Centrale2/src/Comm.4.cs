@@ -405,7 +405,7 @@ namespace Centrale2
                 if (PortaSeriale == 255) return false;
                 errore = write_d_d(data, mappaRam.MAX_NUM_STRUCT_CHIAVI, mappaRam.eep_prg_chiavi, mappaRam.MAX_NUM_STRUCT_CHIAVI, 255, 0, PortaSeriale, 0);
 
-                i = 0;
+                i = write_d_d(data1, general.MAX_NUM_CHIAVI / 8 + 1, mappaRam.eep_chiavi_abilitate, general.MAX_NUM_CHIAVI / 8 + 1, 255, 0, PortaSeriale, 0);
 
 
                 pb1.Value = 2;
@@ -452,7 +452,7 @@ namespace Centrale2
                 pb1.Value = 1;
                 errore = write_d_d(data, general.MAX_NUM_DATI_CHIAVI, mappaRam.eep_prg_chiavi + quale * general.MAX_NUM_DATI_CHIAVI, general.MAX_NUM_DATI_CHIAVI, 255, 0, PortaSeriale, 0);
 
-                i = 0;
+                i = (errore1 == 0) ? write_d_d(data1, 1, mappaRam.eep_chiavi_abilitate + quale / 8, 1, 255, 0, PortaSeriale, 0) : errore1;
 
 
                 pb1.Value = 2;
