@@ -22,6 +22,7 @@ namespace Centrale2
       byte[] punt_desc = new byte[2];
       int indizio = 0;
       ret = read_d_d(punt_desc, 2, mappaRam.k_sw_str_zone, 2, 0, 0, (byte)PortaSeriale, 0);
+      if (ret != 0) return ret;
       // The panel stores the address of the description area as two bytes, low byte first. For
       // example {0x10, 0x02} gives 0x0210 = 528. The descriptions are then read from that address,
       // not from a fixed one.
@@ -40,6 +41,7 @@ namespace Centrale2
       int indizio = 0;
 
       ret = read_d_d(punt_desc, 2, mappaRam.k_sw_str_rele, 2, 0, 0, (byte)PortaSeriale, 0);
+      if (ret != 0) return ret;
       // Same two-byte, low-byte-first pointer as in LeggiTerminaliDescr, taken from k_sw_str_rele.
       indizio = punt_desc[1] * 256 + punt_desc[0];
       temp = new byte[48];
@@ -259,7 +261,8 @@ namespace Centrale2
         // rather than kept from an earlier read.
         ret_2 = read_d_d(punt_desc, 2, mappaRam.k_sw_str_zone, 2, 0, 0, (byte)PortaSeriale, 0);
         indizio = punt_desc[1] * 256 + punt_desc[0];
-        ret_3 = write_d_d(TempDescrizioni, general.MAX_NUM_TERMINALI_LOGICI * 2 * 16, indizio, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 16), 0xff, 0, (byte)PortaSeriale, 0);
+        if (ret_2 == 0) ret_3 = write_d_d(TempDescrizioni, general.MAX_NUM_TERMINALI_LOGICI * 2 * 16, indizio, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 16), 0xff, 0, (byte)PortaSeriale, 0);
+        else ret_3 = ret_2;
       }
       pb1.Value = 4;
       if ((ret == 0) & (ret_1 == 0) & (ret_3 == 0)) ret_4 = write_d_d(TempZoneUsciteTerm, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 8), mappaRam.eep_prg_zones, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 8), 0xff, 0, (byte)PortaSeriale, 0);
@@ -271,10 +274,11 @@ namespace Centrale2
         // the write.
         ret_2 = read_d_d(punt_desc, 2, mappaRam.k_sw_str_rele, 2, 0, 0, (byte)PortaSeriale, 0);
         indizio = punt_desc[1] * 256 + punt_desc[0];
-        ret_6 = write_d_d(TempUsciteFisseDescr, general.MAX_NUM_USCITE_FISSE * 16, indizio, (general.MAX_NUM_USCITE_FISSE * 16), 255, 0, (byte)PortaSeriale, 0);
+        if (ret_2 == 0) ret_6 = write_d_d(TempUsciteFisseDescr, general.MAX_NUM_USCITE_FISSE * 16, indizio, (general.MAX_NUM_USCITE_FISSE * 16), 255, 0, (byte)PortaSeriale, 0);
+        else ret_6 = ret_2;
       }
       pb1.Visible = false;
-      if ((ret == 0) & (ret_1 == 0) & (ret_3 == 0) & (ret_4 == 0) & (ret_5 == 0))
+      if ((ret == 0) & (ret_1 == 0) & (ret_3 == 0) & (ret_4 == 0) & (ret_5 == 0) & (ret_6 == 0))
       {
         return true;
       }
@@ -285,6 +289,7 @@ namespace Centrale2
         else if (ret_3 != 0) MessaggioErrore(ret_3, 0);
         else if (ret_4 != 0) MessaggioErrore(ret_4, 0);
         else if (ret_5 != 0) MessaggioErrore(ret_5, 0);
+        else if (ret_6 != 0) MessaggioErrore(ret_6, 0);
         return false;
       }
     }
