@@ -210,8 +210,8 @@ namespace Centrale2
 		/// Chooses the native read parameters from the link type and _ShowPopup. Over a remote link
 		/// the modem port, retry count and modem flag 1 are used; a direct link always uses 3
 		/// retries. The last argument is 100 or len + 1 depending on the mode. An unmatched
-		/// _ShowPopup, or a comm type other than Diretta when not connected, skips the call and
-		/// returns 0, which callers read as success.
+		/// _ShowPopup skips the call and returns 0, which callers read as success; a comm type
+		/// other than Diretta when not connected skips the call and returns 1.
 		/// </summary>
 		private byte read_d_d(byte[] Punt, int len, int AddrStart , int Num, byte Device , byte num_dev, byte seriale, byte modem)
 		{
@@ -260,6 +260,9 @@ namespace Centrale2
                                             seriale, modem, _ram.Modem.PktLen, 3, (uint)(len + 1));
                                 break;
                         }
+                        break;
+                    default:
+                        bret = 1;
                         break;
                }
             }
@@ -321,6 +324,9 @@ namespace Centrale2
                                             seriale, modem, _ram.Modem.PktLen, 3, (uint)(len + 1));
                                 break;
                         }
+                        break;
+                    default:
+                        bret = 1;
                         break;
                }
             }	
