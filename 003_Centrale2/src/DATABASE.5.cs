@@ -26,10 +26,11 @@ namespace Centrale2
             FbDataAdapter MydataAdapter = null;
             FbCommandBuilder MycommandBuilder = null;
 
+            FbTransaction myTransaction = null;
             try
             {
 
-                FbTransaction myTransaction = miaConn.BeginTransaction();
+                myTransaction = miaConn.BeginTransaction();
 
                 // EVENT_TIME is stored as seconds from DateTimeToSeconds with mode 1. Both ends of
                 // the range are inclusive, so an event at exactly datafine is returned.
@@ -42,10 +43,11 @@ namespace Centrale2
                 MycommandBuilder = new FbCommandBuilder(MydataAdapter);
                 MydataAdapter.Fill(myDataSet, "LIVING_LOGGER");
 
+                for (int i = 0; i < _ram.logger.Length; i++) _ram.logger[i].logger_type.data = 255;
                 if (myDataSet.Tables["LIVING_LOGGER"].Rows.Count > 0)
                 {
-                    // The array is replaced only when rows were found. With zero matching rows,
-                    // the previous _ram.logger contents stay in place untouched.
+                    // The array is sized to the rows found. With zero matching rows,
+                    // every slot of _ram.logger stays marked empty (255).
                     _ram.logger = new general.t_logger[myDataSet.Tables["LIVING_LOGGER"].Rows.Count];
                     for (int i = 0; i < myDataSet.Tables["LIVING_LOGGER"].Rows.Count; i++)
                         _ram.logger[i] = new general.t_logger();
@@ -81,6 +83,7 @@ namespace Centrale2
             {
                 // Errors are shown to the user and not rethrown. The caller cannot tell a failed
                 // load from an empty one.
+                if (myTransaction != null) myTransaction.Dispose();
                 MessageBox.Show(ex.Message);
             }
         }
@@ -94,10 +97,11 @@ namespace Centrale2
             FbDataAdapter MydataAdapter = null;
             FbCommandBuilder MycommandBuilder = null;
 
+            FbTransaction myTransaction = null;
             try
             {
 
-                FbTransaction myTransaction = miaConn.BeginTransaction();
+                myTransaction = miaConn.BeginTransaction();
 
                 // This overload has no date filter. It loads every stored event for the serial,
                 // oldest first.
@@ -108,10 +112,11 @@ namespace Centrale2
                 MycommandBuilder = new FbCommandBuilder(MydataAdapter);
                 MydataAdapter.Fill(myDataSet, "LIVING_LOGGER");
 
+                for (int i = 0; i < _ram.logger.Length; i++) _ram.logger[i].logger_type.data = 255;
                 if (myDataSet.Tables["LIVING_LOGGER"].Rows.Count > 0)
                 {
-                    // As in the ranged overload, a result with zero rows leaves the existing array
-                    // in place.
+                    // As in the ranged overload, a result with zero rows leaves every slot
+                    // marked empty.
                     _ram.logger = new general.t_logger[myDataSet.Tables["LIVING_LOGGER"].Rows.Count];
                     for (int i = 0; i < myDataSet.Tables["LIVING_LOGGER"].Rows.Count; i++)
                         _ram.logger[i] = new general.t_logger();
@@ -140,6 +145,7 @@ namespace Centrale2
             }
             catch (Exception ex)
             {
+                if (myTransaction != null) myTransaction.Dispose();
                 MessageBox.Show(ex.Message);
             }
         }
@@ -155,10 +161,11 @@ namespace Centrale2
             FbDataAdapter MydataAdapter = null;
             FbCommandBuilder MycommandBuilder = null;
 
+            FbTransaction myTransaction = null;
             try
             {
 
-                FbTransaction myTransaction = miaConn.BeginTransaction();
+                myTransaction = miaConn.BeginTransaction();
 
                 myCommand = new FbCommand("DELETE FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale AND (EVENT_TIME >= @datainizio AND EVENT_TIME <= @datafine)", miaConn, myTransaction);
                 myCommand.Parameters.Add("@seriale", FbDbType.Integer).Value = seriale;
@@ -183,6 +190,7 @@ namespace Centrale2
             }
             catch (Exception ex)
             {
+                if (myTransaction != null) myTransaction.Dispose();
                 MessageBox.Show(ex.Message);
             }
         }
@@ -197,10 +205,11 @@ namespace Centrale2
             FbDataAdapter MydataAdapter = null;
             FbCommandBuilder MycommandBuilder = null;
 
+            FbTransaction myTransaction = null;
             try
             {
 
-                FbTransaction myTransaction = miaConn.BeginTransaction();
+                myTransaction = miaConn.BeginTransaction();
 
                 // This removes every event of the serial, regardless of date.
                 myCommand = new FbCommand("DELETE FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale", miaConn, myTransaction);
@@ -220,6 +229,7 @@ namespace Centrale2
             }
             catch (Exception ex)
             {
+                if (myTransaction != null) myTransaction.Dispose();
                 MessageBox.Show(ex.Message);
             }
         }
