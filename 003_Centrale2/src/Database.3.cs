@@ -136,10 +136,9 @@ namespace Centrale2
 
                 DataRow miarow;
 
-                // Reads exactly MAX_NUM_EVENTI rows by position. If fewer rows are stored, Rows[i]
-                // throws after the earlier events have already been written into _ram, and the
-                // message box reports it.
-                for (int i = 0; i < general.MAX_NUM_EVENTI; i++)
+                // Reads up to MAX_NUM_EVENTI rows by position. Events without a stored row keep
+                // their current contents in _ram.
+                for (int i = 0; i < general.MAX_NUM_EVENTI && i < mioDataSet.Tables["LIVING_EVENTO"].Rows.Count; i++)
                 {
                     miarow = mioDataSet.Tables["LIVING_EVENTO"].Rows[i];
 

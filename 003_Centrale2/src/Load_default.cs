@@ -821,9 +821,8 @@ namespace Centrale2
 
 
 		/// <summary>
-		/// Rows are sorted by NUMEROEVENTO and read by position for exactly MAX_NUM_EVENTI rows.
-		/// Fewer rows throw at the first missing position, which is caught, so the events before it
-		/// stay loaded.
+		/// Rows are sorted by NUMEROEVENTO and read by position for up to MAX_NUM_EVENTI rows.
+		/// Events without a stored row keep their current contents.
 		/// </summary>
 		public void LoadEvento (long seriale, FbConnection miaConn, ref general.Tag_RAM_Globale _ram)
 		{
@@ -836,7 +835,7 @@ namespace Centrale2
 				DataRow row;
 				int y;
 				y = 0;
-				while (y < general.MAX_NUM_EVENTI) {
+				while (y < general.MAX_NUM_EVENTI && y < MioDataSet.Tables ["LIVING_EVENTO"].Rows.Count) {
 					row = MioDataSet.Tables ["LIVING_EVENTO"].Rows [y];
 					int i;
 					i = myLib.general.ConvertiToInt32 (row ["NUMEROEVENTO"]);
