@@ -294,6 +294,7 @@ namespace Centrale2 {
     /// </summary>
     public void LoadLoggerOLD(long seriale, FbConnection miaConn, ref general.Tag_RAM_Globale _ram, DateTime datainizio, DateTime datafine) {
         FbCommand myCommand = null;
+        FbTransaction myTrans = null;
         DataSet myds = new DataSet();
         FbDataAdapter myda = null;
         FbCommandBuilder mycb = null;
@@ -301,7 +302,7 @@ namespace Centrale2 {
         
         try
         {
-            FbTransaction myTrans = miaConn.BeginTransaction();
+            myTrans = miaConn.BeginTransaction();
 
             myCommand = new FbCommand("SELECT * FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale AND (EVENT_TIME >= @datainizio AND EVENT_TIME <= @datafine)", miaConn, myTrans);
             myCommand.Parameters.Add("@seriale", FbDbType.Integer).Value = seriale;
@@ -339,6 +340,10 @@ namespace Centrale2 {
 			// Conferma la transazione
 			myTrans.Commit ();
 		} catch (Exception myerr) {
+            // Cancella la transazione
+            if (myTrans != null)
+                myTrans.Rollback ();
+
             // Errore
             MessageBox.Show(myerr.Message);
         }
@@ -350,12 +355,13 @@ namespace Centrale2 {
 	/// </summary>
 	public void LoadLoggerOLD(long seriale, FbConnection miaConn, ref general.Tag_RAM_Globale _ram) {
 		FbCommand myCommand = null;
+		FbTransaction myTrans = null;
 		DataSet myds = new DataSet();
 		FbDataAdapter myda = null;
 		FbCommandBuilder mycb = null;
         
 		try {
-			FbTransaction myTrans = miaConn.BeginTransaction();
+			myTrans = miaConn.BeginTransaction();
 
 			myCommand = new FbCommand("SELECT * FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale", miaConn, myTrans);
 			myCommand.Parameters.Add("@seriale", FbDbType.Integer).Value = seriale;
@@ -387,6 +393,10 @@ namespace Centrale2 {
 			// Conferma la transazione
 			myTrans.Commit ();
 		} catch (Exception myerr) {
+			// Cancella la transazione
+			if (myTrans != null)
+				myTrans.Rollback ();
+
 			// Errore
 			MessageBox.Show(myerr.Message);
 		}
@@ -402,10 +412,11 @@ namespace Centrale2 {
         DataSet lds = new DataSet();
         FbDataAdapter myda = null;
         FbCommandBuilder mycb = null;
+        FbTransaction myTrans = null;
 
         try
         {
-            FbTransaction myTrans = miaConn.BeginTransaction();
+            myTrans = miaConn.BeginTransaction();
 
             myCommand = new FbCommand("SELECT * FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale AND (EVENT_TIME >= @datainizio AND EVENT_TIME <= @datafine)", miaConn, myTrans);
             myCommand.Parameters.Add("@seriale", FbDbType.Integer).Value = seriale;
@@ -424,6 +435,10 @@ namespace Centrale2 {
         }
         catch (Exception myerr)
         {
+            // Cancella la transazione
+            if (myTrans != null)
+                myTrans.Rollback();
+
             // Errore
             MessageBox.Show(myerr.Message);
         }
@@ -437,9 +452,10 @@ namespace Centrale2 {
         DataSet lds = new DataSet();
         FbDataAdapter myda = null;
         FbCommandBuilder mycb = null;        
+        FbTransaction myTrans = null;
         try
         {
-            FbTransaction myTrans = miaConn.BeginTransaction();
+            myTrans = miaConn.BeginTransaction();
 
             myCommand = new FbCommand("SELECT * FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale", miaConn, myTrans);
             myCommand.Parameters.Add("@seriale", FbDbType.Integer).Value = seriale;
@@ -454,6 +470,10 @@ namespace Centrale2 {
         }
         catch (Exception myerr)
         {
+            // Cancella la transazione
+            if (myTrans != null)
+                myTrans.Rollback();
+
             // Errore
             MessageBox.Show(myerr.Message);
         }
@@ -466,13 +486,14 @@ namespace Centrale2 {
     public void EliminaLoggerOLD(long seriale, FbConnection miaConn, ref general.Tag_RAM_Globale _ram, DateTime datainizio, DateTime datafine)
     {
         FbCommand myCommand = null;
+        FbTransaction myTrans = null;
         DataSet myds = new DataSet();
         FbDataAdapter myda = null;
         FbCommandBuilder mycb = null;
 		
         try
         {
-            FbTransaction myTrans = miaConn.BeginTransaction();
+            myTrans = miaConn.BeginTransaction();
 
             myCommand = new FbCommand("DELETE FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale AND (EVENT_TIME >= @datainizio AND EVENT_TIME <= @datafine)", miaConn, myTrans);
             myCommand.Parameters.Add("@seriale", FbDbType.Integer).Value = seriale;
@@ -481,6 +502,7 @@ namespace Centrale2 {
             myCommand.ExecuteNonQuery();
             // Conferma la transazione
             myTrans.Commit();
+            myTrans = null;
             // Cancella da Ram
             for (int i = 0; i < general.MAX_NUM_LOGGER; i++)
             {
@@ -492,6 +514,10 @@ namespace Centrale2 {
         }
         catch (Exception myerr)
         {
+            // Cancella la transazione
+            if (myTrans != null)
+                myTrans.Rollback();
+
             // Errore
             MessageBox.Show(myerr.Message);
         }
@@ -499,23 +525,29 @@ namespace Centrale2 {
 	// reset log
 	public void EliminaLoggerOLD(long seriale, FbConnection miaConn, ref general.Tag_RAM_Globale _ram) {
 		FbCommand myCommand = null;
+		FbTransaction myTrans = null;
 		DataSet myds = new DataSet ();
 		FbDataAdapter myda = null;
 		FbCommandBuilder mycb = null;
 
 		try {
-			FbTransaction myTrans = miaConn.BeginTransaction ();
+			myTrans = miaConn.BeginTransaction ();
 
 			myCommand = new FbCommand ("DELETE FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale", miaConn, myTrans);
 			myCommand.Parameters.Add ("@seriale", FbDbType.Integer).Value = seriale;
 			myCommand.ExecuteNonQuery ();
 			// Conferma la transazione
 			myTrans.Commit ();
+			myTrans = null;
 			// Cancella da Ram
 			for (int i = 0; i < general.MAX_NUM_LOGGER; i++) {
 				_ram.logger [i].logger_type.data = 255;
 			}
 		} catch (Exception myerr) {
+			// Cancella la transazione
+			if (myTrans != null)
+				myTrans.Rollback ();
+
 			// Errore
 			MessageBox.Show (myerr.Message);
 		}

@@ -1448,8 +1448,9 @@ namespace Centrale2
 			DataSet MioDataSet = new DataSet ();
 			FbDataAdapter MioAdapter = null;
 			FbCommandBuilder MioCommandBuilder = null;
+			FbTransaction MyTrans = null;
 			try {
-				FbTransaction MyTrans = miaConn.BeginTransaction ();
+				MyTrans = miaConn.BeginTransaction ();
 				
 				miaCommand = new FbCommand ("SELECT * FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale AND (EVENT_TIME >= @datainizio AND EVENT_TIME <= @datafine)", miaConn, MyTrans);
 				miaCommand.Parameters.Add ("@seriale", FbDbType.BigInt).Value = seriale;
@@ -1481,6 +1482,7 @@ namespace Centrale2
 				
 				MyTrans.Commit ();
 			} catch (Exception ex) {
+				if (MyTrans != null) MyTrans.Dispose ();
 				MessageBox.Show (ex.Message);
 			}
 		}
@@ -1494,8 +1496,9 @@ namespace Centrale2
 			DataSet MioDataSet = new DataSet ();
 			FbDataAdapter MioAdapter = null;
 			FbCommandBuilder MioCommandBuilder = null;
+			FbTransaction MyTrans = null;
 			try {
-				FbTransaction MyTrans = miaConn.BeginTransaction ();
+				MyTrans = miaConn.BeginTransaction ();
 				
 				miaCommand = new FbCommand ("SELECT * FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale", miaConn, MyTrans);
 				miaCommand.Parameters.Add ("@seriale", FbDbType.BigInt).Value = seriale;
@@ -1522,6 +1525,7 @@ namespace Centrale2
 				
 				MyTrans.Commit ();
 			} catch (Exception ex) {
+				if (MyTrans != null) MyTrans.Dispose ();
 				MessageBox.Show (ex.Message);
 			}
 		}
@@ -1536,8 +1540,9 @@ namespace Centrale2
 			DataSet MioDataSet = new DataSet ();
 			FbDataAdapter MioAdapter = null;
 			FbCommandBuilder MioCommandBuilder = null;
+			FbTransaction MyTrans = null;
 			try {
-				FbTransaction MyTrans = miaConn.BeginTransaction ();
+				MyTrans = miaConn.BeginTransaction ();
 				miaCommand = new FbCommand ("DELETE FROM LIVING_LOGGER WHERE PROGRESSIVO = @centrale AND NUMEROSERIE = @seriale AND (EVENT_TIME >= @datainizio AND EVENT_TIME <= @datafine)", miaConn, MyTrans);
 
 				miaCommand.Parameters.Add ("@seriale", FbDbType.BigInt).Value = seriale;
@@ -1551,6 +1556,7 @@ namespace Centrale2
 						_ram.logger [i].logger_type.data = 255;
 				}
 			} catch (Exception ex) {
+				if (MyTrans != null) MyTrans.Dispose ();
 				MessageBox.Show (ex.Message);
 			}
 
@@ -1565,8 +1571,9 @@ namespace Centrale2
 			DataSet MioDataSet = new DataSet ();
 			FbDataAdapter MioAdapter = null;
 			FbCommandBuilder MioCommandBuilder = null;
+			FbTransaction MyTrans = null;
 			try {
-				FbTransaction MyTrans = miaConn.BeginTransaction ();
+				MyTrans = miaConn.BeginTransaction ();
 				miaCommand = new FbCommand ("DELETE FROM LIVING_LOGGER WHERE PROGRESSIVO = @centrale AND NUMEROSERIE = @seriale", miaConn, MyTrans);
 				
 				miaCommand.Parameters.Add ("@seriale", FbDbType.BigInt).Value = seriale;
@@ -1577,6 +1584,7 @@ namespace Centrale2
 					_ram.logger [i].logger_type.data = 255;
 				
 			} catch (Exception ex) {
+				if (MyTrans != null) MyTrans.Dispose ();
 				MessageBox.Show (ex.Message);
 			}
 			
