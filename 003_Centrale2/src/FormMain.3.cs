@@ -112,7 +112,7 @@ namespace Centrale2
                     n.Nodes.Add(chiavi[16] + "$" +daCanc.ToString() , _RAM_Globale.Descrizioni.expander[daCanc].descrizione);
                     n.Text = myLib.StringheFunct.CercaStringa(9001, _DatiGlobali.StringheGlobali, 116, true) + " (" + n.Nodes.Count.ToString() + ")";
                     // Expanders keep two presence masks, and both are set here. The Delete handler
-                    // clears only expander.presenti.
+                    // clears both.
                     _RAM_Globale.expander.presenti = myLib.general.SetBit64(_RAM_Globale.expander.presenti,daCanc,true);
                     _RAM_Globale.DevPresenti.Expander = myLib.general.SetBit64(_RAM_Globale.DevPresenti.Expander, daCanc, true);
                     CancellaRiga(2, System.Convert.ToByte(System.Convert.ToByte(ugEspa.ActiveRow.Cells[2].Value) - 1));
@@ -274,7 +274,8 @@ namespace Centrale2
                         if (t.Key.Contains("$"))
                         {
                             _RAM_Globale.expander.presenti = myLib.general.SetBit64(_RAM_Globale.expander.presenti, LeggiIndice(t.Key), false);
-                            // Only expander.presenti is cleared here, not DevPresenti.Expander.
+                            _RAM_Globale.DevPresenti.Expander = myLib.general.SetBit64(_RAM_Globale.DevPresenti.Expander, LeggiIndice(t.Key), false);
+                            // Both expander.presenti and DevPresenti.Expander are cleared here.
                             t.Parent.Text = myLib.StringheFunct.CercaStringa(9001, _DatiGlobali.StringheGlobali, 116, true) + " (" + (t.Parent.Nodes.Count - 1).ToString() + ")";
                             t.Remove();
                             if (LeggiIndice(t.Key) + 1 > udEspa.Rows.Count)
@@ -507,6 +508,7 @@ namespace Centrale2
             if  (!myCom.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente,_RAM_Globale.Centrale.CodiceInstallatore,ref _ActiveTab))
             {
                 AbilitaDisabilitaOperazioni(0);
+                myCom.ChiudiConnessione();
                 Cursor = Cursors.Default;
                 return;
             }
@@ -536,6 +538,7 @@ namespace Centrale2
                 else
                 {
                     AbilitaDisabilitaOperazioni(0);
+                    myCom.ChiudiConnessione();
                     Cursor = Cursors.Default;
                     return;
                 }
@@ -543,6 +546,7 @@ namespace Centrale2
             else
             {
                 AbilitaDisabilitaOperazioni(0);
+                myCom.ChiudiConnessione();
                 Cursor = Cursors.Default;
                 return;
             }
@@ -568,6 +572,7 @@ namespace Centrale2
                 else
                 {
                     AbilitaDisabilitaOperazioni(0);
+                    myCom.ChiudiConnessione();
                     Cursor = Cursors.Default;
                     return;
                 }
@@ -575,6 +580,7 @@ namespace Centrale2
             else
             {
                 AbilitaDisabilitaOperazioni(0);
+                myCom.ChiudiConnessione();
                 Cursor = Cursors.Default;
                 return;
             }
@@ -599,6 +605,7 @@ namespace Centrale2
                 else
                 {
                     AbilitaDisabilitaOperazioni(0);
+                    myCom.ChiudiConnessione();
                     Cursor = Cursors.Default;
                     return;
                 }
@@ -606,6 +613,7 @@ namespace Centrale2
             else
             {
                 AbilitaDisabilitaOperazioni(0);
+                myCom.ChiudiConnessione();
                 Cursor = Cursors.Default;
                 return;
             }

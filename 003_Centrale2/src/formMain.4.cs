@@ -34,11 +34,12 @@ namespace Centrale2
 			AbilitaDisabilitaOperazioni(1);
 
 			// Every write below runs only after the firmware revision has been read and only if
-			// that read succeeds. On failure only the UI is re-enabled; ResetBus and
-			// ChiudiConnessione are not called on this path.
+			// that read succeeds. On failure the UI is re-enabled and the connection closed;
+			// ResetBus is not called on this path.
 			if (!InvioRichiesta.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente, _RAM_Globale.Centrale.CodiceInstallatore,ref _ActiveTab))
 			{
                 AbilitaDisabilitaOperazioni(0);
+				InvioRichiesta.ChiudiConnessione();
 				this.Cursor = Cursors.Default;
 			}
 
