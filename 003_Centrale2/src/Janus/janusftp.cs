@@ -87,7 +87,15 @@ namespace Janus
 
         public bool isdir(string dir)
         {
-            client.SetCurrentDirectory(dir);
+            try
+            {
+                client.SetCurrentDirectory(dir);
+            }
+            catch (Exception e)
+            {
+                janus_error = e.ToString();
+                return false;
+            }
             return true;
         }
 
