@@ -333,13 +333,18 @@ namespace Centrale2
                             _ram.Descrizioni.logici[y].descrizione = _ram.Descrizioni.logici[x].descrizione;
                             _ram.Descrizioni.logici[z].descrizione = _ram.Descrizioni.logici[k].descrizione;
                             _ram.Terminali[y] = _ram.Terminali[x];
+                            _ram.Terminali[z] = _ram.Terminali[k];
+                            _ram.Zone[y] = _ram.Zone[x];
+                            _ram.Zone[z] = _ram.Zone[k];
                             _ram.Descrizioni.logici[x].descrizione = s;
                             _ram.Descrizioni.logici[k].descrizione = s1;
                             _ram.Terminali[x] = appo;
+                            _ram.Terminali[k] = appo1;
                             _ram.Zone[x] = appoz;
                             _ram.Zone[k] = appoz1;
 
 
+                            CopiaStrutturaWLS(_ram.wls_pgm_data[x], ref _ram.wls_pgm_data[y]);
                             CopiaStrutturaWLS(wlss, ref _ram.wls_pgm_data[x]);
 
                             // The alarm, tamper and exclusion event tables each start at the bound
