@@ -1043,9 +1043,11 @@ namespace Centrale2
                 StructToForm();
                 this.Cursor = Cursors.Default;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AbilitaDisabilitaOperazioni(0);
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
             comm.ChiudiConnessione();
         }
@@ -1074,11 +1076,12 @@ namespace Centrale2
                 AbilitaDisabilitaOperazioni(0);
                 this.Cursor = Cursors.Default;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 toolStripProgressBar1.Visible = false;
                 AbilitaDisabilitaOperazioni(0);
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
             comm.ChiudiConnessione();
         }
@@ -1119,9 +1122,11 @@ namespace Centrale2
                 AbilitaDisabilitaOperazioni(0);
                 this.Cursor = Cursors.Default;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AbilitaDisabilitaOperazioni(0);
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
             comm.ChiudiConnessione();
         }
@@ -1158,9 +1163,11 @@ namespace Centrale2
                 AbilitaDisabilitaOperazioni(0);
                 this.Cursor = Cursors.Default;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AbilitaDisabilitaOperazioni(0);
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
             comm.ChiudiConnessione();
         }
