@@ -132,9 +132,10 @@ namespace Centrale2
                 case 1:
                     for (byte i = 0; i < general.MAX_NUM_MODI_INS; i++)
                         mycombo.Items.Add(i, _ram.Descrizioni.modins[i].descrizione);
-                    // Here the stored parameter is used as a list index, so it must be below
-                    // MAX_NUM_MODI_INS.
-                    mycombo.SelectedIndex = selected;
+                    // Here the stored parameter is used as a list index. A value not below
+                    // MAX_NUM_MODI_INS selects the first mode.
+                    if (selected < mycombo.Items.Count) mycombo.SelectedIndex = selected;
+                    else mycombo.SelectedIndex = 0;
                     break;
                 case 5:
                 case 6:
@@ -153,11 +154,12 @@ namespace Centrale2
                                 mycombo.Items.Add(_ram.VettoreTerminaliFisici[i], _ram.Descrizioni.logici[_ram.VettoreTerminaliFisici[i]].descrizione.Trim());
                             }
                         }
-                    // When the stored value fails this check, the first fixed output is selected
+                    // When no item carries the stored value, the first fixed output is selected
                     // instead, so the combo is left with a selection.
-                    if (mycombo.IsItemInList(selected.ToString()))
-                        mycombo.Value = selected;
-                    else mycombo.SelectedIndex = 0;
+                    mycombo.SelectedIndex = 0;
+                    for (int k = 0; k < mycombo.Items.Count; k++)
+                        if (Convert.ToInt32(mycombo.Items[k].DataValue) == selected)
+                            mycombo.SelectedIndex = k;
                     break;
                 default:
                     mycombo.Items.Add(0, "-");
@@ -681,10 +683,11 @@ namespace Centrale2
                 // ResetBus runs only on the path where no exception occurred.
                 myC.ResetBus();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 AbilitaDisabilitaOperazioni(0);
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
             myC.ChiudiConnessione();
 

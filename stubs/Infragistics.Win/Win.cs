@@ -134,7 +134,7 @@ namespace Infragistics.Win
             return item;
         }
         public void Clear() { items.Clear(); Changed?.Invoke(this, EventArgs.Empty); }
-        internal int Count { get { return items.Count; } }
+        public int Count { get { return items.Count; } }
         internal int IndexOf(ValueListItem item) { return items.IndexOf(item); }
         public IEnumerator<ValueListItem> GetEnumerator() { return items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
