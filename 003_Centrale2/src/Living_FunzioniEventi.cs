@@ -1264,9 +1264,11 @@ namespace Centrale2
                 AbilitaDisabilitaOperazioni(0);
                 this.Cursor = Cursors.Default;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AbilitaDisabilitaOperazioni(0);
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
             myComm.ChiudiConnessione();
         }
@@ -1297,9 +1299,11 @@ namespace Centrale2
                 // closed.
                 myComm.ResetBus();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AbilitaDisabilitaOperazioni(0);
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
             myComm.ChiudiConnessione();
         }
