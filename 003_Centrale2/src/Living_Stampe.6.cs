@@ -581,7 +581,7 @@ namespace Centrale2
                             //Impongo anche le non esistenti a 0
                             aree = aree.PadRight(15, '0');
                             //Opzioni
-                            flags = "1111";
+                            flags = "";
                             for (byte j = 0; j <= 5; j++)
                             {
                                 if (myLib.general.IsBitSet(_Tag_Ram.Zone[index_terminale + general.MAX_NUM_TERMINALI_LOGICI].opzioni, Convert.ToByte(j))) flags += "2";
