@@ -425,11 +425,12 @@ namespace Centrale2 {
         {
             mycombo.Items.Clear();
             switch (TipoMacro) {
-                // Here the value equals the position, and selected must be below MAX_NUM_MODI_INS
-                // or setting SelectedIndex throws.
+                // Here the value equals the position. A value not below MAX_NUM_MODI_INS selects
+                // the first mode.
                 case (1):
                     for (Byte i = 0; i < general.MAX_NUM_MODI_INS; i++) mycombo.Items.Add(i, _ram.Descrizioni.modins[i].descrizione);
-                    mycombo.SelectedIndex = selected;
+                    if (selected < mycombo.Items.Count) mycombo.SelectedIndex = selected;
+                    else mycombo.SelectedIndex = 0;
                     break;
                 case (5):
                 case (6):
@@ -456,7 +457,9 @@ namespace Centrale2 {
                     }
                     // A stored parameter not found in the list falls back to entry 0, which is the
                     // first fixed output.
-                    if (mycombo.IsItemInList(selected.ToString())) mycombo.Value = selected;
+                    Int32 idxSel = -1;
+                    for (Int32 k = 0; k < mycombo.Items.Count; k++) if (idxSel < 0 && Convert.ToInt32(mycombo.Items[k].DataValue) == selected) idxSel = k;
+                    if (idxSel >= 0) mycombo.SelectedIndex = idxSel;
                     else mycombo.SelectedIndex = 0;
                     break;
                 // Any other macro type, including 0, gets a single "-" entry with value 0, so
