@@ -402,11 +402,27 @@ namespace Centrale2
             int indice = 0;
             if (MessageBox.Show(StringheFunct.CercaStringa(9472, _DatiGlobali.StringheGlobali), StringheFunct.CercaStringa(9473, _DatiGlobali.StringheGlobali), MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
+                // Every wireless component is checked before any component is emptied, so a
+                // blocked terminal aborts the whole delete with nothing changed.
                 for (int x = 0; x < currimpianto.componenti.Length; x++)
                 {
-                    // Each component is checked and emptied in turn. A blocked wireless terminal
-                    // returns at once, so components earlier in the array stay emptied while the
-                    // rest keep their terminals.
+                    if (currimpianto.componenti[x].ViaRadio)
+                    {
+                        for (byte y = 0; y < currimpianto.componenti[x].terminali.Length; y++)
+                        {
+                            indice = _ram.VettoreTerminaliFisici[TrovaIndiceCorrispondente((short)currimpianto.componenti[x].device, (short)currimpianto.componenti[x].ord, (short)y)];
+                            if (indice != 255 && general.RestituisciNibble(0, _ram.wls_pgm_data[indice].type_amp) != 0)
+                            {
+                                MessageBox.Show(StringheFunct.CercaStringa(9474, _DatiGlobali.StringheGlobali));
+                                return;
+                            }
+                        }
+                    }
+                }
+                for (int x = 0; x < currimpianto.componenti.Length; x++)
+                {
+                    // Each component is checked again and emptied in turn, after the whole
+                    // array has passed the check above.
                     if (currimpianto.componenti[x].ViaRadio)
                     {
                         for (byte y = 0; y < currimpianto.componenti[x].terminali.Length; y++)
