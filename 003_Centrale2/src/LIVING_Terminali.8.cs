@@ -436,10 +436,11 @@ namespace Centrale2
                 AbilitaDisabilitaOperazioni(0);
                 SerComm.ResetBus();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 AbilitaDisabilitaOperazioni(0);
                 Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
             SerComm.ChiudiConnessione();
         }

@@ -1332,10 +1332,11 @@ namespace Centrale2
 
 				TestComm.ResetBus();
 			}
-			catch(System.Exception)
+			catch(System.Exception ex)
 			{
 				AbilitaDisabilitaOperazioni(0);
 				this.Cursor = Cursors.Default;
+				MessageBox.Show(ex.Message);
 			}
 			TestComm.ChiudiConnessione();
 		}

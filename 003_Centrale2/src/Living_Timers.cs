@@ -798,9 +798,10 @@ namespace Centrale2 {
                 // resetto la centrale
                 l.ResetBus();
             }
-            catch (Exception) {
+            catch (Exception ex) {
                 AbilitaDisabilitaOperazioni(0);
                 Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // chiudo la connessione
