@@ -2013,12 +2013,12 @@ namespace Centrale2
             if (ultraTextEditor1.Text != "")
             {
                 // The class code is capped at 6 before it is stored.
-                if (Convert.ToByte(ultraTextEditor1.Text) > 6)
+                if (Convert.ToInt32(ultraTextEditor1.Text) > 6)
                     ultraTextEditor1.Text = "006";
                 // Appending "000" to the hex text shifts the class code into the top 4 bits. For
                 // example, "5" becomes 0x5000, which is 20480, or 5 << 12. It is ORed with the
                 // phone-line bits already set above.
-                _ram.eventi[_EVENTO[0]].numtelOn_classCode = Convert.ToUInt16(_ram.eventi[_EVENTO[0]].numtelOn_classCode | Convert.ToInt16(myLib.general.ConvertAny2Any(ultraTextEditor1.Text + "000", 16, 10)));
+                _ram.eventi[evento].numtelOn_classCode = Convert.ToUInt16(_ram.eventi[evento].numtelOn_classCode | Convert.ToInt16(myLib.general.ConvertAny2Any(ultraTextEditor1.Text + "000", 16, 10)));
             }
 
             // The event codes are entered as hex and stored as a byte. For example, "1A" is stored
@@ -2276,10 +2276,11 @@ namespace Centrale2
                 objStream.ResetBus();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 AbilitaDisabilitaOperazioni(0);
                 this.Cursor = System.Windows.Forms.Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
 
             objStream.ChiudiConnessione();
