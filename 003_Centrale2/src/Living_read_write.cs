@@ -657,6 +657,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     ClearNodesColor();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 try
                 {
@@ -686,6 +688,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     ClearNodesColor();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 try
                 {
@@ -715,6 +719,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     ClearNodesColor();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 try
                 {
@@ -745,6 +751,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     ClearNodesColor();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 try
                 {
@@ -774,6 +782,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     ClearNodesColor();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 try
                 {
@@ -803,6 +813,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     ClearNodesColor();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 try
                 {
@@ -824,6 +836,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     ClearNodesColor();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 try
                 {
@@ -853,6 +867,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     this.ultraTree1.Refresh();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 try
                 {
@@ -881,6 +897,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     ClearNodesColor();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 
                 try
@@ -921,6 +939,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     ClearNodesColor();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 try
                 {
@@ -960,6 +980,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     ClearNodesColor();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 try
                 {
@@ -991,6 +1013,8 @@ namespace Centrale2
                 {
                     this.Cursor = Cursors.Default;
                     ClearNodesColor();
+                    TestCommFw.ChiudiConnessione();
+                    return;
                 }
                 ClearNodesColor();
                 // The bus is reset only after every checked group has been written. It happens
