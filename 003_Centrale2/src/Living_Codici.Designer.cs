@@ -281,7 +281,7 @@ namespace Centrale2
             // 
             this.ultraComboEditor1.AutoSize = true;
             this.ultraComboEditor1.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2003;
-            this.ultraComboEditor1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ultraComboEditor1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ultraComboEditor1.Location = new System.Drawing.Point(7, 17);
             this.ultraComboEditor1.Name = "ultraComboEditor1";
             this.ultraComboEditor1.Size = new System.Drawing.Size(162, 21);
@@ -375,7 +375,7 @@ namespace Centrale2
             // 
             this.ucmacro_10.AutoSize = true;
             this.ucmacro_10.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro_10.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro_10.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro_10.Location = new System.Drawing.Point(27, 281);
             this.ucmacro_10.Name = "ucmacro_10";
             this.ucmacro_10.Size = new System.Drawing.Size(201, 21);
@@ -386,7 +386,7 @@ namespace Centrale2
             // 
             this.ucmacro_9.AutoSize = true;
             this.ucmacro_9.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro_9.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro_9.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro_9.Location = new System.Drawing.Point(27, 253);
             this.ucmacro_9.Name = "ucmacro_9";
             this.ucmacro_9.Size = new System.Drawing.Size(201, 21);
@@ -397,7 +397,7 @@ namespace Centrale2
             // 
             this.ucmacro_8.AutoSize = true;
             this.ucmacro_8.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro_8.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro_8.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro_8.Location = new System.Drawing.Point(27, 226);
             this.ucmacro_8.Name = "ucmacro_8";
             this.ucmacro_8.Size = new System.Drawing.Size(201, 21);
@@ -408,7 +408,7 @@ namespace Centrale2
             // 
             this.ucmacro_7.AutoSize = true;
             this.ucmacro_7.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro_7.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro_7.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro_7.Location = new System.Drawing.Point(27, 199);
             this.ucmacro_7.Name = "ucmacro_7";
             this.ucmacro_7.Size = new System.Drawing.Size(201, 21);
@@ -419,7 +419,7 @@ namespace Centrale2
             // 
             this.ucmacro_6.AutoSize = true;
             this.ucmacro_6.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro_6.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro_6.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro_6.Location = new System.Drawing.Point(27, 172);
             this.ucmacro_6.Name = "ucmacro_6";
             this.ucmacro_6.Size = new System.Drawing.Size(201, 21);
@@ -430,7 +430,7 @@ namespace Centrale2
             // 
             this.ucmacro_5.AutoSize = true;
             this.ucmacro_5.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro_5.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro_5.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro_5.Location = new System.Drawing.Point(27, 145);
             this.ucmacro_5.Name = "ucmacro_5";
             this.ucmacro_5.Size = new System.Drawing.Size(201, 21);
@@ -441,7 +441,7 @@ namespace Centrale2
             // 
             this.ucmacro_4.AutoSize = true;
             this.ucmacro_4.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro_4.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro_4.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro_4.Location = new System.Drawing.Point(27, 118);
             this.ucmacro_4.Name = "ucmacro_4";
             this.ucmacro_4.Size = new System.Drawing.Size(201, 21);
@@ -452,7 +452,7 @@ namespace Centrale2
             // 
             this.ucmacro_3.AutoSize = true;
             this.ucmacro_3.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro_3.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro_3.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro_3.Location = new System.Drawing.Point(27, 91);
             this.ucmacro_3.Name = "ucmacro_3";
             this.ucmacro_3.Size = new System.Drawing.Size(201, 21);
@@ -463,7 +463,7 @@ namespace Centrale2
             // 
             this.ucmacro_2.AutoSize = true;
             this.ucmacro_2.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro_2.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro_2.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro_2.Location = new System.Drawing.Point(27, 64);
             this.ucmacro_2.Name = "ucmacro_2";
             this.ucmacro_2.Size = new System.Drawing.Size(201, 21);
@@ -474,7 +474,7 @@ namespace Centrale2
             // 
             this.ucmacro_1.AutoSize = true;
             this.ucmacro_1.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro_1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro_1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro_1.Location = new System.Drawing.Point(27, 37);
             this.ucmacro_1.Name = "ucmacro_1";
             this.ucmacro_1.Size = new System.Drawing.Size(201, 21);
@@ -507,7 +507,7 @@ namespace Centrale2
             // 
             this.ucpar_10.AutoSize = true;
             this.ucpar_10.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar_10.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar_10.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar_10.Location = new System.Drawing.Point(234, 281);
             this.ucpar_10.Name = "ucpar_10";
             this.ucpar_10.Size = new System.Drawing.Size(130, 21);
@@ -627,7 +627,7 @@ namespace Centrale2
             // 
             this.ucpar_9.AutoSize = true;
             this.ucpar_9.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar_9.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar_9.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar_9.Location = new System.Drawing.Point(234, 253);
             this.ucpar_9.Name = "ucpar_9";
             this.ucpar_9.Size = new System.Drawing.Size(130, 21);
@@ -637,7 +637,7 @@ namespace Centrale2
             // 
             this.ucpar_8.AutoSize = true;
             this.ucpar_8.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar_8.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar_8.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar_8.Location = new System.Drawing.Point(234, 226);
             this.ucpar_8.Name = "ucpar_8";
             this.ucpar_8.Size = new System.Drawing.Size(130, 21);
@@ -647,7 +647,7 @@ namespace Centrale2
             // 
             this.ucpar_7.AutoSize = true;
             this.ucpar_7.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar_7.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar_7.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar_7.Location = new System.Drawing.Point(234, 199);
             this.ucpar_7.Name = "ucpar_7";
             this.ucpar_7.Size = new System.Drawing.Size(130, 21);
@@ -657,7 +657,7 @@ namespace Centrale2
             // 
             this.ucpar_6.AutoSize = true;
             this.ucpar_6.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar_6.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar_6.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar_6.Location = new System.Drawing.Point(234, 172);
             this.ucpar_6.Name = "ucpar_6";
             this.ucpar_6.Size = new System.Drawing.Size(130, 21);
@@ -667,7 +667,7 @@ namespace Centrale2
             // 
             this.ucpar_5.AutoSize = true;
             this.ucpar_5.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar_5.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar_5.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar_5.Location = new System.Drawing.Point(234, 145);
             this.ucpar_5.Name = "ucpar_5";
             this.ucpar_5.Size = new System.Drawing.Size(130, 21);
@@ -677,7 +677,7 @@ namespace Centrale2
             // 
             this.ucpar_4.AutoSize = true;
             this.ucpar_4.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar_4.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar_4.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar_4.Location = new System.Drawing.Point(234, 118);
             this.ucpar_4.Name = "ucpar_4";
             this.ucpar_4.Size = new System.Drawing.Size(130, 21);
@@ -687,7 +687,7 @@ namespace Centrale2
             // 
             this.ucpar_3.AutoSize = true;
             this.ucpar_3.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar_3.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar_3.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar_3.Location = new System.Drawing.Point(234, 91);
             this.ucpar_3.Name = "ucpar_3";
             this.ucpar_3.Size = new System.Drawing.Size(130, 21);
@@ -697,7 +697,7 @@ namespace Centrale2
             // 
             this.ucpar_2.AutoSize = true;
             this.ucpar_2.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar_2.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar_2.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar_2.Location = new System.Drawing.Point(234, 64);
             this.ucpar_2.Name = "ucpar_2";
             this.ucpar_2.Size = new System.Drawing.Size(130, 21);
@@ -707,7 +707,7 @@ namespace Centrale2
             // 
             this.ucpar_1.AutoSize = true;
             this.ucpar_1.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar_1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar_1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar_1.Location = new System.Drawing.Point(234, 37);
             this.ucpar_1.Name = "ucpar_1";
             this.ucpar_1.Size = new System.Drawing.Size(130, 21);
@@ -806,7 +806,7 @@ namespace Centrale2
             // 
             this.ucpar4.AutoSize = true;
             this.ucpar4.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar4.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar4.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar4.Location = new System.Drawing.Point(244, 119);
             this.ucpar4.Name = "ucpar4";
             this.ucpar4.Size = new System.Drawing.Size(130, 21);
@@ -816,7 +816,7 @@ namespace Centrale2
             // 
             this.ucmacro4.AutoSize = true;
             this.ucmacro4.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro4.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro4.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro4.Location = new System.Drawing.Point(37, 119);
             this.ucmacro4.Name = "ucmacro4";
             this.ucmacro4.Size = new System.Drawing.Size(201, 21);
@@ -827,7 +827,7 @@ namespace Centrale2
             // 
             this.ucpar3.AutoSize = true;
             this.ucpar3.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar3.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar3.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar3.Location = new System.Drawing.Point(244, 92);
             this.ucpar3.Name = "ucpar3";
             this.ucpar3.Size = new System.Drawing.Size(130, 21);
@@ -837,7 +837,7 @@ namespace Centrale2
             // 
             this.ucmacro3.AutoSize = true;
             this.ucmacro3.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro3.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro3.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro3.Location = new System.Drawing.Point(37, 92);
             this.ucmacro3.Name = "ucmacro3";
             this.ucmacro3.Size = new System.Drawing.Size(201, 21);
@@ -848,7 +848,7 @@ namespace Centrale2
             // 
             this.ucpar2.AutoSize = true;
             this.ucpar2.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar2.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar2.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar2.Location = new System.Drawing.Point(244, 65);
             this.ucpar2.Name = "ucpar2";
             this.ucpar2.Size = new System.Drawing.Size(130, 21);
@@ -858,7 +858,7 @@ namespace Centrale2
             // 
             this.ucmacro2.AutoSize = true;
             this.ucmacro2.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro2.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro2.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro2.Location = new System.Drawing.Point(37, 65);
             this.ucmacro2.Name = "ucmacro2";
             this.ucmacro2.Size = new System.Drawing.Size(201, 21);
@@ -869,7 +869,7 @@ namespace Centrale2
             // 
             this.ucpar1.AutoSize = true;
             this.ucpar1.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucpar1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucpar1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucpar1.Location = new System.Drawing.Point(244, 38);
             this.ucpar1.Name = "ucpar1";
             this.ucpar1.Size = new System.Drawing.Size(130, 21);
@@ -879,7 +879,7 @@ namespace Centrale2
             // 
             this.ucmacro1.AutoSize = true;
             this.ucmacro1.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2000;
-            this.ucmacro1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ucmacro1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ucmacro1.Location = new System.Drawing.Point(37, 38);
             this.ucmacro1.Name = "ucmacro1";
             this.ucmacro1.Size = new System.Drawing.Size(201, 21);

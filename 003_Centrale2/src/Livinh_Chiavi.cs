@@ -246,7 +246,7 @@ namespace Centrale2
             // 
             this.ultraComboEditor1.AutoSize = true;
             this.ultraComboEditor1.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2003;
-            this.ultraComboEditor1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ultraComboEditor1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ultraComboEditor1.Location = new System.Drawing.Point(7, 23);
             this.ultraComboEditor1.Name = "ultraComboEditor1";
             this.ultraComboEditor1.Size = new System.Drawing.Size(218, 21);
@@ -291,7 +291,7 @@ namespace Centrale2
             // 
             this.ultraComboEditor8.AutoSize = true;
             this.ultraComboEditor8.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2003;
-            this.ultraComboEditor8.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ultraComboEditor8.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ultraComboEditor8.Location = new System.Drawing.Point(232, 172);
             this.ultraComboEditor8.Name = "ultraComboEditor8";
             this.ultraComboEditor8.Size = new System.Drawing.Size(135, 21);
@@ -301,7 +301,7 @@ namespace Centrale2
             // 
             this.ultraComboEditor9.AutoSize = true;
             this.ultraComboEditor9.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2003;
-            this.ultraComboEditor9.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ultraComboEditor9.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ultraComboEditor9.Location = new System.Drawing.Point(8, 172);
             this.ultraComboEditor9.Name = "ultraComboEditor9";
             this.ultraComboEditor9.Size = new System.Drawing.Size(199, 21);
@@ -321,7 +321,7 @@ namespace Centrale2
             // 
             this.ultraComboEditor6.AutoSize = true;
             this.ultraComboEditor6.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2003;
-            this.ultraComboEditor6.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ultraComboEditor6.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ultraComboEditor6.Location = new System.Drawing.Point(232, 128);
             this.ultraComboEditor6.Name = "ultraComboEditor6";
             this.ultraComboEditor6.Size = new System.Drawing.Size(135, 21);
@@ -331,7 +331,7 @@ namespace Centrale2
             // 
             this.ultraComboEditor7.AutoSize = true;
             this.ultraComboEditor7.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2003;
-            this.ultraComboEditor7.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ultraComboEditor7.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ultraComboEditor7.Location = new System.Drawing.Point(8, 128);
             this.ultraComboEditor7.Name = "ultraComboEditor7";
             this.ultraComboEditor7.Size = new System.Drawing.Size(199, 21);
@@ -351,7 +351,7 @@ namespace Centrale2
             // 
             this.ultraComboEditor3.AutoSize = true;
             this.ultraComboEditor3.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2003;
-            this.ultraComboEditor3.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ultraComboEditor3.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ultraComboEditor3.Location = new System.Drawing.Point(232, 84);
             this.ultraComboEditor3.Name = "ultraComboEditor3";
             this.ultraComboEditor3.Size = new System.Drawing.Size(135, 21);
@@ -361,7 +361,7 @@ namespace Centrale2
             // 
             this.ultraComboEditor4.AutoSize = true;
             this.ultraComboEditor4.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2003;
-            this.ultraComboEditor4.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ultraComboEditor4.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ultraComboEditor4.Location = new System.Drawing.Point(8, 84);
             this.ultraComboEditor4.Name = "ultraComboEditor4";
             this.ultraComboEditor4.Size = new System.Drawing.Size(199, 21);
@@ -381,7 +381,7 @@ namespace Centrale2
             // 
             this.ultraComboEditor5.AutoSize = true;
             this.ultraComboEditor5.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2003;
-            this.ultraComboEditor5.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ultraComboEditor5.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ultraComboEditor5.Location = new System.Drawing.Point(232, 40);
             this.ultraComboEditor5.Name = "ultraComboEditor5";
             this.ultraComboEditor5.Size = new System.Drawing.Size(135, 21);
@@ -391,7 +391,7 @@ namespace Centrale2
             // 
             this.ultraComboEditor2.AutoSize = true;
             this.ultraComboEditor2.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2003;
-            this.ultraComboEditor2.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.ultraComboEditor2.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.ultraComboEditor2.Location = new System.Drawing.Point(8, 40);
             this.ultraComboEditor2.Name = "ultraComboEditor2";
             this.ultraComboEditor2.Size = new System.Drawing.Size(199, 21);
@@ -1192,10 +1192,11 @@ namespace Centrale2
                 oC.ResetBus();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 AbilitaDisabilitaOperazioni(0);
                 this.Cursor = System.Windows.Forms.Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
             oC.ChiudiConnessione();
         
@@ -1222,8 +1223,10 @@ namespace Centrale2
                       for (byte i = 0; i < general.MAX_NUM_MODI_INS; i++)
                           mycombo.Items.Add(i, _ram.Descrizioni.modins[i].descrizione);
                       // Here each item's value equals its position, so the stored parameter is
-                      // used directly as the index.
-                      mycombo.SelectedIndex = selected;
+                      // used directly as the index. A value not below MAX_NUM_MODI_INS selects
+                      // the first mode.
+                      if (selected < mycombo.Items.Count) mycombo.SelectedIndex = selected;
+                      else mycombo.SelectedIndex = 0;
                       break;
                   case 5:
                   case 6:
@@ -1255,8 +1258,9 @@ namespace Centrale2
                       }
                       // When the stored parameter is not in the list, the first item, the fixed
                       // output at MAX_NUM_ZONE, is selected instead.
-                      if (mycombo.IsItemInList(selected.ToString()))
-                          mycombo.Value = selected;
+                      int indice = indiceDaValore(mycombo, selected);
+                      if (indice >= 0)
+                          mycombo.SelectedIndex = indice;
                       else
                           mycombo.SelectedIndex = 0;
                   break;
@@ -1268,6 +1272,14 @@ namespace Centrale2
                       mycombo.SelectedIndex = 0;
                       break;
               }              
+          }
+
+          private int indiceDaValore(UltraComboEditor mycombo, byte valore)
+          {
+              for (int k = 0; k < mycombo.Items.Count; k++)
+                  if (Convert.ToInt32(mycombo.Items[k].DataValue) == valore)
+                      return k;
+              return -1;
           }
 
           /// <summary>
