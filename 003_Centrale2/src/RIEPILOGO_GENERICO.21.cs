@@ -254,6 +254,7 @@ namespace Centrale2
                                 // Restores the snapshot so a failed read leaves the earlier
                                 // messages as they were.
                                 saveMsg.CopyTo(_ram.MessaggiVocali.buffmsg, 0);
+                                pro.ChiudiConnessione();
                                 this.Cursor = Cursors.Default;
                                 toolStripProgressBar1.Visible = false;
                                 return;
