@@ -43,9 +43,9 @@ namespace Centrale2
                     this.rbSAPI5.Checked = true;
                     this.ImpostaEngineSelezionata51();
                     break;
-                // With no saved engine neither button is checked, so the SAPI 4 list is loaded
-                // directly.
+                // With no saved engine SAPI 4 is checked and its list is loaded.
                 default:
+                    this.rbSAPI4.Checked = true;
                     this.CaricaComboVociSAPI4();
                     break;
             }
