@@ -574,7 +574,11 @@ namespace Centrale2
                     vd = (UInt16)(tr[0] + (tr[1] << 8));
                 }
                 else
+                {
                     MessaggioErrore(trasm, 0);
+                    pb1.Visible = false;
+                    return false;
+                }
                     
                 // This only ever sets the bit for quale and never clears it. For example, mask
                 // 0x0001 with quale 2 becomes 0x0005.

@@ -76,7 +76,7 @@ namespace Centrale2
                 // when the new one is added.
                 result = read_d_d(arr, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, mappaRam.eep_lett_presenti, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, 0xFF, 0, PortaSeriale, 0);
                 pb1.Value = 1;
-                // Stays 0 if the read fails. The write below then carries only the bit for quale.
+                // Filled from the panel mask. If the read fails the method returns before writing.
                 System.UInt64 rxl_temp = 0;
                 if (result == 0)
                 {
@@ -88,7 +88,12 @@ namespace Centrale2
                     rxl_temp = BitConverter.ToUInt64(lett_prox, 0);
                     pb1.Value = 2;
                 }
-                else MessaggioErrore(result, 0);
+                else
+                {
+                    MessaggioErrore(result, 0);
+                    pb1.Visible = false;
+                    return false;
+                }
 
                 // Worked example: with quale 10, bit 10 is set, so byte 1 gains 0x04. The (byte)
                 // cast keeps only the low 8 bits of quale.
@@ -420,8 +425,8 @@ namespace Centrale2
                 // Read first so that expanders already marked present keep their bits.
                 result = read_d_d(arr, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, mappaRam.eep_exp_presenti, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, 0xFF, 0, PortaSeriale, 0);
 
-                // Left at 0 when the read fails. The write below then sends only the bit for
-                // quale.
+                // Filled from the panel mask. If the read fails the method returns before
+                // writing.
                 System.UInt64 rxl_temp = 0;
                 if (result == 0)
                 {
@@ -431,7 +436,12 @@ namespace Centrale2
                     lett_prox[6] = 0; lett_prox[7] = 0;
                     rxl_temp = BitConverter.ToUInt64(lett_prox, 0);
                 }
-                else MessaggioErrore(result, 0);
+                else
+                {
+                    MessaggioErrore(result, 0);
+                    pb1.Visible = false;
+                    return false;
+                }
                 rxl_temp = rxl_temp.SetBit64((byte)quale, true);
                 lett_prox = BitConverter.GetBytes(rxl_temp);
                 for (i = 0; i < mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI; i++)
