@@ -18,7 +18,7 @@ namespace Centrale2
             string[] tstr, tstr1, tstr2;
             byte Centrale, Scheda, PaginaRiepilogo;
             short Pagina;
-            byte[] Dispositivi = new byte[10];
+            byte[] Dispositivi = new byte[Math.Max(10, ultraTree1.SelectedNodes.Count)];
             int[] eventi = new int[10];
             int[] dettagli = new int[10];
 
