@@ -902,9 +902,8 @@ namespace Centrale2
             {
                 if (control.Tag != null)
                 {
-                    // The default "def1" is not a boolean, so a button whose Tag has no INI key
-                    // throws FormatException here.
-                    ISVALROTRA = Convert.ToBoolean(myIni.ReadValue(section, control.Tag.ToString(), "def1"));
+                    // A button whose Tag has no INI key keeps the current value.
+                    ISVALROTRA = Convert.ToBoolean(myIni.ReadValue(section, control.Tag.ToString(), ISVALROTRA.ToString()));
                 }
             }
 
