@@ -612,8 +612,11 @@ namespace Centrale2
                     this.Cursor = Cursors.Default;
                     this.AbilitaDisabilitaOperazioni(0);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    this.Cursor = Cursors.Default;
+                    this.AbilitaDisabilitaOperazioni(0);
+                    MessageBox.Show(ex.Message);
                 }
                 myComm.ChiudiConnessione();
             }
