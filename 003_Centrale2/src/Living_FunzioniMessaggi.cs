@@ -67,6 +67,7 @@ namespace Centrale2 {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             AbilitaDisabilitaOperazioni(1);
             if (!myComm.VerificaPresenzaVox()) { // Verifica presenza scheda vocale
+                myComm.ChiudiConnessione();
                 btnStopRead.Visible = false;
 				this.Cursor = System.Windows.Forms.Cursors.Default;
 				AbilitaDisabilitaOperazioni(0);
@@ -157,6 +158,7 @@ namespace Centrale2 {
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			AbilitaDisabilitaOperazioni(1);
 			if (!myComm.VerificaPresenzaVox()) { // Verifica presenza scheda vocale
+				myComm.ChiudiConnessione();
 				this.Cursor = System.Windows.Forms.Cursors.Default;
 				AbilitaDisabilitaOperazioni(0);
 				return;

@@ -253,14 +253,17 @@ namespace Centrale2
 					try
 					{
 						// The descriptions are written only when the main data write returns true.
-						// An exception restores the cursor and then falls through to the common
-						// close below.
+						// An exception restores the cursor, closes the connection, reports the
+						// error and returns without reaching the common close below.
 						if (comunicazioni.ScriviPartizioni(ref _ram, 65535, ref toolStripProgressBar1))
 							comunicazioni.ScriviDescrizioniAree(ref _ram, 65535, ref toolStripProgressBar1);
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
 						this.Cursor = Cursors.Default;
+						comunicazioni.ChiudiConnessione();
+						MessageBox.Show(ex.Message);
+						return;
 					}
 					break;
 				}
@@ -273,9 +276,12 @@ namespace Centrale2
 						if (comunicazioni.ScriviModiInserimento(ref _ram, 65535, ref toolStripProgressBar1))
 							comunicazioni.ScriviDescrizioniModins(ref _ram, 65535, ref toolStripProgressBar1);
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
 						this.Cursor = Cursors.Default;
+						comunicazioni.ChiudiConnessione();
+						MessageBox.Show(ex.Message);
+						return;
 					}
 					break;
 				}
@@ -288,9 +294,12 @@ namespace Centrale2
 						if (comunicazioni.ScriviCodici(ref _ram, 65535, ref toolStripProgressBar1))
 							comunicazioni.ScriviDescrizioniCodici(ref _ram, 65535, ref toolStripProgressBar1);
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
 						this.Cursor = Cursors.Default;
+						comunicazioni.ChiudiConnessione();
+						MessageBox.Show(ex.Message);
+						return;
 					}
 					break;
 				}
@@ -303,9 +312,12 @@ namespace Centrale2
 						if (comunicazioni.ScriviChiavi(ref _ram, 65535, ref toolStripProgressBar1))
 							comunicazioni.ScriviDescrizioniChiavi(ref _ram, 65535, ref toolStripProgressBar1);
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
 						this.Cursor = Cursors.Default;
+						comunicazioni.ChiudiConnessione();
+						MessageBox.Show(ex.Message);
+						return;
 					}
 					break;
 				}
@@ -318,9 +330,12 @@ namespace Centrale2
 						if (comunicazioni.ScriviTimer(ref _ram, 65535, ref toolStripProgressBar1))
 							comunicazioni.ScriviDescrizioniTimers(ref _ram, 65535, ref toolStripProgressBar1);
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
 						this.Cursor = Cursors.Default;
+						comunicazioni.ChiudiConnessione();
+						MessageBox.Show(ex.Message);
+						return;
 					}
 					break;
 				}
@@ -334,9 +349,12 @@ namespace Centrale2
 						// the other sections.
 						comunicazioni.ScriviGruppoEventi(ref _ram, Convert.ToInt16(_dettaglio), ref toolStripProgressBar1);
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
 						this.Cursor = Cursors.Default;
+						comunicazioni.ChiudiConnessione();
+						MessageBox.Show(ex.Message);
+						return;
 					}
 					break;
 				}
@@ -359,9 +377,12 @@ namespace Centrale2
 							}
 						}
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
 						this.Cursor = Cursors.Default;
+						comunicazioni.ChiudiConnessione();
+						MessageBox.Show(ex.Message);
+						return;
 					}
 					break;
 				}
@@ -384,9 +405,12 @@ namespace Centrale2
 							}
 						}
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
 						this.Cursor = Cursors.Default;
+						comunicazioni.ChiudiConnessione();
+						MessageBox.Show(ex.Message);
+						return;
 					}
 					break;
 				}
@@ -409,9 +433,12 @@ namespace Centrale2
 							}
 						}
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
 						this.Cursor = Cursors.Default;
+						comunicazioni.ChiudiConnessione();
+						MessageBox.Show(ex.Message);
+						return;
 					}
 					break;
 				}
@@ -423,9 +450,9 @@ namespace Centrale2
 					if (!comunicazioni.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente, _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab)) { comunicazioni.ChiudiConnessione(); return; }
 
 					// Without a detected voice module, operations are set via
-					// AbilitaDisabilitaOperazioni(0) and nothing is sent. The connection is not
-					// closed on this path.
-					if (!comunicazioni.VerificaPresenzaVox()) { this.Cursor = Cursors.Default; AbilitaDisabilitaOperazioni(0); return; }
+					// AbilitaDisabilitaOperazioni(0) and nothing is sent. The connection is
+					// closed before returning.
+					if (!comunicazioni.VerificaPresenzaVox()) { comunicazioni.ChiudiConnessione(); this.Cursor = Cursors.Default; AbilitaDisabilitaOperazioni(0); return; }
 
 					toolStripProgressBar1.Visible = true;
 					this.toolStripProgressBar1.Minimum = 0;
@@ -461,8 +488,8 @@ namespace Centrale2
 				}
 			}
 
-			// Only paths that reach the end of the switch, including those where an exception was
-			// caught, reset the bus before closing.
+			// Only paths that reach the end of the switch reset the bus before closing; an
+			// exception returns earlier.
 			if (comunicazioni != null)
 			{
 				comunicazioni.ResetBus();
