@@ -21,8 +21,8 @@ namespace Centrale2
             byte _indice;
 
             byte r = 0;
-            // Any exception ends the whole copy and is swallowed. Rows already handled stay
-            // written, later rows keep their old values, and the user gets no message.
+            // Any exception ends the whole copy and its message is shown to the user. Rows
+            // already handled stay written, and later rows keep their old values.
             try
             {
                 // Models 0 to 5 all run the same copy. Any other Modello value leaves _ram
@@ -195,9 +195,9 @@ namespace Centrale2
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
