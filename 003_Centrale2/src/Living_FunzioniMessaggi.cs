@@ -233,7 +233,7 @@ namespace Centrale2 {
 				if (!File.Exists(_DatiGlobali.path_msg + s))
 					return true;
 				System.IO.FileStream f;
-				f = new FileStream(_DatiGlobali.path_msg + s, FileMode.Open);
+				f = new FileStream(_DatiGlobali.path_msg + s, FileMode.Open, FileAccess.Read);
 				if (f == null)
 					return true;
 				for (int I = 0; I < BuffMsg200.Length; I++) {

@@ -1605,7 +1605,7 @@ namespace Centrale2
                 }
                 if (System.IO.File.Exists(_DatiGlobali.path_msg+filename))
                 {
-                    System.IO.FileStream FileSrc = new System.IO.FileStream(_DatiGlobali.path_msg + filename, System.IO.FileMode.Open);
+                    System.IO.FileStream FileSrc = new System.IO.FileStream(_DatiGlobali.path_msg + filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     if (FileSrc != null)
                     {
                         for (int i = 0; i < general.SIZE_DATA_FLASH; i++)

@@ -783,7 +783,7 @@ namespace Centrale2
 
                     if (System.IO.File.Exists(DatiGlobali.path_msg + nomeFileMessages))
                     {
-                        var fileStream = new System.IO.FileStream(DatiGlobali.path_msg + nomeFileMessages, System.IO.FileMode.Open);
+                        var fileStream = new System.IO.FileStream(DatiGlobali.path_msg + nomeFileMessages, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                         if (fileStream != null)
                         {
                             // Reads exactly SIZE_DATA_FLASH bytes. Past the end of file ReadByte

@@ -403,7 +403,7 @@ namespace Centrale2
    
                 if (File.Exists(_datiglob.path_msg + nomefilemsg))
                 {
-                    FileStream Reader = new FileStream(_datiglob.path_msg + nomefilemsg, FileMode.Open);
+                    FileStream Reader = new FileStream(_datiglob.path_msg + nomefilemsg, FileMode.Open, FileAccess.Read);
                     int i;
                     if (Reader != null)
                     {
@@ -493,6 +493,10 @@ namespace Centrale2
                     AbilitaDisabilitaOperazioni(0);
                       // The rows are reloaded so the grid shows the copied messages.
                       CaricaRigheMessaggi(_pagina);
+                }
+                else
+                {
+                    AbilitaDisabilitaOperazioni(0);
                 }
             }
         }
