@@ -133,7 +133,7 @@ namespace Centrale2
                 this._ram.eventi[indice1 + ev].mess_att_rip_auto = myLib.general.SetBit(this._ram.eventi[indice1 + ev].mess_att_rip_auto, general.EVENTO_COMBINATORE_AUTOMATICO, Convert.ToBoolean(this.ultraGrid1.Rows[num].Cells[15].Value));
                 if (this.ultraGrid1.Rows[num].Cells[0x10].Text != "")
                 {
-                    this._ram.eventi[indice1 + ev].numtelOn_classCode = Convert.ToUInt16(this._ram.eventi[indice1 + ev].numtelOn_classCode | Convert.ToInt16(myLib.general.ConvertAny2Any(this.ultraGrid1.Rows[num].Cells[0x10].Text + "000", 0x10, 10)));
+                    this._ram.eventi[indice1 + ev].numtelOn_classCode = Convert.ToUInt16(this._ram.eventi[indice1 + ev].numtelOn_classCode | Convert.ToUInt16(myLib.general.ConvertAny2Any(this.ultraGrid1.Rows[num].Cells[0x10].Text + "000", 0x10, 10)));
                 }
                 if (this.ultraGrid1.Rows[num].Cells[0x11].Text != "")
                 {
