@@ -890,6 +890,7 @@ namespace DbManager
             }
             // The table count is set only after the whole file has been read.
             mystruct.count = t + 1;
+            reader.Close();
         }
 
         private void button5_Click(object sender, EventArgs e)
