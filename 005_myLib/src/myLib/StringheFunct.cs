@@ -398,10 +398,10 @@ public class StringheFunct
                                     }
                                 }
                                 campo++;
-                                // When no more semicolons are found, qualetringa is -1 and
-                                // prossimo returns to 0, so the search starts again from the line
-                                // start; campo still advances, so the loop ends after eight
-                                // passes.
+                                // When no more semicolons are found, qualetringa is -1 and the
+                                // remaining fields keep their current values.
+                                if (qualetringa < 0)
+                                    break;
                                 prossimo = qualetringa + 1;
                             } //comincio il caricamento di una stringa
 
@@ -476,6 +476,8 @@ public class StringheFunct
 								}
 							}
 							campo++;
+							if (qualetringa < 0)
+								break;
 							prossimo = qualetringa + 1;
                         } //comincio il caricamento di una stringa
 
