@@ -608,7 +608,8 @@ private FirebirdSql.Data.FirebirdClient.FbTransaction fbTrans =null;
 
 						Stampastringa(Valore,RigaCorrente,TopDetail,e.Graphics,ColHeader);
 					}
-					StartRiga ++;
+					if (StartRiga == 1)
+						StartRiga ++;
 					ColHeader.ForeColor=TempSfondo;
 					// When groups are present, row 0 holds the groups and row 1 the column titles.
 					// StartRiga moves past the extra row so that detail printing does not repeat
@@ -649,19 +650,19 @@ private FirebirdSql.Data.FirebirdClient.FbTransaction fbTrans =null;
 							ColHeader.Font= new Font(ColHeader.Font.Name,sz);
 							Valore = Valore.Remove(0,3);//
 						}
-						if ((Valore.Substring( 0, 1 )=="@") & (Valore.Length>2))
+						if ((Valore.Length>2) && (Valore.Substring( 0, 1 )=="@"))
 						{
 							int sz  = Convert.ToInt32(Valore.Substring( 1, 2 ));
 							ColHeader.Font= new Font("Courier",sz);
 							Valore = Valore.Remove(0,3);//
 						}
-						if ((Valore.Substring( 0, 1 )=="_") & (Valore.Length>=1))
+						if ((Valore.Length>=1) && (Valore.Substring( 0, 1 )=="_"))
 						{
 							
 							ColHeader.Font = new Font(ColHeader.Font,FontStyle.Underline); 
 							Valore = Valore.Remove(0,1);//
 						}
-						if ((Valore.Substring( 0, 1 )=="+") & (Valore.Length>=1))
+						if ((Valore.Length>=1) && (Valore.Substring( 0, 1 )=="+"))
 						{
 							ColHeader.Font = new Font(ColHeader.Font,FontStyle.Bold); 
 							Valore = Valore.Remove(0,1);//
