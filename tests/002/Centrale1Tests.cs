@@ -335,6 +335,13 @@ public class Centrale1Tests
                 Assert.Contains("MessageBoxForm", d.Tipi);
             }
             Assert.Equal("0000", p.Testo(0x2B88, 6));
+            // With that wrong installer code stored the panel refuses a user code change too: the stored user code stays.
+            ((MaskedTextBox)Campo(f, "edcodute")).Text = "0001";
+            ((MaskedTextBox)Campo(f, "edNewCodUte")).Text = "5678";
+            ((MaskedTextBox)Campo(f, "edNewCodUte2")).Text = "5678";
+            using (new Dialoghi()) ((Button)Campo(f, "btncambiacodiceutente")).PerformClick();
+            Assert.Equal("0001", p.Testo(0x2B8E, 6));
+            Assert.Equal("0001", Ram(f).Codici.Codice[1].pin);
             ((MaskedTextBox)Campo(f, "edcodinst")).Text = "0000";
             ((Button)Campo(f, "btncambiacodice")).PerformClick();
             Assert.Equal("1234", p.Testo(0x2B88, 6));
@@ -353,7 +360,7 @@ public class Centrale1Tests
     [Fact]
     public void Ingresso_ResistenzaLettaECalibrato()
     {
-        using (Pannello p = new Pannello(Pannello.A(0x0AA4 + 4, 0xD2, 0x04), Pannello.A(0x0AA4 + 2, 950 & 0xFF, 950 >> 8)))
+        using (Pannello p = new Pannello(Pannello.A(0x0AA4 + 4, 0xD2, 0x04), Pannello.A(0x0AA4 + 2, 950 & 0xFF, 950 >> 8), Pannello.A(0x0AA4 + 6, 0, 0)))
         {
             Cen1MainForm_p f;
             FormMain fm = Shell(p, out f);
@@ -376,6 +383,16 @@ public class Centrale1Tests
             Assert.Equal(105, img[0x0AB0 + 1]);
             Assert.Equal(105, img[0x2BCE + 1]);
             Assert.Equal(100, img[0x2BCE]);
+
+            // Input 3 reads 0 (shorted): its calibration stops without an exception and leaves its corrections.
+            ug.ActiveRow = ug.Rows[0];
+            using (new Dialoghi(DialogResult.Yes)) ClicBottone(Vista(ug, 0), 3, "btncalibra");
+            c = Application.OpenForms.OfType<sceltarescalibra>().Single();
+            c.cbResistenza.SelectedIndex = 0;
+            using (new Dialoghi(DialogResult.Yes)) ((Button)Campo(c, "btCalibra")).PerformClick();
+            Assert.Equal(100, p.Leggi()[0x0AB0 + 3]);
+            Assert.Equal(100, p.Leggi()[0x2BCE + 3]);
+            c.Close();
             fm.Close();
         }
     }

@@ -405,5 +405,11 @@ public class Centrale2CoreTests : IDisposable
         dati.CommSettings[(int)CommSettings_Index.Locale].TipoComm = (int)general.TipoCommunicazione.TCP;
         // Not a direct cable and no modem call: nothing reaches the panel
         Assert.False(new Comm(ram, dati, ref cliente, 0, true).IsEnableTeleassistenza());
+        // A read skipped this way fails: the keys in the RAM are not replaced by an empty buffer.
+        ram.Chiavi[1].aree = 5;
+        ToolStripProgressBar pb = new ToolStripProgressBar();
+        using (new Risposte(DialogResult.OK))
+            Assert.False(new Comm(ram, dati, ref cliente, 0, true).LeggiChiavi(ref ram, 0xFFFF, ref pb));
+        Assert.Equal(5, ram.Chiavi[1].aree);
     }
 }

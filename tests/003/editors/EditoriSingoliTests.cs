@@ -56,6 +56,7 @@ public class EditoriSingoliTests : EditorTest
 		ScriviLeggiChiudi(f.chiavi[0], "nudRitRete", 33, 12, () => ram.Centrale.ritardo_rete_OFF, 12);
 		ScriviLeggiChiudi(f.chiavi[4] + "$1", "tbDescr", "Mario", "Anna", () => ram.Descrizioni.codici[1].descrizione, "Anna");
 		ScriviLeggiChiudi(f.chiavi[5] + "$2", "tbDescr", "Cancello", "Box", () => ram.Descrizioni.chiavi[2].descrizione, "Box");
+		ScriviLeggiChiudi(f.chiavi[5] + "$2", "chkAbilitata", true, false, () => ram.Chiavi[2].abilitato, false);
 		ScriviLeggiChiudi(f.chiavi[6] + "$1", "domOn", "07.15", "21.40", () => ram.Timers[1].week_days[0].h_on * 100 + ram.Timers[1].week_days[0].min_on, 2140);
 	}
 
@@ -151,8 +152,14 @@ public class EditoriSingoliTests : EditorTest
 	[Fact]
 	public void OpzioniLegate_CodiciChiaviENumeroDiTelefono()
 	{
-		// Codes: without anti-passback its "set" option goes off too.
+		// Codes: a first function key stored on an output keeps a parameter past the insertion modes.
+		ram.Codici[0].tasti_funzione[0].tipo = 5;
+		ram.Codici[0].tasti_funzione[0].parametro = (byte)general.MAX_NUM_ZONE;
 		Form c = Apri(f.chiavi[4] + "$0");
+		// Turned to an insertion mode, the key takes the first mode.
+		((UltraComboEditor)Campo(c, "ucmacro1")).SelectedIndex = 1;
+		Assert.Equal(0, ((UltraComboEditor)Campo(c, "ucpar1")).SelectedIndex);
+		// Without anti-passback its "set" option goes off too.
 		((UltraCheckEditor)Campo(c, "ultraCheckEditor2")).Checked = true;
 		((UltraCheckEditor)Campo(c, "ultraCheckEditor14")).Checked = true;
 		((UltraCheckEditor)Campo(c, "ultraCheckEditor2")).Checked = false;
