@@ -176,5 +176,10 @@ public class Centrale2EditorsTests : EditorTest
 		Assert.Equal(1, RigheLogger());
 		Assert.Equal(1, lista.Rows.Count);
 		Assert.Equal(0, risposte.Mostrate);
+
+		// Loaded for the 10th and 11th, which have no events left: nothing is listed
+		using (Giorni(0, 1))
+			Clic(l, "toolStripButton5");
+		Assert.Equal(0, lista.Rows.Count);
 	}
 }

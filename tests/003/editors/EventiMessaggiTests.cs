@@ -95,12 +95,24 @@ public class EventiMessaggiTests : EditorTest
 		Apri(f.chiavi[0]);
 		Assert.Equal(6, ram.eventi[0].numtelOn_classCode >> 12);
 		Assert.Equal(0, ram.eventi[0].uscita_on);
+
+		// Three digits, as the field's mask takes them: capped too
+		ram.eventi[0].numtelOn_classCode = 0;
+		ev = Apri(ChiaveEvento(0));
+		((Control)Campo(ev, "ultraTextEditor1")).Text = "999";
+		Apri(f.chiavi[0]);
+		Assert.Equal(6, ram.eventi[0].numtelOn_classCode >> 12);
 	}
 
 	[Fact]
 	public void FunzioniEventi_DefaultContactId_ScrittiELettiDalPannello()
 	{
-		Form fe = Apri(f.chiavi[7]);
+		// Opened with a param.ini whose section of the editor has no key for its button's Tag
+		string ini = System.IO.Directory.GetCurrentDirectory() + "\\param.ini";
+		System.IO.File.WriteAllText(ini, "[LIVING_FUNZIONIEVENTI]\nAltro=1\n");
+		Form fe;
+		try { fe = Apri(f.chiavi[7]); }
+		finally { System.IO.File.Delete(ini); }
 		ram.eventi[0].uscita_on = 3;
 		((Button)Campo(fe, "btnEliminaUsciteAttivazione")).PerformClick();
 		((Button)Campo(fe, "btnRigenera")).PerformClick();

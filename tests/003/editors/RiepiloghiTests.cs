@@ -139,6 +139,11 @@ public class RiepiloghiTests : EditorTest
 		Assert.Equal(1, risposte.Mostrate);
 		Assert.Equal(BitConverter.ToString(intestazione), BitConverter.ToString(ram.MessaggiVocali.buffmsg, n * 10, 10));
 		Assert.Equal(1, ram.MessaggiVocali.messaggi[n].TipoCodifica);
+
+		// The fixed messages copied with no message file of the language: the page and the tree are usable again
+		Clic(r, "toolStripButton10");
+		Assert.True(((ToolStrip)Campo(r, "toolStrip1")).Enabled);
+		Assert.True(f.ultraTree1.Enabled);
 	}
 
 	/// <summary>Opens Living_read_write from formMain's toolbar button, ticks the groups and runs it.</summary>

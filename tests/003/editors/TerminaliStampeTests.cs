@@ -146,6 +146,17 @@ public class TerminaliStampeTests : EditorTest
 		Assert.Equal(mostrate + 1, risposte.Mostrate);
 		Assert.Equal(logico, ram.VettoreTerminaliFisici[10]);
 		Assert.Equal(2, Stato(t, 2, 0, 0));
+
+		// "Delete all" (the last entry of the menu of the panel's body): refused, the panel's terminals are kept too
+		byte pannello = ram.VettoreTerminaliFisici[4];
+		Chiama(t, "pnlDrawing_Click", Campo(t, "pnlDrawing"), new MouseEventArgs(MouseButtons.Right, 1, 100, 40, 0));
+		ContextMenuStrip menu = (ContextMenuStrip)Campo(t, "contextMenuStrip1");
+		menu.Items[menu.Items.Count - 1].PerformClick();
+		menu.Hide();
+		Assert.Equal(mostrate + 3, risposte.Mostrate);
+		Assert.Equal(pannello, ram.VettoreTerminaliFisici[4]);
+		Assert.Equal(2, Stato(t, 0, 0, 4));
+		Assert.Equal(logico, ram.VettoreTerminaliFisici[10]);
 	}
 
 	[System.Runtime.InteropServices.DllImport("panel_com_ability.dll")]
