@@ -35,7 +35,7 @@ public class MyLibTests : IDisposable
     public void CercaStringa_FindsALoadedStringInAllThreeForms()
     {
         string file = Path.Combine(dir, "PROVA.str");
-        File.WriteAllLines(file, new[] { "Apri;Apri una soluzione;Apri;182;;;;;", "Titolo;;;182;;;13;;", "Salva;;;20;;;;;" });
+        File.WriteAllLines(file, new[] { "Apri;Apri una soluzione;Apri;182;;;;;", "Titolo;;;182;;;13;;", "Salva;;;20;;;;;", "Esci;;;9800;;;" });
         globaldef.globaldatatype.StringheGlobaliType sg = new globaldef.globaldatatype.StringheGlobaliType();
         myLib.StringheFunct.LoadStringheInd(file, 0, 100000, ref sg);
 
@@ -44,6 +44,8 @@ public class MyLibTests : IDisposable
         Assert.Equal("Titolo", myLib.StringheFunct.CercaStringa(182, sg, 113));
         Assert.Equal("Salva", myLib.StringheFunct.CercaStringa(20, sg, 0, true));
         Assert.Equal("4903", myLib.StringheFunct.CercaStringa(4903, sg));
+        // A line with fewer fields: the missing image index is -1, not the line's first field
+        Assert.Equal("-1", myLib.StringheFunct.CercaStringa(9800, sg, 7));
     }
 
     [Fact]

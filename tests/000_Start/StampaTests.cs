@@ -43,6 +43,26 @@ public class StampaTests
         int righe = 0;
         foreach (PreviewPageInfo p in pagine) righe += RigheDiTesto((Bitmap)p.Image, p.Image.Width * 100 / p.PhysicalSize.Width) - 4;
         Assert.Equal(100, righe);
+
+        // With column groups (row 0 "GRUPPO", its title over column 1; row 1 the headings, the second one only a size
+        // prefix) each page also has the group title, and again every row is drawn once.
+        dati = Ambiente.Avvia();
+        conn = Ambiente.Apri(dati);
+        new FbCommand("INSERT INTO TEMPPRINTDATA (TIPOREC, TITOLO, PROPERTY, COLCOUNT, TITOLOCOL1, SIZECOL1, TITOLOCOL2, SIZECOL2, TITOLOCOL3) VALUES (0, 'Registro', 1, 2, 'GRUPPO', 1, 'Gruppo', -16777216, '01-01')", conn).ExecuteNonQuery();
+        new FbCommand("INSERT INTO TEMPPRINTDATA (TIPOREC, PROPERTY, TITOLOCOL1, SIZECOL1, TITOLOCOL2, SIZECOL2) VALUES (0, 1, 'Progr.', 60, '$12', 60)", conn).ExecuteNonQuery();
+        for (int i = 1; i <= 100; i++) Inserisci(conn, 1, null, Convert.ToString(i), null);
+        conn.Close();
+        using (FormStampa frm = new FormStampa(dati))
+        {
+            PreviewPrintController anteprima = new PreviewPrintController();
+            frm.ultraPrintDocument1.PrintController = anteprima;
+            frm.ultraPrintDocument1.Print();
+            pagine = anteprima.GetPreviewPageInfo();
+        }
+        Assert.True(pagine.Length > 1, "pages: " + pagine.Length);
+        righe = 0;
+        foreach (PreviewPageInfo p in pagine) righe += RigheDiTesto((Bitmap)p.Image, p.Image.Width * 100 / p.PhysicalSize.Width) - 5;
+        Assert.Equal(100, righe);
     }
 
     /// <summary>The preview's print button prints the document to the default printer: CUPS's PDF printer writes a file.</summary>

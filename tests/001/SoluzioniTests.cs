@@ -167,5 +167,16 @@ public class SoluzioniTests
         using (new Risposte(DialogResult.Yes))
             Clic(frm, "btnElimina_Click");
         Assert.Empty(Elenco(dati, "000001"));
+
+        // The search box takes * % [ ] as plain text: "i*1" finds the client Rossi*1.
+        fm.ApriCliente(Conferma(dati, fm.NuovoCliente(0, 1, 2), "Rossi*1", "000002").DatiCliente, true);
+        fm.SalvaCliente();
+        frm = (Form)Activator.CreateInstance(apri, dati, fm.Clienti);
+        frm.Show();
+        ((TextBox)Campo(frm, "txtRicerca")).Text = "i*1";
+        ((Button)Campo(frm, "btnCercaSoluzione")).PerformClick();
+        ListView lista = (ListView)Campo(frm, "lstRight");
+        Assert.Single(lista.Items);
+        Assert.Equal("Rossi*1", lista.Items[0].Text);
     }
 }
