@@ -1253,9 +1253,9 @@ namespace AbilityProj
             {
                 try
                 {
-                    Image basei22 = new Bitmap(nome_file);
+                    Image logo = new Bitmap(nome_file);
 
-                    ultraPictureBox1.Image = basei22;
+                    ultraPictureBox1.Image = logo;
                     ultraPictureBox1.Update();
 
                 }
@@ -1493,8 +1493,8 @@ namespace AbilityProj
                         edprintimage.Text = openFileDialog1.FileName;
                         // A Bitmap built from a file keeps that file open until the Bitmap is
                         // disposed.
-                        Image basei22 = new Bitmap(openFileDialog1.FileName);
-                        this.ultraPictureBox1.Image = basei22;
+                        Image logo = new Bitmap(openFileDialog1.FileName);
+                        this.ultraPictureBox1.Image = logo;
                         this.ultraPictureBox1.Update();
                     }
                     catch { };

@@ -326,7 +326,7 @@ namespace AbilityProj
         /// This fires for the whole form because KeyPreview is true, so Escape closes the dialog
         /// even while a list has focus.
         /// </summary>
-        private void frpApriSoluzione_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+        private void frmNuovaSoluzione_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             if (e.KeyChar == (int)Keys.Escape)
             {
@@ -568,7 +568,7 @@ namespace AbilityProj
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Nuova  soluzione";
             this.Load += new System.EventHandler(this.frmNuovaSoluzione_Load);
-            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frpApriSoluzione_KeyPress);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.frmNuovaSoluzione_KeyPress);
             this.grpINFO.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
