@@ -1471,8 +1471,7 @@ namespace AbilityProj
                 else
                     showFrm = new Translator.MainForm(frm.comboBox1.Text, "", _DatiGlobali);
 
-               System.Windows.Forms.Form form = (System.Windows.Forms.Form)showFrm;
-               form.ShowDialog();
+               showFrm.ShowDialog();
              }
              frm.Dispose();
         }

@@ -653,7 +653,7 @@ namespace AbilityProj
 							// cambio di dimanesione.  somma 1 perchè i caratteri di codice partono
 							// da 1
 							int dimensione = Convert.ToInt32(Stringa.Substring(1,2));
-							this.ColHeader.Font = new Font(ColHeader.Font.Name,(float) dimensione);
+							this.ColHeader.Font = new Font(ColHeader.Font.Name,dimensione);
 							Stringa = Stringa.Remove(0,3);
 						
 						}
@@ -663,7 +663,7 @@ namespace AbilityProj
 							// cambio di dimanesione.  somma 1 perchè i caratteri di codice partono
 							// da 1
 							int dimensione = Convert.ToInt32(Stringa.Substring(1,2));
-							this.ColHeader.Font = new Font("Courier",(float) dimensione);
+							this.ColHeader.Font = new Font("Courier",dimensione);
 							Stringa = Stringa.Remove(0,3);
 						
 						}
@@ -820,7 +820,7 @@ namespace AbilityProj
 									
 
 									int dimensione = Convert.ToInt32(Stringa.Substring(1,2));
-									detail.Font = new Font(this.detail.Font.Name,(float) dimensione);
+									detail.Font = new Font(this.detail.Font.Name,dimensione);
 									Stringa = Stringa.Remove(0,3);
 						
 								}
@@ -831,7 +831,7 @@ namespace AbilityProj
 								
 
 									int dimensione = Convert.ToInt32(Stringa.Substring(1,2));
-									detail.Font = new Font("Courier",(float) dimensione);
+									detail.Font = new Font("Courier",dimensione);
 									Stringa = Stringa.Remove(0,3);
 						
 								}

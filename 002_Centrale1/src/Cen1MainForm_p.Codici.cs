@@ -112,7 +112,7 @@ namespace Centrale1
                 Cursor.Current = Cursors.WaitCursor;
 
                 PrintManager StampaLogger = new PrintManager(_DatiGlobali, _Cliente, _RamGlobale);
-                StampaLogger.FrmStampa = new Personal.FormStampa((globaldatatype)_DatiGlobali);
+                StampaLogger.FrmStampa = new Personal.FormStampa(_DatiGlobali);
                 StampaLogger.ScriviTabellaLogger(ultraDockManager1.ControlPanes["logger"].Text, ref ugLogger);
                 StampaLogger.FrmStampa.ultraPrintPreviewDialog1.Document = StampaLogger.FrmStampa.ultraPrintDocument1;
                 // The cursor is restored before the modal preview opens, because the preview

@@ -314,8 +314,8 @@ namespace Centrale1
                 }
             }
             
-            CaricaToolTipFunzNumTel((byte)2);//elabora tooltip numeri telefono direzione di avanzamento
-            CaricaToolTipEventi((byte)3);//elabora tooltip x gruppi di eventi uscite
+            CaricaToolTipFunzNumTel(2);//elabora tooltip numeri telefono direzione di avanzamento
+            CaricaToolTipEventi(3);//elabora tooltip x gruppi di eventi uscite
             CaricaDescrStatoe24hEvento();//visualizza descrizioni stati e orario dipendenti da impostazioni       
             
         }
@@ -327,7 +327,7 @@ namespace Centrale1
             // Option bit 6 of the high byte of Opzioni turns output 5 into an input: it unlocks
             // the input type, balancing and 24h columns and shows the event state column.
             byte x = (byte)(_RamGlobale.Parametri.Opzioni >> 8);
-            if (general.IsBitSet(x, (byte)6))
+            if (general.IsBitSet(x, 6))
             {
                 udUscite.Band.Columns["tipoingresso"].ReadOnly = DefaultableBoolean.False;
                 udUscite.Band.Columns["bilanciamento"].ReadOnly = DefaultableBoolean.False;
@@ -348,8 +348,8 @@ namespace Centrale1
                 // event's on and off masks is cleared in data and grid alike.
                 for (int i = 0; i < 46; i++)
                 {
-                    _RamGlobale.Eventi.Evento[i].outon = general.SetBit(_RamGlobale.Eventi.Evento[i].outon, (byte)4, false);
-                    _RamGlobale.Eventi.Evento[i].outoff = general.SetBit(_RamGlobale.Eventi.Evento[i].outoff, (byte)4, false);
+                    _RamGlobale.Eventi.Evento[i].outon = general.SetBit(_RamGlobale.Eventi.Evento[i].outon, 4, false);
+                    _RamGlobale.Eventi.Evento[i].outoff = general.SetBit(_RamGlobale.Eventi.Evento[i].outoff, 4, false);
                     ugEventi.Rows[i].Cells["outon5"].Value = false;
                     ugEventi.Rows[i].Cells["outoff5"].Value = false;
                 }
@@ -379,7 +379,7 @@ namespace Centrale1
             FormToStruct("agenda");
 
             CaricaToolTipEventi(1);//elabora tooltip x agenda
-            CaricaToolTipFunzNumTel((byte)1);//elabora tooltip x funzioni numeri telefono               
+            CaricaToolTipFunzNumTel(1);//elabora tooltip x funzioni numeri telefono               
             ScopriNascondiNumeriVuoti();//gestisce visualizzazione numeri telefono vuoti
             
         }

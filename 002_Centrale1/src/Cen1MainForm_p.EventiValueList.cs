@@ -155,7 +155,7 @@ namespace Centrale1
             // panel image.
             for (int i = 0; i < 46; i++)
             {
-                ugEventi.Rows[i].Cells["log"].Value = myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].opzioni, (byte)(6));
+                ugEventi.Rows[i].Cells["log"].Value = myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].opzioni, 6);
                 for (byte h = 0; h < 8; h++)
                 {
                     // Bits 0 to 7 of voc_mess select voice messages mess1 to mess8.
@@ -164,7 +164,7 @@ namespace Centrale1
                 for (byte h = 0; h < 10; h++)
                 {
                     if (h < 8)
-                        ugEventi.Rows[i].Cells["vocnumtel" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet((byte)(_RamGlobale.Eventi.Evento[i].voc_numtel), (byte)(h));
+                        ugEventi.Rows[i].Cells["vocnumtel" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet((byte)(_RamGlobale.Eventi.Evento[i].voc_numtel), h);
                     else
                         ugEventi.Rows[i].Cells["vocnumtel" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet((byte)(_RamGlobale.Eventi.Evento[i].voc_numtel / 256), (byte)(h - 8));
                 }
@@ -186,7 +186,7 @@ namespace Centrale1
                 for (byte h = 0; h < 10; h++)
                 {
                     if (h < 8)
-                        ugEventi.Rows[i].Cells["smsnumtel" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet((byte)(_RamGlobale.Eventi.Evento[i].sms_numtel), (byte)(h));
+                        ugEventi.Rows[i].Cells["smsnumtel" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet((byte)(_RamGlobale.Eventi.Evento[i].sms_numtel), h);
                     else
                         ugEventi.Rows[i].Cells["smsnumtel" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet((byte)(_RamGlobale.Eventi.Evento[i].sms_numtel / 256), (byte)(h - 8));
                 }
@@ -197,7 +197,7 @@ namespace Centrale1
 
                 // Bit 5 of opzioni is the Contact ID qualifier: 0 when the bit is clear and 1 when
                 // it is set. The two values are labelled by the qual list built below.
-                if (!myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].opzioni, (byte)(5))) 
+                if (!myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].opzioni, 5)) 
                     ugEventi.Rows[i].Cells["qual"].Value = 0;
                 else 
                     ugEventi.Rows[i].Cells["qual"].Value = 1;
@@ -205,7 +205,7 @@ namespace Centrale1
                 for (byte h = 0; h < 10; h++)
                 {
                     if (h < 8)
-                        ugEventi.Rows[i].Cells["cidnumtel" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet((byte)(_RamGlobale.Eventi.Evento[i].cid_numtel), (byte)(h));
+                        ugEventi.Rows[i].Cells["cidnumtel" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet((byte)(_RamGlobale.Eventi.Evento[i].cid_numtel), h);
                     else
                         ugEventi.Rows[i].Cells["cidnumtel" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet((byte)(_RamGlobale.Eventi.Evento[i].cid_numtel / 256), (byte)(h - 8));
                 }
@@ -213,8 +213,8 @@ namespace Centrale1
                 // Only five outputs exist, so only bits 0 to 4 of outon and outoff are read.
                 for (byte h = 0; h < 5; h++)
                 {
-                    ugEventi.Rows[i].Cells["outon" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].outon, (byte)(h));
-                    ugEventi.Rows[i].Cells["outoff" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].outoff, (byte)(h));
+                    ugEventi.Rows[i].Cells["outon" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].outon, h);
+                    ugEventi.Rows[i].Cells["outoff" + myLib.general.ConvertiToByte(h + 1)].Value = myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].outoff, h);
                 }
 
                 ugEventi.Rows[i].Cells["forzaselPSTN"].Value = myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].opzioni, 0);

@@ -223,11 +223,11 @@ namespace Centrale1 {
 			if(_Cliente.Firmware.Substring(0, 3)=="2.0"){
 				for(int k=0;k<46;k++){
 					if(k==36) udEventi.Rows.Add(new object[]{general.ConvertiToInt16(k+1), StringheFunct.CercaStringa(3204, _DatiGlobali.StringheGlobali, 0, true)+DescrAggiuntivaStato(k), ""});
-					else udEventi.Rows.Add(new object[]{general.ConvertiToInt16(k+1), StringheFunct.CercaStringa(1000, _DatiGlobali.StringheGlobali, (Int32)(100+k), true)+DescrAggiuntivaStato(k), ""});
+					else udEventi.Rows.Add(new object[]{general.ConvertiToInt16(k+1), StringheFunct.CercaStringa(1000, _DatiGlobali.StringheGlobali, 100+k, true)+DescrAggiuntivaStato(k), ""});
 				}
 			}else{
 				for(int k=0;k<46;k++){
-					udEventi.Rows.Add(new object[]{general.ConvertiToInt16(k+1), StringheFunct.CercaStringa(1000, _DatiGlobali.StringheGlobali, (Int32)(100+k), true)+DescrAggiuntivaStato(k), ""});
+					udEventi.Rows.Add(new object[]{general.ConvertiToInt16(k+1), StringheFunct.CercaStringa(1000, _DatiGlobali.StringheGlobali, 100+k, true)+DescrAggiuntivaStato(k), ""});
 				}
 			}
 

@@ -128,7 +128,7 @@ namespace Centrale1
                     {
                         // Keeping only 64 + 32 preserves bits 5 and 6 of the options and clears
                         // every other option bit, including the CID repeater flag.
-                        _RamGlobale.Eventi.Evento[tmp].opzioni = (byte)((_RamGlobale.Eventi.Evento[tmp].opzioni) & (byte)(64 + 32));
+                        _RamGlobale.Eventi.Evento[tmp].opzioni = (byte)((_RamGlobale.Eventi.Evento[tmp].opzioni) & (64 + 32));
                     }
                 }
                 Scelta.Dispose();

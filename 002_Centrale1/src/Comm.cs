@@ -1696,7 +1696,7 @@ namespace Centrale1
                     System.Windows.Forms.MessageBox.Show(StringheFunct.CercaStringa(76, _DatiGlobali.StringheGlobali) + " " + String.Format("{0:x2}", Convert.ToUInt32((myMap.options))));
                     return false;
                 }
-                strToByte(parametri.prefisso, (int)myMap.len_prefix, ref myBuffer2);
+                strToByte(parametri.prefisso, myMap.len_prefix, ref myBuffer2);
                 for (int idx = 0; idx < myMap.len_prefix; idx++)
                 {
                     myBuffer[idx] = myBuffer2[idx];
@@ -1705,7 +1705,7 @@ namespace Centrale1
                 // readers treat as the end.
                 if (parametri.prefisso.Length < 4)
                 {
-                    for (int idx = parametri.prefisso.Length; idx < (int)myMap.len_prefix; idx++)
+                    for (int idx = parametri.prefisso.Length; idx < myMap.len_prefix; idx++)
                         myBuffer[idx] = 0xFF;
                 }
                 if (!inviaDati(myBuffer, myMap.prefix, myMap.len_prefix, myComm))
@@ -1772,7 +1772,7 @@ namespace Centrale1
 
                     // Fixed operator search strings. Each of the three FIND_CRE areas gets a
                     // terminating 0x00 in its last byte.
-                    strToByte("PRE CRE SIN", (int)myMap.len_credito_tim, ref myBuffer);
+                    strToByte("PRE CRE SIN", myMap.len_credito_tim, ref myBuffer);
 
                     if (!inviaDati(myBuffer, myMap.CREDITO_TIM, myMap.len_credito_tim, myComm))
                     {
@@ -1780,7 +1780,7 @@ namespace Centrale1
                         System.Windows.Forms.MessageBox.Show(StringheFunct.CercaStringa(76, _DatiGlobali.StringheGlobali) + " " + String.Format("{0:x2}", Convert.ToUInt32((myMap.CREDITO_TIM))));
                         return false;
                     }
-                    strToByte("UO DI ", (int)myMap.len_find_cre, ref myBuffer);
+                    strToByte("UO DI ", myMap.len_find_cre, ref myBuffer);
                     myBuffer[myMap.len_find_cre - 1] = 0x00;
                     if (!inviaDati(myBuffer, myMap.FIND_CRE_TIM, myMap.len_find_cre, myComm))
                     {
@@ -1788,7 +1788,7 @@ namespace Centrale1
                         System.Windows.Forms.MessageBox.Show(StringheFunct.CercaStringa(76, _DatiGlobali.StringheGlobali) + " " + String.Format("{0:x2}", Convert.ToUInt32((myMap.FIND_CRE_TIM))));
                         return false;
                     }
-                    strToByte("n. E. ", (int)myMap.len_find_cre, ref myBuffer);
+                    strToByte("n. E. ", myMap.len_find_cre, ref myBuffer);
                     myBuffer[myMap.len_find_cre - 1] = 0x00;
                     if (!inviaDati(myBuffer, myMap.FIND_CRE_VODA, myMap.len_find_cre, myComm))
                     {
@@ -1796,7 +1796,7 @@ namespace Centrale1
                         System.Windows.Forms.MessageBox.Show(StringheFunct.CercaStringa(76, _DatiGlobali.StringheGlobali) + " " + String.Format("{0:x2}", Convert.ToUInt32((myMap.FIND_CRE_VODA))));
                         return false;
                     }
-                    strToByte("dito e", (int)myMap.len_find_cre, ref myBuffer);
+                    strToByte("dito e", myMap.len_find_cre, ref myBuffer);
                     myBuffer[myMap.len_find_cre - 1] = 0x00;
                     if (!inviaDati(myBuffer, myMap.FIND_CRE_WIND, myMap.len_find_cre, myComm))
                     {
@@ -2156,13 +2156,13 @@ namespace Centrale1
         {
             if (codice == 1 || codice == 0) // Utente oppure software
             {
-                _progress.ProgressBarInfo.Maximum = (int)(MAX_PROG_LEGGI / _DatiGlobali.CommSettings[0].LenFrame * (double)(1 + (0.7 * (double)_DatiGlobali.CommSettings[0].LenFrame) / 63));
+                _progress.ProgressBarInfo.Maximum = (int)(MAX_PROG_LEGGI / _DatiGlobali.CommSettings[0].LenFrame * (double)(1 + (0.7 * _DatiGlobali.CommSettings[0].LenFrame) / 63));
 
             }
             else
             {
                 if (!evprog)
-                    _progress.ProgressBarInfo.Maximum = (int)(MAX_PROG_LEGGI / _DatiGlobali.CommSettings[0].LenFrame * (double)(1 + (0.7 * (double)_DatiGlobali.CommSettings[0].LenFrame) / 63) + (double)100);
+                    _progress.ProgressBarInfo.Maximum = (int)(MAX_PROG_LEGGI / _DatiGlobali.CommSettings[0].LenFrame * (double)(1 + (0.7 * _DatiGlobali.CommSettings[0].LenFrame) / 63) + 100);
             }
 
             if (!evprog) _progress.ProgressBarInfo.Value = 0;
@@ -2709,10 +2709,10 @@ namespace Centrale1
                 byte[] tempBuff = new byte[1];
                 string byteLetto = "";
                 string Str = "";
-                myComm.Write(data, 0, (int)(length));
+                myComm.Write(data, 0, length);
                 
                 DateTime now = DateTime.Now;
-                DateTime tout = now.AddMilliseconds((double)10000);
+                DateTime tout = now.AddMilliseconds(10000);
                 System.Threading.Thread.Sleep(50);
                 while (!found)
                 {
@@ -2754,10 +2754,10 @@ namespace Centrale1
             string comparaStringa = "";
             try
             {
-                myComm.Write(data, 0, (int)(length));
+                myComm.Write(data, 0, length);
 
                 DateTime now = DateTime.Now;
-                DateTime tout = now.AddMilliseconds((double)10000);
+                DateTime tout = now.AddMilliseconds(10000);
                 while (!found)
                 {
                     tempBuff[0] = (byte)myComm.ReadByte();
@@ -2793,10 +2793,10 @@ namespace Centrale1
             string comparaStringa = "";
             try
             {
-                myComm.Write(data, 0, (int)(length));
+                myComm.Write(data, 0, length);
 
                 DateTime now = DateTime.Now;
-                DateTime tout = now.AddMilliseconds((double)10000);
+                DateTime tout = now.AddMilliseconds(10000);
                 while (!found)
                 {
                     tempBuff[0] = (byte)myComm.ReadByte();
@@ -3005,7 +3005,7 @@ namespace Centrale1
                     catch { }
                 }
                 Application.DoEvents();
-                if (!readDataLowLevel(ref myBuffer, (byte)(sizepack), myComm, ref Check))
+                if (!readDataLowLevel(ref myBuffer, sizepack, myComm, ref Check))
                 {
                     myComm.Close();
                     return false;
@@ -3038,14 +3038,14 @@ namespace Centrale1
                     myComm.Write(data, 0, 8);
                     // Legge frame di risposta
                     DateTime now = DateTime.Now;
-                    DateTime tout = now.AddMilliseconds((double)((_DatiGlobali.CommSettings[0].LenFrame + HEADER) * 10 + 30));
+                    DateTime tout = now.AddMilliseconds((_DatiGlobali.CommSettings[0].LenFrame + HEADER) * 10 + 30);
                     // With a converter in the link, the wait is extended and the buffer is
                     // discarded while polling. Partial answers are thrown away until the full
                     // frame is present.
                     if (_DatiGlobali.CommSettings[0].Convertitore)
                     {
                         tout = tout.AddMilliseconds((_DatiGlobali.CommSettings[0].MaxTent * _DatiGlobali.CommSettings[0].Livello));
-                        System.Threading.Thread.Sleep((int)(_DatiGlobali.CommSettings[0].Livello));
+                        System.Threading.Thread.Sleep(_DatiGlobali.CommSettings[0].Livello);
                     }
                     while (tout > DateTime.Now)
                     {
@@ -3094,7 +3094,7 @@ namespace Centrale1
                 while (!found)
                 {
                     tentativi += 1;
-                    myComm.Write(data, 0, (int)(length));
+                    myComm.Write(data, 0, length);
                     // Legge frame di risposta
                     DateTime now = DateTime.Now;
                     DateTime tout = now.AddMilliseconds((double)((_DatiGlobali.CommSettings[0].LenFrame + HEADER) * 10) + 1500);
@@ -3139,7 +3139,7 @@ namespace Centrale1
             check = 0;
             for (int i = 0; i < length; i++)
             {
-                myBuffer[i + 8] = (byte)(data[idx + i]);
+                myBuffer[i + 8] = data[idx + i];
                 check = (byte)(check + data[idx + i]);
             }
             return myBuffer;
@@ -3151,11 +3151,11 @@ namespace Centrale1
         public void packLetturaDati(ref byte[] tempBuff, byte length, int address)
         {
             tempBuff[0] = CMD_LETTURA;
-            tempBuff[1] = (byte)0x00;
-            tempBuff[2] = (byte)0x00;
+            tempBuff[1] = 0x00;
+            tempBuff[2] = 0x00;
             tempBuff[3] = (byte)(address / 256);
             tempBuff[4] = (byte)(address);
-            tempBuff[5] = (byte)0x00;
+            tempBuff[5] = 0x00;
             tempBuff[6] = length;
             tempBuff[7] = (byte)(tempBuff[0] + tempBuff[1] + tempBuff[2] + tempBuff[3] + tempBuff[4] + tempBuff[5] + tempBuff[6]);
         }

@@ -907,7 +907,7 @@ namespace Centrale1
                     Uscite.Uscita[indice].tipoingresso = myLib.general.ConvertiToByte(dr["TIPOINGRESSO"]);
                     Uscite.Uscita[indice].h24 = myLib.general.ConvertiToBoolean(dr["H24"]);
                     Uscite.Uscita[indice].bilanciamento = myLib.general.ConvertiToByte(dr["BILANCIAMENTO"]);
-                    Uscite.Uscita[indice].calibrazione = (Int16)myLib.general.ConvertiToInt16(dr["CALIBRA"]);
+                    Uscite.Uscita[indice].calibrazione = myLib.general.ConvertiToInt16(dr["CALIBRA"]);
 
                 }
                 MyDataAdapter.Update(AllDataSet, "USCITE");

@@ -589,8 +589,8 @@ namespace DbManager
                     // the previous row, or "" on the first row.
                     if (myLib.general.ConvertiToByte(dr["TIPOCENTRALE"]) == 0)//IPH
                     {
-                        tipo = DatiGlobali.TipiCentrale[(Int16)0].nome;
-                        string provamodello = DatiGlobali.TipiCentrale[(Int16)0].modello[myLib.general.ConvertiToInt16(dr["MODELLO"])];
+                        tipo = DatiGlobali.TipiCentrale[0].nome;
+                        string provamodello = DatiGlobali.TipiCentrale[0].modello[myLib.general.ConvertiToInt16(dr["MODELLO"])];
                     }
                     warning = -1; impcodice = "";
                     //indice selezionato con cui cercare esistenti per codice e/o nome

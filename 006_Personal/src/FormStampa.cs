@@ -359,7 +359,7 @@ private FirebirdSql.Data.FirebirdClient.FbTransaction fbTrans =null;
 					// If the configured logo fails to load, the error is ignored and the designer
 					// default image is kept.
 					Bitmap bmp = new Bitmap(x);
-					pictureBox1.DefaultImage =(Image)bmp;
+					pictureBox1.DefaultImage =bmp;
 					pictureBox1.Update();
 
 				}
@@ -836,7 +836,7 @@ private FirebirdSql.Data.FirebirdClient.FbTransaction fbTrans =null;
 
 				// The page breaks when the next row would reach the footer image plus one more row
 				// height. StartRiga then resumes on the following record on the next page.
-				if ( LastRowGrid >= e.RectInsideMargins.Bottom - pictureBox2.Height - (int) SizeRiga)
+				if ( LastRowGrid >= e.RectInsideMargins.Bottom - pictureBox2.Height - SizeRiga)
 					{
 						HasMorePages=true;
 					StartRiga=recordtemp +1;

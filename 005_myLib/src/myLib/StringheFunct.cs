@@ -209,23 +209,23 @@ public class StringheFunct
 		while((elemento = StringheGlobali.stringhelinguaInd.IndexOf(quale, elemento)) != -1)
             {
                 qualestringa = elementoSalvato;
-                if ((int)elemento >= 0)
+                if (elemento >= 0)
                 {
-                    if ((int)qualestringa >= 100)
+                    if (qualestringa >= 100)
                     {
                         bool daToolTip;
                         bool daShort;
                         daToolTip = false;
                         daShort = false;
 
-                        if ((int)qualestringa >= 500)
+                        if (qualestringa >= 500)
                             qualestringa -=  500;
-                        else if ((int)qualestringa >= 300)
+                        else if (qualestringa >= 300)
                         {
                             daShort = true;
                             qualestringa -= 300;
                         }
-                        else if ((int)qualestringa >= 200)
+                        else if (qualestringa >= 200)
                         {
                             daToolTip = true;
                             qualestringa -=  200;
@@ -245,7 +245,7 @@ public class StringheFunct
                             else
                                 elemento += 1;
 
-                            if (! ((int)elemento < StringheGlobali.stringhelinguaInd.Count))
+                            if (! (elemento < StringheGlobali.stringhelinguaInd.Count))
                                 break;
                         } while ((int)StringheGlobali.stringhelinguaInd[elemento] == quale);
                     }
