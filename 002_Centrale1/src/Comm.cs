@@ -752,15 +752,15 @@ namespace Centrale1
                     // Log in uns dal tail a 32
                     for (int idx = tailEvent; idx < 32; idx++)
                     {
-                        logger.Log[idx - tailEvent].numevento = myBuffer[idx * 5 + 4];
-                        temp = (uint)myBuffer[idx * 5 + 3] << 24 | (uint)myBuffer[idx * 5 + 2] << 16 | (uint)myBuffer[idx * 5 + 1] << 8 | myBuffer[idx * 5];
+                        logger.Log[idx - tailEvent].numevento = myBuffer[idx * ST_LOGGER + 4];
+                        temp = (uint)myBuffer[idx * ST_LOGGER + 3] << 24 | (uint)myBuffer[idx * ST_LOGGER + 2] << 16 | (uint)myBuffer[idx * ST_LOGGER + 1] << 8 | myBuffer[idx * ST_LOGGER];
                         logger.Log[idx - tailEvent].DataOra = myLib.general.SecondsToDateTime(0, temp);
                     }
                     // Log in unserializzato da 0 a tail-1
                     for (int idx = 0; idx < tailEvent; idx++)
                     {
-                        logger.Log[(32 - tailEvent) + idx].numevento = myBuffer[idx * 5 + 4];
-                        temp = (uint)myBuffer[idx * 5 + 3] << 24 | (uint)myBuffer[idx * 5 + 2] << 16 | (uint)myBuffer[idx * 5 + 1] << 8 | myBuffer[idx * 5];
+                        logger.Log[(32 - tailEvent) + idx].numevento = myBuffer[idx * ST_LOGGER + 4];
+                        temp = (uint)myBuffer[idx * ST_LOGGER + 3] << 24 | (uint)myBuffer[idx * ST_LOGGER + 2] << 16 | (uint)myBuffer[idx * ST_LOGGER + 1] << 8 | myBuffer[idx * ST_LOGGER];
                         logger.Log[(32 - tailEvent) + idx].DataOra = myLib.general.SecondsToDateTime(0, temp);
                     }
                 }
@@ -770,8 +770,8 @@ namespace Centrale1
                     // order and Log entries from tail onwards keep their previous content.
                     for (int idx = 0; idx < tailEvent; idx++)
                     {
-                        logger.Log[idx].numevento = myBuffer[idx * 5 + 4];
-                        temp = (uint)myBuffer[idx * 5 + 3] << 24 | (uint)myBuffer[idx * 5 + 2] << 16 | (uint)myBuffer[idx * 5 + 1] << 8 | myBuffer[idx * 5];
+                        logger.Log[idx].numevento = myBuffer[idx * ST_LOGGER + 4];
+                        temp = (uint)myBuffer[idx * ST_LOGGER + 3] << 24 | (uint)myBuffer[idx * ST_LOGGER + 2] << 16 | (uint)myBuffer[idx * ST_LOGGER + 1] << 8 | myBuffer[idx * ST_LOGGER];
                         logger.Log[idx].DataOra = myLib.general.SecondsToDateTime(0, temp);
                     }
                 }
@@ -977,9 +977,9 @@ namespace Centrale1
                     // Thresholds are stored in hundreds of ohm in a single byte, so 12000 is sent
                     // as 120. Values above 25500 wrap modulo 256, and remainders below 100 are
                     // dropped.
-                    myBuffer[x * 3] = (byte)(uscite.Uscita[x].ingsoglia1 / 100);
-                    myBuffer[x * 3 + 1] = (byte)(uscite.Uscita[x].ingsoglia2 / 100);
-                    myBuffer[x * 3 + 2] = (byte)(uscite.Uscita[x].ingsoglia3 / 100);
+                    myBuffer[x * ST_INGRESSI] = (byte)(uscite.Uscita[x].ingsoglia1 / 100);
+                    myBuffer[x * ST_INGRESSI + 1] = (byte)(uscite.Uscita[x].ingsoglia2 / 100);
+                    myBuffer[x * ST_INGRESSI + 2] = (byte)(uscite.Uscita[x].ingsoglia3 / 100);
                 }
                 if (!inviaDati(myBuffer, myMap.zone_threshold, myMap.len_zone_threshold, myComm))
                 {
@@ -1066,9 +1066,9 @@ namespace Centrale1
                 }
                 for (byte idx = 0; idx < 5; idx++)
                 {
-                    uscite.Uscita[idx].ingsoglia1 = (myBuffer[idx * 3]) * 100;
-                    uscite.Uscita[idx].ingsoglia2 = (myBuffer[idx * 3 + 1]) * 100;
-                    uscite.Uscita[idx].ingsoglia3 = (myBuffer[idx * 3 + 2]) * 100;
+                    uscite.Uscita[idx].ingsoglia1 = (myBuffer[idx * ST_INGRESSI]) * 100;
+                    uscite.Uscita[idx].ingsoglia2 = (myBuffer[idx * ST_INGRESSI + 1]) * 100;
+                    uscite.Uscita[idx].ingsoglia3 = (myBuffer[idx * ST_INGRESSI + 2]) * 100;
                 }
                 if (!leggiDati(ref myBuffer, myMap.delayed_zone, myMap.len_delayed_zone, myComm))
                 {
@@ -1265,23 +1265,23 @@ namespace Centrale1
 
             for (int x = 0; x < 100; x++)
             {
-                myBuffer[x * 4] = myLib.general.SetBit(myBuffer[x * 4], FNUMTEL_LNERAIN, NumeriTel.FunzNumTel[x].listanerain);
-                myBuffer[x * 4] = myLib.general.SetBit(myBuffer[x * 4], FNUMTEL_LNERAOUT, NumeriTel.FunzNumTel[x].listaneraout);
-                myBuffer[x * 4] = myLib.general.SetBit(myBuffer[x * 4], FNUMTEL_DEVIA, NumeriTel.FunzNumTel[x].devia);
+                myBuffer[x * ST_FUNZNUMTEL] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL], FNUMTEL_LNERAIN, NumeriTel.FunzNumTel[x].listanerain);
+                myBuffer[x * ST_FUNZNUMTEL] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL], FNUMTEL_LNERAOUT, NumeriTel.FunzNumTel[x].listaneraout);
+                myBuffer[x * ST_FUNZNUMTEL] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL], FNUMTEL_DEVIA, NumeriTel.FunzNumTel[x].devia);
                 for (byte idx = 0; idx < 5; idx++)
                 {
-                    myBuffer[x * 4 + 1] = myLib.general.SetBit(myBuffer[x * 4 + 1], idx, myLib.general.IsBitSet(NumeriTel.FunzNumTel[x].callerid_uscite, idx));
+                    myBuffer[x * ST_FUNZNUMTEL + 1] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL + 1], idx, myLib.general.IsBitSet(NumeriTel.FunzNumTel[x].callerid_uscite, idx));
                 }
-                myBuffer[x * 4 + 1] = myLib.general.SetBit(myBuffer[x * 4 + 1], FNUMTEL_CALL_BUZ, NumeriTel.FunzNumTel[x].callerid_buzzer);
-                myBuffer[x * 4 + 1] = myLib.general.SetBit(myBuffer[x * 4 + 1], FNUMTEL_CALL_INS, NumeriTel.FunzNumTel[x].callerid_ins);
-                myBuffer[x * 4 + 1] = myLib.general.SetBit(myBuffer[x * 4 + 1], FNUMTEL_CALL_DIS, NumeriTel.FunzNumTel[x].callerid_dis);
-                myBuffer[x * 4 + 1] = myLib.general.SetBit(myBuffer[x * 4 + 1], FNUMTEL_CALL_INS, NumeriTel.FunzNumTel[x].callerid_ins);
-                myBuffer[x * 4 + 2] = (byte)NumeriTel.FunzNumTel[x].callerid_messvoc;
-                myBuffer[x * 4 + 3] = myLib.general.SetBit(myBuffer[x * 4 + 3], FNUMTEL_SMS_USC, NumeriTel.FunzNumTel[x].sms_uscite);
-                myBuffer[x * 4 + 3] = myLib.general.SetBit(myBuffer[x * 4 + 3], FNUMTEL_SMS_BUZ, NumeriTel.FunzNumTel[x].sms_buzzer);
-                myBuffer[x * 4 + 3] = myLib.general.SetBit(myBuffer[x * 4 + 3], FNUMTEL_SMS_VOC, NumeriTel.FunzNumTel[x].sms_voce);
-                myBuffer[x * 4 + 3] = myLib.general.SetBit(myBuffer[x * 4 + 3], FNUMTEL_SMS_STA, NumeriTel.FunzNumTel[x].sms_stato);
-                myBuffer[x * 4 + 3] = myLib.general.SetBit(myBuffer[x * 4 + 3], FNUMTEL_SMS_INSDIS, NumeriTel.FunzNumTel[x].sms_insdis);
+                myBuffer[x * ST_FUNZNUMTEL + 1] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL + 1], FNUMTEL_CALL_BUZ, NumeriTel.FunzNumTel[x].callerid_buzzer);
+                myBuffer[x * ST_FUNZNUMTEL + 1] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL + 1], FNUMTEL_CALL_INS, NumeriTel.FunzNumTel[x].callerid_ins);
+                myBuffer[x * ST_FUNZNUMTEL + 1] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL + 1], FNUMTEL_CALL_DIS, NumeriTel.FunzNumTel[x].callerid_dis);
+                myBuffer[x * ST_FUNZNUMTEL + 1] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL + 1], FNUMTEL_CALL_INS, NumeriTel.FunzNumTel[x].callerid_ins);
+                myBuffer[x * ST_FUNZNUMTEL + 2] = (byte)NumeriTel.FunzNumTel[x].callerid_messvoc;
+                myBuffer[x * ST_FUNZNUMTEL + 3] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL + 3], FNUMTEL_SMS_USC, NumeriTel.FunzNumTel[x].sms_uscite);
+                myBuffer[x * ST_FUNZNUMTEL + 3] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL + 3], FNUMTEL_SMS_BUZ, NumeriTel.FunzNumTel[x].sms_buzzer);
+                myBuffer[x * ST_FUNZNUMTEL + 3] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL + 3], FNUMTEL_SMS_VOC, NumeriTel.FunzNumTel[x].sms_voce);
+                myBuffer[x * ST_FUNZNUMTEL + 3] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL + 3], FNUMTEL_SMS_STA, NumeriTel.FunzNumTel[x].sms_stato);
+                myBuffer[x * ST_FUNZNUMTEL + 3] = myLib.general.SetBit(myBuffer[x * ST_FUNZNUMTEL + 3], FNUMTEL_SMS_INSDIS, NumeriTel.FunzNumTel[x].sms_insdis);
             }
 
             if (ApriSeriale(myComm))
@@ -1322,22 +1322,22 @@ namespace Centrale1
             }
             for (int idx = 0; idx < 100; idx++)
             {
-                NumeriTel.FunzNumTel[idx].listanerain = myLib.general.IsBitSet(myBuffer[idx * 4], FNUMTEL_LNERAIN);
-                NumeriTel.FunzNumTel[idx].listaneraout = myLib.general.IsBitSet(myBuffer[idx * 4], FNUMTEL_LNERAOUT);
-                NumeriTel.FunzNumTel[idx].devia = myLib.general.IsBitSet(myBuffer[idx * 4], FNUMTEL_DEVIA);
+                NumeriTel.FunzNumTel[idx].listanerain = myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL], FNUMTEL_LNERAIN);
+                NumeriTel.FunzNumTel[idx].listaneraout = myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL], FNUMTEL_LNERAOUT);
+                NumeriTel.FunzNumTel[idx].devia = myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL], FNUMTEL_DEVIA);
                 for (byte x = 0; x < 5; x++)
                 {
-                    NumeriTel.FunzNumTel[idx].callerid_uscite = myLib.general.SetBit(NumeriTel.FunzNumTel[idx].callerid_uscite, x, myLib.general.IsBitSet(myBuffer[idx * 4 + 1], x));
+                    NumeriTel.FunzNumTel[idx].callerid_uscite = myLib.general.SetBit(NumeriTel.FunzNumTel[idx].callerid_uscite, x, myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL + 1], x));
                 }
-                NumeriTel.FunzNumTel[idx].callerid_buzzer = myLib.general.IsBitSet(myBuffer[idx * 4 + 1], FNUMTEL_CALL_BUZ);
-                NumeriTel.FunzNumTel[idx].callerid_ins = myLib.general.IsBitSet(myBuffer[idx * 4 + 1], FNUMTEL_CALL_INS);
-                NumeriTel.FunzNumTel[idx].callerid_dis = myLib.general.IsBitSet(myBuffer[idx * 4 + 1], FNUMTEL_CALL_DIS);
-                NumeriTel.FunzNumTel[idx].callerid_messvoc = myBuffer[idx * 4 + 2];
-                NumeriTel.FunzNumTel[idx].sms_uscite = myLib.general.IsBitSet(myBuffer[idx * 4 + 3], FNUMTEL_SMS_USC);
-                NumeriTel.FunzNumTel[idx].sms_buzzer = myLib.general.IsBitSet(myBuffer[idx * 4 + 3], FNUMTEL_SMS_BUZ);
-                NumeriTel.FunzNumTel[idx].sms_voce = myLib.general.IsBitSet(myBuffer[idx * 4 + 3], FNUMTEL_SMS_VOC);
-                NumeriTel.FunzNumTel[idx].sms_stato = myLib.general.IsBitSet(myBuffer[idx * 4 + 3], FNUMTEL_SMS_STA);
-                NumeriTel.FunzNumTel[idx].sms_insdis = myLib.general.IsBitSet(myBuffer[idx * 4 + 3], FNUMTEL_SMS_INSDIS);
+                NumeriTel.FunzNumTel[idx].callerid_buzzer = myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL + 1], FNUMTEL_CALL_BUZ);
+                NumeriTel.FunzNumTel[idx].callerid_ins = myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL + 1], FNUMTEL_CALL_INS);
+                NumeriTel.FunzNumTel[idx].callerid_dis = myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL + 1], FNUMTEL_CALL_DIS);
+                NumeriTel.FunzNumTel[idx].callerid_messvoc = myBuffer[idx * ST_FUNZNUMTEL + 2];
+                NumeriTel.FunzNumTel[idx].sms_uscite = myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL + 3], FNUMTEL_SMS_USC);
+                NumeriTel.FunzNumTel[idx].sms_buzzer = myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL + 3], FNUMTEL_SMS_BUZ);
+                NumeriTel.FunzNumTel[idx].sms_voce = myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL + 3], FNUMTEL_SMS_VOC);
+                NumeriTel.FunzNumTel[idx].sms_stato = myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL + 3], FNUMTEL_SMS_STA);
+                NumeriTel.FunzNumTel[idx].sms_insdis = myLib.general.IsBitSet(myBuffer[idx * ST_FUNZNUMTEL + 3], FNUMTEL_SMS_INSDIS);
             }
             myComm.Close();
             return true;
@@ -1358,17 +1358,17 @@ namespace Centrale1
                 strToByte(ram.Uscite.Uscita[x].Descrizione, 20, ref bufferDescr);
                 for (int idx = 0; idx < 20; idx++)
                 {
-                    bufferUscite[x * 22 + idx] = bufferDescr[idx];
+                    bufferUscite[x * ST_USCITE + idx] = bufferDescr[idx];
                 }
-                bufferUscite[x * 22 + 20] = ram.Uscite.Uscita[x].tempo;
-                bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_POLARITA, myLib.general.ConvertiToBoolean(ram.Uscite.Uscita[x].polarita));
-                bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_TIPO, myLib.general.ConvertiToBoolean(ram.Uscite.Uscita[x].tipo));
-                bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_BUZZER, ram.Uscite.Uscita[x].buzzer);
-                bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_LED, ram.Uscite.Uscita[x].led);
-                bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_CTR, false);
+                bufferUscite[x * ST_USCITE + 20] = ram.Uscite.Uscita[x].tempo;
+                bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_POLARITA, myLib.general.ConvertiToBoolean(ram.Uscite.Uscita[x].polarita));
+                bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_TIPO, myLib.general.ConvertiToBoolean(ram.Uscite.Uscita[x].tipo));
+                bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_BUZZER, ram.Uscite.Uscita[x].buzzer);
+                bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_LED, ram.Uscite.Uscita[x].led);
+                bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_CTR, false);
                 if (general.UscitaControllabiledaRemoto(ram, (byte)x))
                 {
-                    bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_CTR, true);
+                    bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_CTR, true);
                 }
                 // conferma is encoded in bits 5 and 6: 0 means none, 1 SMS, 2 ring, 3 both.
                 // leggiUscite decodes the same pairs, and any value above 3 leaves both bits
@@ -1376,20 +1376,20 @@ namespace Centrale1
                 switch (ram.Uscite.Uscita[x].conferma)
                 {
                     case 0:
-                        bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_SMS, false);
-                        bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_SQUILLO, false);
+                        bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_SMS, false);
+                        bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_SQUILLO, false);
                         break;
                     case 1:
-                        bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_SMS, true);
-                        bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_SQUILLO, false);
+                        bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_SMS, true);
+                        bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_SQUILLO, false);
                         break;
                     case 2:
-                        bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_SMS, false);
-                        bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_SQUILLO, true);
+                        bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_SMS, false);
+                        bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_SQUILLO, true);
                         break;
                     case 3:
-                        bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_SMS, true);
-                        bufferUscite[x * 22 + 21] = myLib.general.SetBit(bufferUscite[x * 22 + 21], USCITE_SQUILLO, true);
+                        bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_SMS, true);
+                        bufferUscite[x * ST_USCITE + 21] = myLib.general.SetBit(bufferUscite[x * ST_USCITE + 21], USCITE_SQUILLO, true);
                         break;
                 }
             }
@@ -1454,27 +1454,27 @@ namespace Centrale1
             {
                 for (int idx = 0; idx < 20; idx++)
                 {
-                    myBuffer[idx] = bufferUscite[x * 22 + idx];
+                    myBuffer[idx] = bufferUscite[x * ST_USCITE + idx];
                 }
                 byteToStr(myBuffer, 20, ref ram.Uscite.Uscita[x].Descrizione);
-                ram.Uscite.Uscita[x].tempo = bufferUscite[x * 22 + 20];
-                ram.Uscite.Uscita[x].polarita = myLib.general.ConvertiToByte(myLib.general.IsBitSet(bufferUscite[x * 22 + 21], USCITE_POLARITA));
-                ram.Uscite.Uscita[x].tipo = myLib.general.ConvertiToByte(myLib.general.IsBitSet(bufferUscite[x * 22 + 21], USCITE_TIPO));
-                ram.Uscite.Uscita[x].buzzer = myLib.general.IsBitSet(bufferUscite[x * 22 + 21], USCITE_BUZZER);
-                ram.Uscite.Uscita[x].led = myLib.general.IsBitSet(bufferUscite[x * 22 + 21], USCITE_LED);
-                if (!myLib.general.IsBitSet(bufferUscite[x * 22 + 21], 5) & !myLib.general.IsBitSet(bufferUscite[x * 22 + 21], 6))
+                ram.Uscite.Uscita[x].tempo = bufferUscite[x * ST_USCITE + 20];
+                ram.Uscite.Uscita[x].polarita = myLib.general.ConvertiToByte(myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_POLARITA));
+                ram.Uscite.Uscita[x].tipo = myLib.general.ConvertiToByte(myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_TIPO));
+                ram.Uscite.Uscita[x].buzzer = myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_BUZZER);
+                ram.Uscite.Uscita[x].led = myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_LED);
+                if (!myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_SMS) & !myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_SQUILLO))
                 {
                     ram.Uscite.Uscita[x].conferma = 0;
                 }
-                if (myLib.general.IsBitSet(bufferUscite[x * 22 + 21], 5) & !myLib.general.IsBitSet(bufferUscite[x * 22 + 21], 6))
+                if (myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_SMS) & !myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_SQUILLO))
                 {
                     ram.Uscite.Uscita[x].conferma = 1;
                 }
-                if (!myLib.general.IsBitSet(bufferUscite[x * 22 + 21], 5) & myLib.general.IsBitSet(bufferUscite[x * 22 + 21], 6))
+                if (!myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_SMS) & myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_SQUILLO))
                 {
                     ram.Uscite.Uscita[x].conferma = 2;
                 }
-                if (myLib.general.IsBitSet(bufferUscite[x * 22 + 21], 5) & myLib.general.IsBitSet(bufferUscite[x * 22 + 21], 6))
+                if (myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_SMS) & myLib.general.IsBitSet(bufferUscite[x * ST_USCITE + 21], USCITE_SQUILLO))
                 {
                     ram.Uscite.Uscita[x].conferma = 3;
                 }
@@ -1494,19 +1494,19 @@ namespace Centrale1
 
             for (int x = 0; x < 46; x++)
             {
-                myBuffer[x * 13] = (byte)Eventi.Evento[x].cid_numtel;
-                myBuffer[x * 13 + 1] = (byte)(Eventi.Evento[x].cid_numtel / 0x100);
-                myBuffer[x * 13 + 2] = (byte)Eventi.Evento[x].voc_numtel;
-                myBuffer[x * 13 + 3] = (byte)(Eventi.Evento[x].voc_numtel / 0x100);
-                myBuffer[x * 13 + 4] = (byte)Eventi.Evento[x].sms_numtel;
-                myBuffer[x * 13 + 5] = (byte)(Eventi.Evento[x].sms_numtel / 0x100);
-                myBuffer[x * 13 + 6] = Eventi.Evento[x].voc_mess;
-                myBuffer[x * 13 + 7] = Eventi.Evento[x].sms_mess;
-                myBuffer[x * 13 + 8] = Eventi.Evento[x].cid_eventcode;
-                myBuffer[x * 13 + 9] = Eventi.Evento[x].cid_classcode;
-                myBuffer[x * 13 + 10] = Eventi.Evento[x].outon;
-                myBuffer[x * 13 + 11] = Eventi.Evento[x].outoff;
-                myBuffer[x * 13 + 12] = Eventi.Evento[x].opzioni;
+                myBuffer[x * ST_EVENTI] = (byte)Eventi.Evento[x].cid_numtel;
+                myBuffer[x * ST_EVENTI + 1] = (byte)(Eventi.Evento[x].cid_numtel / 0x100);
+                myBuffer[x * ST_EVENTI + 2] = (byte)Eventi.Evento[x].voc_numtel;
+                myBuffer[x * ST_EVENTI + 3] = (byte)(Eventi.Evento[x].voc_numtel / 0x100);
+                myBuffer[x * ST_EVENTI + 4] = (byte)Eventi.Evento[x].sms_numtel;
+                myBuffer[x * ST_EVENTI + 5] = (byte)(Eventi.Evento[x].sms_numtel / 0x100);
+                myBuffer[x * ST_EVENTI + 6] = Eventi.Evento[x].voc_mess;
+                myBuffer[x * ST_EVENTI + 7] = Eventi.Evento[x].sms_mess;
+                myBuffer[x * ST_EVENTI + 8] = Eventi.Evento[x].cid_eventcode;
+                myBuffer[x * ST_EVENTI + 9] = Eventi.Evento[x].cid_classcode;
+                myBuffer[x * ST_EVENTI + 10] = Eventi.Evento[x].outon;
+                myBuffer[x * ST_EVENTI + 11] = Eventi.Evento[x].outoff;
+                myBuffer[x * ST_EVENTI + 12] = Eventi.Evento[x].opzioni;
             }
             if (ApriSeriale(myComm))
             {
@@ -1544,16 +1544,16 @@ namespace Centrale1
             }
             for (int x = 0; x < 46; x++)
             {
-                Eventi.Evento[x].cid_numtel = myBuffer[x * 13] + (myBuffer[x * 13 + 1] * 256u);
-                Eventi.Evento[x].voc_numtel = myBuffer[x * 13 + 2] + (myBuffer[x * 13 + 3] * 256u);
-                Eventi.Evento[x].sms_numtel = myBuffer[x * 13 + 4] + (myBuffer[x * 13 + 5] * 256u);
-                Eventi.Evento[x].voc_mess = myBuffer[x * 13 + 6];
-                Eventi.Evento[x].sms_mess = myBuffer[x * 13 + 7];
-                Eventi.Evento[x].cid_eventcode = myBuffer[x * 13 + 8];
-                Eventi.Evento[x].cid_classcode = myBuffer[x * 13 + 9];
-                Eventi.Evento[x].outon = myBuffer[x * 13 + 10];
-                Eventi.Evento[x].outoff = myBuffer[x * 13 + 11];
-                Eventi.Evento[x].opzioni = myBuffer[x * 13 + 12];
+                Eventi.Evento[x].cid_numtel = myBuffer[x * ST_EVENTI] + (myBuffer[x * ST_EVENTI + 1] * 256u);
+                Eventi.Evento[x].voc_numtel = myBuffer[x * ST_EVENTI + 2] + (myBuffer[x * ST_EVENTI + 3] * 256u);
+                Eventi.Evento[x].sms_numtel = myBuffer[x * ST_EVENTI + 4] + (myBuffer[x * ST_EVENTI + 5] * 256u);
+                Eventi.Evento[x].voc_mess = myBuffer[x * ST_EVENTI + 6];
+                Eventi.Evento[x].sms_mess = myBuffer[x * ST_EVENTI + 7];
+                Eventi.Evento[x].cid_eventcode = myBuffer[x * ST_EVENTI + 8];
+                Eventi.Evento[x].cid_classcode = myBuffer[x * ST_EVENTI + 9];
+                Eventi.Evento[x].outon = myBuffer[x * ST_EVENTI + 10];
+                Eventi.Evento[x].outoff = myBuffer[x * ST_EVENTI + 11];
+                Eventi.Evento[x].opzioni = myBuffer[x * ST_EVENTI + 12];
             }
             myComm.Close();
             return true;
@@ -1576,13 +1576,13 @@ namespace Centrale1
                 strToByte(Agenda.NumTel[x].numero, 20, ref bufferDescr);
                 for (int idx = 0; idx < 20; idx++)
                 {
-                    myBuffer[x * 22 + idx] = bufferDescr[idx];
+                    myBuffer[x * ST_NUMTEL + idx] = bufferDescr[idx];
                 }
                 if (Agenda.NumTel[x].numero.Length < 20)
-                    myBuffer[x * 22 + Agenda.NumTel[x].numero.Length] = 0xFF;
-                myBuffer[x * 22 + 20] = (byte)Agenda.NumTel[x].tempoapertura;
-                myBuffer[x * 22 + 21] = myLib.general.SetBit(myBuffer[x * 22 + 21], AGENDA_VIVAVOCE, Agenda.NumTel[x].vivavoce);
-                myBuffer[x * 22 + 21] = myLib.general.SetBit(myBuffer[x * 22 + 21], AGENDA_ASCOLTO, Agenda.NumTel[x].ascolto);
+                    myBuffer[x * ST_NUMTEL + Agenda.NumTel[x].numero.Length] = 0xFF;
+                myBuffer[x * ST_NUMTEL + 20] = (byte)Agenda.NumTel[x].tempoapertura;
+                myBuffer[x * ST_NUMTEL + 21] = myLib.general.SetBit(myBuffer[x * ST_NUMTEL + 21], AGENDA_VIVAVOCE, Agenda.NumTel[x].vivavoce);
+                myBuffer[x * ST_NUMTEL + 21] = myLib.general.SetBit(myBuffer[x * ST_NUMTEL + 21], AGENDA_ASCOLTO, Agenda.NumTel[x].ascolto);
             }
 
             if (ApriSeriale(myComm))
@@ -1634,12 +1634,12 @@ namespace Centrale1
                 {
                     for (int x = 0; x < 20; x++)
                     {
-                        myBuffer[x] = bufferTelefo[idx * 22 + x];
+                        myBuffer[x] = bufferTelefo[idx * ST_NUMTEL + x];
                     }
                     byteToStr(myBuffer, 20, ref Agenda.NumTel[idx].numero);
-                    Agenda.NumTel[idx].tempoapertura = bufferTelefo[idx * 22 + 20];
-                    Agenda.NumTel[idx].vivavoce = myLib.general.IsBitSet(bufferTelefo[idx * 22 + 21], AGENDA_VIVAVOCE);
-                    Agenda.NumTel[idx].ascolto = myLib.general.IsBitSet(bufferTelefo[idx * 22 + 21], AGENDA_ASCOLTO);
+                    Agenda.NumTel[idx].tempoapertura = bufferTelefo[idx * ST_NUMTEL + 20];
+                    Agenda.NumTel[idx].vivavoce = myLib.general.IsBitSet(bufferTelefo[idx * ST_NUMTEL + 21], AGENDA_VIVAVOCE);
+                    Agenda.NumTel[idx].ascolto = myLib.general.IsBitSet(bufferTelefo[idx * ST_NUMTEL + 21], AGENDA_ASCOLTO);
                 }
                 if (!leggiDati(ref bufferTelefo, myMap.forward_sms, 1, myComm))
                 {
