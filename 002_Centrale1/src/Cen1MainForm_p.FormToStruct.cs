@@ -94,39 +94,39 @@ namespace Centrale1
                                     switch (codice)
                                     {
                                         //Togli cifre
-                                        case 16:
+                                        case ROW_PAR1:
                                             _RamGlobale.Parametri.togli_cifre = myLib.general.ConvertiToByte(ugParametri.Rows[i].ChildBands[0].Rows[j].Cells["valore"].Value);
                                             break;
-                                        case 17:
+                                        case ROW_PAR2:
                                             _RamGlobale.Parametri.prefisso = myLib.general.ConvertiToString(ugParametri.Rows[i].ChildBands[0].Rows[j].Cells["valore"].Value);
                                             break;
                                        
                                         // Tempo ritardo
-                                        case 22:
+                                        case ROW_PAR3:
                                             _RamGlobale.Parametri.temporitardo = myLib.general.ConvertiToByte(ugParametri.Rows[i].ChildBands[0].Rows[j].Cells["valore"].Value);
                                             break;
 
                                         //Richiesta residuo
                                         
-                                        case 18:
+                                        case ROW_PAR4:
                                             _RamGlobale.Parametri.CmdRichiestaResiduo = myLib.general.ConvertiToString(ugParametri.Rows[i].ChildBands[0].Rows[j].Cells["valore"].Value);
                                             break;
-                                        case 23:
+                                        case ROW_PAR5:
                                             _RamGlobale.Parametri.tentativichiam = myLib.general.ConvertiToByte(ugParametri.Rows[i].ChildBands[0].Rows[j].Cells["valore"].Value);
                                             break;
-                                        case 24:
+                                        case ROW_PAR6:
                                             _RamGlobale.Parametri.ripetizionechiam = myLib.general.ConvertiToByte(ugParametri.Rows[i].ChildBands[0].Rows[j].Cells["valore"].Value);
                                             break;
                                         // Squilli prima di rispondere
-                                        case 25:
+                                        case ROW_PAR7:
                                             _RamGlobale.Parametri.numerosquilli = myLib.general.ConvertiToByte(ugParametri.Rows[i].ChildBands[0].Rows[j].Cells["valore"].Value);
                                             break;
                                         // Auto stabili
-                                        case 26:
+                                        case ROW_PAR8:
                                             _RamGlobale.Parametri.autobistabili = myLib.general.ConvertiToBoolean(ugParametri.Rows[i].ChildBands[0].Rows[j].Cells["stato"].Value); 
                                             break;
 
-                                        case 27:
+                                        case ROW_LIMITE_CRE:
                                             _RamGlobale.Parametri.Limite_Cre = myLib.general.ConvertiToByte(ugParametri.Rows[i].ChildBands[0].Rows[j].Cells["valore"].Value);
                                             break;
                                     }
