@@ -39,7 +39,7 @@ namespace Centrale1
                 // programmed for that section and image 4 otherwise. The first argument of
                 // VerificaDatiProgrammati picks the section: 0 voice, 1 SMS, 2 ID codes, 3
                 // outputs, 4 options.
-                for (int i = 0; i < 46; i++)
+                for (int i = 0; i < general.MAX_NUM_EVENTI; i++)
                 {
                     if (VerificaDatiProgrammati(0, i)) ugEventi.Rows[i].Cells["comvoc"].Value = imageList1.Images[5];
                     else ugEventi.Rows[i].Cells["comvoc"].Value = imageList1.Images[4];
@@ -56,7 +56,7 @@ namespace Centrale1
             if (ugEventi.DisplayLayout.Bands[0].Groups["smsmess"].Hidden == true)
             {
                 FormToStruct("eventi");
-                for (int i = 0; i < 46; i++)
+                for (int i = 0; i < general.MAX_NUM_EVENTI; i++)
                 {
                     if (VerificaDatiProgrammati(1, i)) ugEventi.Rows[i].Cells["comsms"].Value = imageList1.Images[5];
                     else ugEventi.Rows[i].Cells["comsms"].Value = imageList1.Images[4];
@@ -73,7 +73,7 @@ namespace Centrale1
             if (ugEventi.DisplayLayout.Bands[0].Groups["codici"].Hidden == true)
             {
                 FormToStruct("eventi");
-                for (int i = 0; i < 46; i++)
+                for (int i = 0; i < general.MAX_NUM_EVENTI; i++)
                 {
                     if (VerificaDatiProgrammati(2, i)) ugEventi.Rows[i].Cells["comcid"].Value = imageList1.Images[5];
                     else ugEventi.Rows[i].Cells["comcid"].Value = imageList1.Images[4];
@@ -92,7 +92,7 @@ namespace Centrale1
             if (ugEventi.DisplayLayout.Bands[0].Groups["on"].Hidden == true)
             {
                 FormToStruct("eventi");
-                for (int i = 0; i < 46; i++)
+                for (int i = 0; i < general.MAX_NUM_EVENTI; i++)
                 {
                     if (VerificaDatiProgrammati(3, i)) ugEventi.Rows[i].Cells["uscite"].Value = imageList1.Images[5];
                     else ugEventi.Rows[i].Cells["uscite"].Value = imageList1.Images[4];
@@ -108,7 +108,7 @@ namespace Centrale1
             if (ugEventi.DisplayLayout.Bands[0].Groups["descropt"].Hidden == true)
             {
                 FormToStruct("eventi");
-                for (int i = 0; i < 46; i++)
+                for (int i = 0; i < general.MAX_NUM_EVENTI; i++)
                 {
                     if (VerificaDatiProgrammati(4, i)) ugEventi.Rows[i].Cells["opzioni"].Value = imageList1.Images[5];
                     else ugEventi.Rows[i].Cells["opzioni"].Value = imageList1.Images[4];
@@ -346,7 +346,7 @@ namespace Centrale1
 
                 // No event may switch output 5 on or off while it is an input, so bit 4 of every
                 // event's on and off masks is cleared in data and grid alike.
-                for (int i = 0; i < 46; i++)
+                for (int i = 0; i < general.MAX_NUM_EVENTI; i++)
                 {
                     _RamGlobale.Eventi.Evento[i].outon = general.SetBit(_RamGlobale.Eventi.Evento[i].outon, 4, false);
                     _RamGlobale.Eventi.Evento[i].outoff = general.SetBit(_RamGlobale.Eventi.Evento[i].outoff, 4, false);

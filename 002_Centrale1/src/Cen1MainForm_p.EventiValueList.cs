@@ -38,7 +38,7 @@ namespace Centrale1
                 // columns.
                 if (ds == null)
                 {
-                    for (i = 0; i < 32; i++)
+                    for (i = 0; i < general.MAX_NUM_EVENTI_LOGGER; i++)
                     {
                         // The panel log holds at most 32 entries. A numevento of -1 marks the
                         // first unused slot, so everything after it is ignored.
@@ -83,7 +83,7 @@ namespace Centrale1
                 conta = 0;
                 if (ds == null)
                 {
-                    for (i = 0; i < 32; i++)
+                    for (i = 0; i < general.MAX_NUM_EVENTI_LOGGER; i++)
                     {
                         if (_RamGlobale.Logger.Log[i].numevento == -1) break;
                         udLogger.Rows.Add(new Object[] { ++conta, _RamGlobale.Logger.Log[i].DataOra.ToShortDateString(), _RamGlobale.Logger.Log[i].DataOra.ToShortTimeString(), myLib.StringheFunct.CercaStringa(1000, _DatiGlobali.StringheGlobali, 100 + _RamGlobale.Logger.Log[i].numevento, false) });
@@ -112,7 +112,7 @@ namespace Centrale1
         {
             try
             {
-                for (int i = 0; i < 46; i++)
+                for (int i = 0; i < general.MAX_NUM_EVENTI; i++)
                 {
                     if (VerificaDatiProgrammati(0, i))
                         ugEventi.Rows[i].Cells["comvoc"].Value = imageList1.Images[5];
@@ -153,7 +153,7 @@ namespace Centrale1
             AggiornaIconeEventiProgrammati();
             // Event icons are refreshed before the cells are filled, so they reflect the current
             // panel image.
-            for (int i = 0; i < 46; i++)
+            for (int i = 0; i < general.MAX_NUM_EVENTI; i++)
             {
                 ugEventi.Rows[i].Cells["log"].Value = myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].opzioni, 6);
                 for (byte h = 0; h < 8; h++)
@@ -252,7 +252,7 @@ namespace Centrale1
                 udUscite.Rows[quale].GetChildRows("eventi").Clear();
                 if (_Cliente.Firmware.Substring(0, 3) == "2.0")
                 {
-                    for (i = 0; i < 46; i++)
+                    for (i = 0; i < general.MAX_NUM_EVENTI; i++)
                     {
                         if (i == 36)
                         {
@@ -274,7 +274,7 @@ namespace Centrale1
                 }
                 else
                 {
-                    for (i = 0; i < 46; i++)
+                    for (i = 0; i < general.MAX_NUM_EVENTI; i++)
                     {
                         if (myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].outon, (byte)quale) || myLib.general.IsBitSet(_RamGlobale.Eventi.Evento[i].outoff, (byte)quale))
                         {
@@ -291,7 +291,7 @@ namespace Centrale1
             {
                 udNumTel.Band.ChildBands["eventi"].ReadOnly = DefaultableBoolean.False;
                 udNumTel.Rows[quale].GetChildRows("eventi").Clear();
-                for (i = 0; i < 46; i++)
+                for (i = 0; i < general.MAX_NUM_EVENTI; i++)
                 {
                     if (quale < 8)
                     {

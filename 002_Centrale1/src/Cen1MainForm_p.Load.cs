@@ -62,12 +62,12 @@ namespace Centrale1
       udEventi.Band.ChildBands["opzioni"].Columns.Add("descr");                                                                     // descrizione
       // There are 46 events, with descriptions taken from string ids 3093 to 3138. The row loop
       // below must use the same count.
-      for(int i = 0; i < 46; i++)
+      for(int i = 0; i < general.MAX_NUM_EVENTI; i++)
         udEventi.Rows.Add(new object[] { general.ConvertiToInt16(i + 1), StringheFunct.CercaStringa(3093 + i, _DatiGlobali.StringheGlobali, 0, true) });  // Programma e descrizione
 
       // Each event gets exactly one child row in the comvoc, comsms, comcid and uscite bands, and
       // five rows in the opzioni band.
-      for(int i = 0; i < 46; i++)
+      for(int i = 0; i < general.MAX_NUM_EVENTI; i++)
        {
         udEventi.Rows[i].GetChildRows("comvoc").Add();             // una riga
         udEventi.Rows[i].GetChildRows("comsms").Add();             // una riga

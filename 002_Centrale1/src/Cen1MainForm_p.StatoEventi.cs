@@ -221,12 +221,12 @@ namespace Centrale1 {
 			// Firmware strings starting with "2.0" give event index 36 (shown as 37) a different
 			// description. The firmware string needs at least three characters for Substring.
 			if(_Cliente.Firmware.Substring(0, 3)=="2.0"){
-				for(int k=0;k<46;k++){
+				for(int k=0;k<general.MAX_NUM_EVENTI;k++){
 					if(k==36) udEventi.Rows.Add(new object[]{general.ConvertiToInt16(k+1), StringheFunct.CercaStringa(3204, _DatiGlobali.StringheGlobali, 0, true)+DescrAggiuntivaStato(k), ""});
 					else udEventi.Rows.Add(new object[]{general.ConvertiToInt16(k+1), StringheFunct.CercaStringa(1000, _DatiGlobali.StringheGlobali, 100+k, true)+DescrAggiuntivaStato(k), ""});
 				}
 			}else{
-				for(int k=0;k<46;k++){
+				for(int k=0;k<general.MAX_NUM_EVENTI;k++){
 					udEventi.Rows.Add(new object[]{general.ConvertiToInt16(k+1), StringheFunct.CercaStringa(1000, _DatiGlobali.StringheGlobali, 100+k, true)+DescrAggiuntivaStato(k), ""});
 				}
 			}

@@ -98,7 +98,7 @@ namespace Centrale1
                 FormToStruct("eventi");
                 // The loops cover all 46 events, one per row of the event grid. Each checked item
                 // in the dialog clears one group of fields, and items can be combined.
-                for (int tmp = 0; tmp < 46; tmp++)
+                for (int tmp = 0; tmp < general.MAX_NUM_EVENTI; tmp++)
                 {
                     if (Scelta.checkedListBox1.GetItemChecked(0))
                     {
@@ -148,7 +148,7 @@ namespace Centrale1
                 // Rows 0 to 19 take their CID code from the state tag of the grid row. Rows 20 to
                 // 45 use fixed codes per event. Rows 27, 28 and 33 are not in the switch, so their
                 // CID fields stay as they were.
-                for (int rownum = 0; rownum < 46; rownum++)
+                for (int rownum = 0; rownum < general.MAX_NUM_EVENTI; rownum++)
                 {
                     if (rownum < 20) // parte centrale della programmazione
                     {

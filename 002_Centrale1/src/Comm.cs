@@ -750,7 +750,7 @@ namespace Centrale1
                 if (nEventi > 0)
                 {
                     // Log in uns dal tail a 32
-                    for (int idx = tailEvent; idx < 32; idx++)
+                    for (int idx = tailEvent; idx < general.MAX_NUM_EVENTI_LOGGER; idx++)
                     {
                         logger.Log[idx - tailEvent].numevento = myBuffer[idx * ST_LOGGER + 4];
                         temp = (uint)myBuffer[idx * ST_LOGGER + 3] << 24 | (uint)myBuffer[idx * ST_LOGGER + 2] << 16 | (uint)myBuffer[idx * ST_LOGGER + 1] << 8 | myBuffer[idx * ST_LOGGER];
@@ -759,9 +759,9 @@ namespace Centrale1
                     // Log in unserializzato da 0 a tail-1
                     for (int idx = 0; idx < tailEvent; idx++)
                     {
-                        logger.Log[(32 - tailEvent) + idx].numevento = myBuffer[idx * ST_LOGGER + 4];
+                        logger.Log[(general.MAX_NUM_EVENTI_LOGGER - tailEvent) + idx].numevento = myBuffer[idx * ST_LOGGER + 4];
                         temp = (uint)myBuffer[idx * ST_LOGGER + 3] << 24 | (uint)myBuffer[idx * ST_LOGGER + 2] << 16 | (uint)myBuffer[idx * ST_LOGGER + 1] << 8 | myBuffer[idx * ST_LOGGER];
-                        logger.Log[(32 - tailEvent) + idx].DataOra = myLib.general.SecondsToDateTime(0, temp);
+                        logger.Log[(general.MAX_NUM_EVENTI_LOGGER - tailEvent) + idx].DataOra = myLib.general.SecondsToDateTime(0, temp);
                     }
                 }
                 else // Log normale
@@ -1492,7 +1492,7 @@ namespace Centrale1
             byte[] myBuffer = new byte[MAX_BUFFER];
             byte[] myBuffer2 = new byte[_DatiGlobali.CommSettings[0].LenFrame + HEADER];
 
-            for (int x = 0; x < 46; x++)
+            for (int x = 0; x < general.MAX_NUM_EVENTI; x++)
             {
                 myBuffer[x * ST_EVENTI] = (byte)Eventi.Evento[x].cid_numtel;
                 myBuffer[x * ST_EVENTI + 1] = (byte)(Eventi.Evento[x].cid_numtel / 0x100);
@@ -1542,7 +1542,7 @@ namespace Centrale1
             } else {
                 return false;
             }
-            for (int x = 0; x < 46; x++)
+            for (int x = 0; x < general.MAX_NUM_EVENTI; x++)
             {
                 Eventi.Evento[x].cid_numtel = myBuffer[x * ST_EVENTI] + (myBuffer[x * ST_EVENTI + 1] * 256u);
                 Eventi.Evento[x].voc_numtel = myBuffer[x * ST_EVENTI + 2] + (myBuffer[x * ST_EVENTI + 3] * 256u);

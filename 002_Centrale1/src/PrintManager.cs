@@ -687,7 +687,7 @@ namespace Centrale1
 
             // Only events that differ from their blank value are printed. The number column keeps
             // the slot number i+1, so numbering can have gaps.
-            for (int i = 0; i < 46; i++)
+            for (int i = 0; i < general.MAX_NUM_EVENTI; i++)
             {
                 if (EventoProgrammato(_RamGlobale.Eventi.Evento[i]))
                 {
@@ -786,7 +786,7 @@ namespace Centrale1
             drow["TITOLOCOL1"] = "-";
             ds.Tables["TEMPPRINTDATA"].Rows.Add(drow);
 
-            for (int i = 0; i < 46; i++)
+            for (int i = 0; i < general.MAX_NUM_EVENTI; i++)
             {
                 if (EventoProgrammato(_RamGlobale.Eventi.Evento[i]))
                 {

@@ -488,7 +488,7 @@ namespace Centrale1
 
                 DataRow dr;
 
-                for (Int16 i = 0; i < 46; i++)
+                for (Int16 i = 0; i < general.MAX_NUM_EVENTI; i++)
                 {
                     dr = AllDataSet.Tables["EVENTI"].NewRow();
                     dr["NUMEROSERIE"] = seriale2;
@@ -781,7 +781,7 @@ namespace Centrale1
 
                     // The unit's log holds at most 32 entries, and a numevento of -1 marks the end
                     // of the valid ones.
-                    for (Int16 i = 0; i < 32; i++)
+                    for (Int16 i = 0; i < general.MAX_NUM_EVENTI_LOGGER; i++)
                     {
                         if (Logger.Log[i].numevento == -1)
                         {
