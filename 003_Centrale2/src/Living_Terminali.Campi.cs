@@ -65,7 +65,7 @@ namespace Centrale2
 		/// <summary>The payload of the drag that pnlDrawing_MouseDown started, which pnlDrawing_DragDrop reads.</summary>
 		private string estremiTrascinati;
 
-		/// <summary>Terminals on the panel (the numeric twin in riepilogo_generico.2 uses 10).</summary>
+		/// <summary>Terminals on the panel (the numeric twin in riepilogo_generico.TrovaIndiceCorrispondente uses 10).</summary>
 		private const short N_TTX = 10;
 		/// <summary>Expansion slots 1..40 of currimpianto.componenti; keypads follow at 41.</summary>
 		private const short MAX_NUM_EXPANDER = 40;

@@ -29,13 +29,13 @@ namespace Centrale2
 		public enum eDeviceType { Centrale = 3 }
 	}
 
-	/// <summary>Model codes of riepilogo_generico.10 and .22, in the order of their switches.</summary>
+	/// <summary>Model codes of riepilogo_generico.RidimensionaColonneChiavi and StructToFormCodici, in the order of their switches.</summary>
 	public static class VariabiliProgetto
 	{
 		public enum Modello { Bentel, Combivox, Age, Aritech, Lince, Polare }
 	}
 	public enum StrutturaDB { T1_F, ULISSE, SmartLiving, TIANO, EVOLUTION, EVO192 }
-	/// <summary>Bits of Codici.menu (riepilogo_generico.7 GetMenu reads bits 0..9) and of Chiavi.opzioni.</summary>
+	/// <summary>Bits of Codici.menu (riepilogo_generico.GetMenu reads bits 0..9) and of Chiavi.opzioni.</summary>
 	public enum OFFSET_TABLE_ABIL_MENU { MANUTENTORE = 4, MOVIMENTI_CENTRALE, THERMO, ACCESSI, RIEPILOGO, INVIO_SMS }
 	public enum OFFSET_BIT_CHIAVI { SILENZIOSA, TEMPORIZZATA, NON_RIATTIVANTE, MANUTENZIONE }
 }

@@ -24,7 +24,7 @@ namespace Centrale2
 
 		/// <summary>
 		/// Address layouts of Map by Modello: models 0, 1 and 4 share the first layout, 2, 3 and 5
-		/// the PRO one (the terminal layout of riepilogo_generico.2 groups them the same way).
+		/// the PRO one (the terminal layout of riepilogo_generico.TrovaIndiceCorrispondente groups them the same way).
 		/// </summary>
 		public enum MODELLI { GAMMA_IP_1216 = 0, GAMMA_IP_1648 = 1, GAMMA_IP_1216_PRO = 2, GAMMA_IP_1648_PRO = 3, GAMMA_IP_3296 = 4, GAMMA_IP_3296_PRO = 5 }
 

@@ -620,7 +620,7 @@ namespace Centrale2
 			}
 			public DrawPhase GetPhasesToFilter (ref UIElementDrawParams drawParams)
 			{
-				// DrawElement (riepilogo_generico.29.cs) draws the headers in the pre-draw pass.
+				// DrawElement (riepilogo_generico.HeaderDrawZoneUscite.cs) draws the headers in the pre-draw pass.
 				if (drawParams.Element is HeaderUIElement)
 					return DrawPhase.BeforeDrawElement;
 				else if (drawParams.Element is RowSelectorUIElement)
