@@ -69,7 +69,7 @@ namespace Centrale2
 		private const short N_TTX = 10;
 		/// <summary>Expansion slots 1..40 of currimpianto.componenti; keypads follow at 41.</summary>
 		private const short MAX_NUM_EXPANDER = 40;
-		/// <summary>The fifteenth keypad slot (Living_Terminali.4, where its neighbours test position + 1).</summary>
+		/// <summary>The fifteenth keypad slot (Living_Terminali.ElaboraSelezione, where its neighbours test position + 1).</summary>
 		private const short MAX_NUM_TTX = 15;
 		/// <summary>Device class of the panel, as formMain.CancellaRiga and the Comm pop-up flag take it.</summary>
 		private const byte Centrale = 0;

@@ -6,7 +6,7 @@ namespace Centrale2
 	/// <summary>
 	/// The helpers and codes that the editor forms call as general.X: the helpers reach myLib.general.
 	/// Model codes: only the grouping of Modello {0,1,4} / {2,3,5} is known, the names stand in that order.
-	/// Terminal codes: tipo_term is the drawing state less 2 (Living_Terminali.6 InserisciTerminaleLogico);
+	/// Terminal codes: tipo_term is the drawing state less 2 (Living_Terminali.MenuDispositivo.cs InserisciTerminaleLogico);
 	/// 4 is the unused value that general.InizializzaTerminali gives.
 	/// </summary>
 	public partial class general
