@@ -22,7 +22,7 @@ namespace Centrale2
             this.Cursor = Cursors.WaitCursor;
             switch (_pagina)
             {
-                case 1:
+                case general.LIVING_PARTIZIONI:
                     // Every page opens its own connection and checks the firmware revision before
                     // any read. On failure it closes and returns without resetting the cursor; the
                     // click handlers restore it.
@@ -46,7 +46,7 @@ namespace Centrale2
                     }
                     pro.ChiudiConnessione();
                     break;
-                case 2:
+                case general.LIVING_MODI_INSERIMENTO:
                     pro = new Centrale2.Comm(_ram, _datiglob, ref _Cliente, 0, true);
                     if (pro.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente,
                         _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab) == false)
@@ -64,7 +64,7 @@ namespace Centrale2
                     }
                     pro.ChiudiConnessione();
                     break;
-                case 4:
+                case general.LIVING_CODICI:
                     pro = new Centrale2.Comm(_ram, _datiglob, ref _Cliente, 0, true);
                     if (pro.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente,
                         _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab) == false)
@@ -82,7 +82,7 @@ namespace Centrale2
                     }
                     pro.ChiudiConnessione();
                     break;
-                case 5:
+                case general.LIVING_CHIAVI:
                     pro = new Centrale2.Comm(_ram, _datiglob, ref _Cliente, 0, true);
                     if (pro.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente,
                         _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab) == false)
@@ -100,7 +100,7 @@ namespace Centrale2
                     }
                     pro.ChiudiConnessione();
                     break;
-                case 6:
+                case general.LIVING_TIMER:
                     pro = new Centrale2.Comm(_ram, _datiglob, ref _Cliente, 0, true);
                     if (pro.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente,
                         _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab) == false)
@@ -118,7 +118,7 @@ namespace Centrale2
                     }
                     pro.ChiudiConnessione();
                     break;
-                case 7:
+                case general.LIVING_EVENTI:
                     pro = new Centrale2.Comm(_ram, _datiglob, ref _Cliente, 0, true);
                     if (pro.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente,
                         _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab) == false)
@@ -138,7 +138,7 @@ namespace Centrale2
                     }
                     pro.ChiudiConnessione();
                     break;
-                case 8:
+                case general.LIVING_TELEFONO:
                     pro = new Centrale2.Comm(_ram, _datiglob, ref _Cliente, 0, true);
                     if (pro.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente,
                         _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab) == false)
@@ -164,7 +164,7 @@ namespace Centrale2
                     }
                     pro.ChiudiConnessione();
                     break;
-                case 11:
+                case general.LIVING_ZONE:
                     pro = new Centrale2.Comm(_ram, _datiglob, ref _Cliente, 0, true);
                     if (pro.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente,
                         _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab) == false)
@@ -190,7 +190,7 @@ namespace Centrale2
                     }
                     pro.ChiudiConnessione();
                     break;
-                case 12:
+                case general.LIVING_USCITE:
                     pro = new Centrale2.Comm(_ram, _datiglob, ref _Cliente, 0, true);
                     if (pro.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente,
                         _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab) == false)

@@ -406,14 +406,14 @@ namespace Centrale2
 		private void ultraGrid1_ClickCellButton(object sender, CellEventArgs e)
 		{
 
-			if (_pagina == 12)
+			if (_pagina == general.LIVING_USCITE)
 			{
 				if (e.Cell.Column.Index == 11)
 					ImpostaPannelloListaEventi(e.Cell.Row.Index, Convert.ToInt32(e.Cell.Row.Cells[10].Value));
 				else if (e.Cell.Column.Index == 12)
 					ImpostaPannelloListaCodici(e.Cell.Row.Index, Convert.ToInt32(e.Cell.Row.Cells[10].Value));
 			}
-			else if (_pagina == 8)
+			else if (_pagina == general.LIVING_TELEFONO)
 			{
 				if (e.Cell.Column.Index == 7)
 					ImpostaPannelloListaEventiTelefono(Convert.ToByte(e.Cell.Row.Index));
@@ -620,7 +620,7 @@ namespace Centrale2
 
 		private void ultraGrid1_Click(object sender, EventArgs e)
 		{
-			if (_pagina == 11)
+			if (_pagina == general.LIVING_ZONE)
 			{
 				MouseEventArgs me = (MouseEventArgs) e;
 				System.Drawing.Point _point = new Point();
@@ -638,7 +638,7 @@ namespace Centrale2
 					contextMenuStrip2.Show(ultraGrid1, _point);
 				}
 			}
-			else if (_pagina == 12)
+			else if (_pagina == general.LIVING_USCITE)
 			{
 				MouseEventArgs me = (MouseEventArgs) e;
 				System.Drawing.Point _point = new Point();
@@ -667,7 +667,7 @@ namespace Centrale2
 			// and *, and the other keyed fields accept hex digits only.
 			if (ultraGrid1.ActiveCell != null)
 			{
-				if (_pagina == 8)
+				if (_pagina == general.LIVING_TELEFONO)
 				{
 					if (ultraGrid1.ActiveCell.Column.Key == "_NUMERO")
 					{
@@ -681,7 +681,7 @@ namespace Centrale2
 					}					
 				}
 
-				if (_pagina == 7)
+				if (_pagina == general.LIVING_EVENTI)
 				{
 					if (ultraGrid1.ActiveCell.Column.Key == "_COD_EV_ON" || ultraGrid1.ActiveCell.Column.Key == "_COD_EV_OFF")
 					{
@@ -693,7 +693,7 @@ namespace Centrale2
 
 		private void ultraGrid1_AfterCellUpdate(object sender, CellEventArgs e)
 		{
-			if (_pagina == 11)
+			if (_pagina == general.LIVING_ZONE)
 			{
 				if (ultraGrid1.ActiveCell.Column.Key == "_DESCRIZIONE")
 				{
@@ -706,7 +706,7 @@ namespace Centrale2
 				}
 			}
 
-			if (_pagina == 1)
+			if (_pagina == general.LIVING_PARTIZIONI)
 			{
 				if (ultraGrid1.ActiveCell.Column.Key == "_DESCRIZIONE")
 				{
@@ -717,7 +717,7 @@ namespace Centrale2
 				}
 			}
 
-			if (_pagina == 2)
+			if (_pagina == general.LIVING_MODI_INSERIMENTO)
 			{
 				if (ultraGrid1.ActiveCell.Column.Key == "_DESCRIZIONE")
 				{
@@ -726,7 +726,7 @@ namespace Centrale2
 				}
 			}
 
-			if (_pagina == 4)
+			if (_pagina == general.LIVING_CODICI)
 			{
 				if (ultraGrid1.ActiveCell.Column.Key == "_DESCRIZIONE")
 				{
@@ -735,7 +735,7 @@ namespace Centrale2
 				}
 			}
 
-			if (_pagina == 5)
+			if (_pagina == general.LIVING_CHIAVI)
 			{
 				if (ultraGrid1.ActiveCell.Column.Key == "_DESCRIZIONE")
 				{
@@ -744,7 +744,7 @@ namespace Centrale2
 				}
 			}
 
-			if (_pagina == 8)
+			if (_pagina == general.LIVING_TELEFONO)
 			{
 				if (ultraGrid1.ActiveCell.Column.Key == "_DESCRIZIONE")
 				{

@@ -137,7 +137,7 @@ namespace Centrale2
             short stileT, occup, poszona;
             byte myID, PosArray;      // freetimer
 
-            if (_pagina == 19 || _pagina == 20)
+            if (_pagina == general.LIVING_MESSAGGI_VOCALI_LIBERI || _pagina == general.LIVING_MESSAGGI_VOCALI_FISSI)
             {
                 // On the message pages only a non-empty column 9 cell plays. Column 0 holds the
                 // 1-based message number.
@@ -156,7 +156,7 @@ namespace Centrale2
                 }
             }
             else
-                if (_pagina == 11)      // riepilogo zone
+                if (_pagina == general.LIVING_ZONE)      // riepilogo zone
                 {
                     try
                     {
@@ -202,7 +202,7 @@ namespace Centrale2
                     }
                 }
                 else
-                    if (_pagina == 12)                              // riepilogo uscite
+                    if (_pagina == general.LIVING_USCITE)                              // riepilogo uscite
                     {
                         try
                         {

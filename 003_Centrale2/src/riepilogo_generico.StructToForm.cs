@@ -186,42 +186,42 @@ namespace Centrale2
 
             switch (_pagina)
             {
-                case 1:
+                case general.LIVING_PARTIZIONI:
                     StructToFormPartizioni();
                     _myMainForm.aggiungiPartizioni(general.MAX_NUM_PARTIZIONI, true);
                     _myMainForm.aggiungiEventi(general.MAX_NUM_EVENTI);
                     _myMainForm.aggiungiIntestazioniMessaggi(general.MAX_NUM_INTESTAZIONI_MESSAGGI, true);
                     break;
-                case 2:
+                case general.LIVING_MODI_INSERIMENTO:
                     StructToFormModiInserimento();
                     _myMainForm.aggiungiModoInserimento(general.MAX_NUM_MODI_INS,true);
                     _myMainForm.aggiungiIntestazioniMessaggi(general.MAX_NUM_INTESTAZIONI_MESSAGGI, true);
                     break;
-                case 4:
+                case general.LIVING_CODICI:
                     StructToFormCodici();
                     _myMainForm.aggiungiCodici(general.MAX_NUM_CODICI,true);
                     _myMainForm.aggiungiIntestazioniMessaggi(general.MAX_NUM_INTESTAZIONI_MESSAGGI, true);
                     break;
-                case 5:
+                case general.LIVING_CHIAVI:
                     StructToFormChiavi();
                     _myMainForm.aggiungiChiavi(general.MAX_NUM_CHIAVI,true);
                      _myMainForm.aggiungiIntestazioniMessaggi(general.MAX_NUM_INTESTAZIONI_MESSAGGI, true);
                     break;
-                case 6:
+                case general.LIVING_TIMER:
                      StructToFormTimers();
                     _myMainForm.aggiungiTimers(general.MAX_NUM_TIMERS,true);
                     break;
-                case 7:
+                case general.LIVING_EVENTI:
                     StructToFormEventi();
                     break;
-                case 8:
+                case general.LIVING_TELEFONO:
                     StructToFormTelefono();
                     _myMainForm.aggiungiTelefono(general.MAX_NUM_TELEFONO,true);
                     break;
-               case 11:
+               case general.LIVING_ZONE:
                     StructToFormZone();
                     break;
-                case 12:
+                case general.LIVING_USCITE:
                     StructToFormUscite();
                     break;
                 default:
@@ -242,25 +242,25 @@ namespace Centrale2
         {
             switch (_pagina)
             {
-                case 1:
+                case general.LIVING_PARTIZIONI:
                     formToStructAree();
                     break;
-                case 6:
+                case general.LIVING_TIMER:
                     formToStructTimers();
                     break;
-                case 4:
+                case general.LIVING_CODICI:
                     formToStructCodici();
                     break;
-                case 5:
+                case general.LIVING_CHIAVI:
                     formToStructChiavi();
                     break;
-                case 8:
+                case general.LIVING_TELEFONO:
                     formToStructTelefono();
                     break;
-                case 2:
+                case general.LIVING_MODI_INSERIMENTO:
                     formToStructModiInserimento();
                     break;
-                case 7:
+                case general.LIVING_EVENTI:
                     formToStructEventi(_dettaglio);
                     break;
                 default:
@@ -277,7 +277,7 @@ namespace Centrale2
         /// </summary>
         private void ultraGrid1_CellChange(object sender, CellEventArgs e)
         {
-             if (_pagina == 7)
+             if (_pagina == general.LIVING_EVENTI)
              {
                     if (ultraGrid1.ActiveCell.Column.Key == "_CODICE_CLASSE")
                     {
@@ -295,7 +295,7 @@ namespace Centrale2
                         }
                     }
               }
-             else if (_pagina == 11 & ultraGrid1.ActiveCell.Column.Key == "_TAPP_IN")
+             else if (_pagina == general.LIVING_ZONE & ultraGrid1.ActiveCell.Column.Key == "_TAPP_IN")
              {
                  // Item 0 shows durata and sensibilita masked to their low 7 bits, so a stored
                  // 0x85 appears as 5.
@@ -356,7 +356,7 @@ namespace Centrale2
         /// </summary>
         private void ultraGrid1_CellListSelect(object sender, CellEventArgs e)
         {
-            if (_pagina == 13 | _pagina == 19 | _pagina == 20)
+            if (_pagina == general.LIVING_MESSAGGI_VOCALI | _pagina == general.LIVING_MESSAGGI_VOCALI_LIBERI | _pagina == general.LIVING_MESSAGGI_VOCALI_FISSI)
             {
                 if (ultraGrid1.ActiveCell.Column.Key == "_Tipo Codifica")
                 {
@@ -516,9 +516,9 @@ namespace Centrale2
             byte col_sel=0, ind_icona=0;
 
             // The icon only follows the grid on page 2; on other pages ind_icona stays 0.
-            if (_pagina == 2)
+            if (_pagina == general.LIVING_MODI_INSERIMENTO)
             {
-                if (_pagina == 2)
+                if (_pagina == general.LIVING_MODI_INSERIMENTO)
                 {
                     // Models 0, 1 and 4 keep the icon in column 6, models 2, 3 and 5 keep it in
                     // column 11, and any other model leaves col_sel at 0.
@@ -605,7 +605,7 @@ namespace Centrale2
         /// </summary>
         private void panel4_Paint(object sender, PaintEventArgs e)
         {
-            if (_pagina == 2)
+            if (_pagina == general.LIVING_MODI_INSERIMENTO)
             {
                 byte px = 0;
                 byte py = 0;

@@ -244,7 +244,7 @@ namespace Centrale2
 			// voice-message branch.
 			switch (_pagina)
 			{
-				case 1: // PARTIZIONI + AREE
+				case general.LIVING_PARTIZIONI: // PARTIZIONI + AREE
 				{
 					comunicazioni = new Comm(_ram, _datiglob, ref _Cliente, 0, true);
 					// If the firmware revision cannot be read, the connection is closed and the
@@ -267,7 +267,7 @@ namespace Centrale2
 					}
 					break;
 				}
-				case 2: // MODI
+				case general.LIVING_MODI_INSERIMENTO: // MODI
 				{
 					comunicazioni = new Comm(_ram, _datiglob, ref _Cliente, 0, true);
 					if (!comunicazioni.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente, _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab)) { comunicazioni.ChiudiConnessione(); return; }
@@ -285,7 +285,7 @@ namespace Centrale2
 					}
 					break;
 				}
-				case 4: // CODICI
+				case general.LIVING_CODICI: // CODICI
 				{
 					comunicazioni = new Comm(_ram, _datiglob, ref _Cliente, 0, true);
 					if (!comunicazioni.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente, _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab)) { comunicazioni.ChiudiConnessione(); return; }
@@ -303,7 +303,7 @@ namespace Centrale2
 					}
 					break;
 				}
-				case 5: // CHIAVI
+				case general.LIVING_CHIAVI: // CHIAVI
 				{
 					comunicazioni = new Comm(_ram, _datiglob, ref _Cliente, 0, true);
 					if (!comunicazioni.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente, _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab)) { comunicazioni.ChiudiConnessione(); return; }
@@ -321,7 +321,7 @@ namespace Centrale2
 					}
 					break;
 				}
-				case 6: // TIMER
+				case general.LIVING_TIMER: // TIMER
 				{
 					comunicazioni = new Comm(_ram, _datiglob, ref _Cliente, 0, true);
 					if (!comunicazioni.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente, _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab)) { comunicazioni.ChiudiConnessione(); return; }
@@ -339,7 +339,7 @@ namespace Centrale2
 					}
 					break;
 				}
-				case 7: // GRUPPO EVENTI
+				case general.LIVING_EVENTI: // GRUPPO EVENTI
 				{
 					comunicazioni = new Comm(_ram, _datiglob, ref _Cliente, 0, true);
 					if (!comunicazioni.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente, _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab)) { comunicazioni.ChiudiConnessione(); return; }
@@ -358,7 +358,7 @@ namespace Centrale2
 					}
 					break;
 				}
-				case 8: // TELEFONO
+				case general.LIVING_TELEFONO: // TELEFONO
 				{
 					comunicazioni = new Comm(_ram, _datiglob, ref _Cliente, 0, true);
 					if (!comunicazioni.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente, _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab)) { comunicazioni.ChiudiConnessione(); return; }
@@ -386,7 +386,7 @@ namespace Centrale2
 					}
 					break;
 				}
-				case 11: // TERMINALI
+				case general.LIVING_ZONE: // TERMINALI
 				{
 					comunicazioni = new Comm(_ram, _datiglob, ref _Cliente, 0, true);
 					if (!comunicazioni.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente, _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab)) { comunicazioni.ChiudiConnessione(); return; }
@@ -414,7 +414,7 @@ namespace Centrale2
 					}
 					break;
 				}
-				case 12: // MODULI RADIO
+				case general.LIVING_USCITE: // MODULI RADIO
 				{
 					comunicazioni = new Comm(_ram, _datiglob, ref _Cliente, 0, true);
 					if (!comunicazioni.LeggiRevisioneFirmware(_Cliente.Firmware, ref _Cliente, _ram.Centrale.CodiceInstallatore, ref _myMainForm._ActiveTab)) { comunicazioni.ChiudiConnessione(); return; }

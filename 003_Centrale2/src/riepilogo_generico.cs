@@ -152,25 +152,25 @@ namespace Centrale2
             switch (pagina)
             {
                 // A page number not listed in this switch builds no summary at all.
-                case 1:             // partizioni
+                case general.LIVING_PARTIZIONI:             // partizioni
                     CreaRiepilogoAree();
                     break;
 
-                case 6:             // timers
+                case general.LIVING_TIMER:             // timers
                     CreaRiepilogoTimers();
                     break;
 
-                case 4:             // codici
+                case general.LIVING_CODICI:             // codici
                     CreaRiepilogoCodici();
                     break;
 
-                case 5:             // chiavi
+                case general.LIVING_CHIAVI:             // chiavi
                     CreaRiepilogoChiavi();
                     break;
 
                 // Pages 19 and 20 show the same buttons, except that only page 19 can record and
                 // only page 20 can send.
-                case 19:            // messaggi vocali
+                case general.LIVING_MESSAGGI_VOCALI_LIBERI:            // messaggi vocali
                     toolStripButton4.Visible = true;       // tasto play
                     toolStripButton5.Visible = true;       // tasto stop
                     toolStripButton6.Visible = true;       // tasto registrazione
@@ -182,7 +182,7 @@ namespace Centrale2
                     CreaRiepilogoMessaggi(_pagina);
                     break;
 
-                case 20:            // messaggi fissi
+                case general.LIVING_MESSAGGI_VOCALI_FISSI:            // messaggi fissi
                     toolStripButton4.Visible = true;       // tasto play
                     toolStripButton5.Visible = true;       // tasto stop
                     toolStripButton6.Visible = false;      // tasto registrazione
@@ -194,26 +194,26 @@ namespace Centrale2
                     CreaRiepilogoMessaggi(_pagina);
                     break;
 
-                case 8:             // telefono
+                case general.LIVING_TELEFONO:             // telefono
                     inizializzaParametri();
                     CreaRiepilogoTelefono();
                     break;
 
-                case 2:             // modi inserimento
+                case general.LIVING_MODI_INSERIMENTO:             // modi inserimento
                     CreaRiepilogoModiInserimento();
                     break;
 
-                case 7:             // effetti allarme
+                case general.LIVING_EVENTI:             // effetti allarme
                     // The detail value given here is kept in _dettaglio and reused when
                     // FormToStruct writes the page back.
                     CreaRiepilogoEventi(dettaglio);
                     break;
 
-                case 11:            // zone
+                case general.LIVING_ZONE:            // zone
                     CreaRiepilogoZone();
                     break;
 
-                case 12:            // uscite
+                case general.LIVING_USCITE:            // uscite
                     CreaRiepilogoUscite();
                     break;
             }
@@ -257,44 +257,44 @@ namespace Centrale2
             // nothing back.
             switch (_pagina)
             {
-                case 1:             // partizioni
+                case general.LIVING_PARTIZIONI:             // partizioni
                     FormToStructPartizioni();
                     break;
 
-                case 2:             //modi inserimento
+                case general.LIVING_MODI_INSERIMENTO:             //modi inserimento
                     formToStructModiInserimento();
                     break;
 
-                case 6:             // timers
+                case general.LIVING_TIMER:             // timers
                     formToStructTimers();
                     break;
 
-                case 4:             // codici
+                case general.LIVING_CODICI:             // codici
                     formToStructCodici();
                     break;
 
-                case 5:             // chiavi
+                case general.LIVING_CHIAVI:             // chiavi
                     formToStructChiavi();
                     break;
 
-                case 7:             // effetti allarme
+                case general.LIVING_EVENTI:             // effetti allarme
                     formToStructEventi(_dettaglio);
                     break;
 
-                case 8:             // telefono
+                case general.LIVING_TELEFONO:             // telefono
                     formToStructTelefono();
                     break;
 
-                case 11:            // zone
+                case general.LIVING_ZONE:            // zone
                     formToStructZone();
                     break;
 
-                case 12:            // uscite
+                case general.LIVING_USCITE:            // uscite
                     formToStructUscite();
                     break;
 
-                case 19:            // messaggi vocali
-                case 20:            // messaggi fissi
+                case general.LIVING_MESSAGGI_VOCALI_LIBERI:            // messaggi vocali
+                case general.LIVING_MESSAGGI_VOCALI_FISSI:            // messaggi fissi
 
                     // Every listed row is written back, whether or not it was changed.
                     foreach (UltraGridRow ugr in ultraGrid1.Rows)
@@ -386,11 +386,11 @@ namespace Centrale2
         {
             switch (tipo)
             {
-                case 19:    return 0;
+                case general.LIVING_MESSAGGI_VOCALI_LIBERI:    return 0;
 
                 // Fixed messages sit after the free ones in MessaggiVocali.messaggi, so page 20
                 // starts indexing at MESS_LIBERI. Page 19 and any other value start at 0.
-                case 20:    return general.MESS_LIBERI;
+                case general.LIVING_MESSAGGI_VOCALI_FISSI:    return general.MESS_LIBERI;
 
                 default:    return 0;
             }
@@ -491,7 +491,7 @@ namespace Centrale2
                 switch(tipo)
                 {
                     // 02/09/10: solo i messaggi liberi possono essere cancellati per le altre centrali
-                    case 19:    // non facendo sottrazione si evita di sforare il numero massimo di messaggi fissi
+                    case general.LIVING_MESSAGGI_VOCALI_LIBERI:    // non facendo sottrazione si evita di sforare il numero massimo di messaggi fissi
                         // The loop starts at the value of TIPO_MESSAGGIO.VOID and page 19 stops at
                         // MESS_LIBERI. A tipo other than 19 or 20 adds no rows and leaves the grid
                         // empty.
@@ -512,7 +512,7 @@ namespace Centrale2
                         }
                         break;
 
-                    case 20:
+                    case general.LIVING_MESSAGGI_VOCALI_FISSI:
                         // Page 20 lists up to MESS_FISSI entries, shifted by the MESS_LIBERI
                         // offset into the shared array.
                         for (byte i = (byte)general.TIPO_MESSAGGIO.VOID; i < (byte)general.MESS_FISSI; i++)
