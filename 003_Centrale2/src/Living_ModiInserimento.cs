@@ -98,7 +98,7 @@ namespace Centrale2
 			if (!Living_Editor.Voci(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, _MODI, _nDev, null, delegate(Comm l, byte v)
 				{ return l.LeggiModiInserimento(ref _ram, v, ref toolStripProgressBar1) && l.LeggiDescrizioniModins(ref _ram, v, ref toolStripProgressBar1); }))
 				return;
-			_myForm.aggiungiModoInserimento((byte)general.MAX_NUM_MODI_INS, true);
+			_myForm.aggiungiModoInserimento(general.MAX_NUM_MODI_INS, true);
 			StructToForm();
 		}
 

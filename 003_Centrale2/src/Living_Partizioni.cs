@@ -109,7 +109,7 @@ namespace Centrale2
 			if (!Living_Editor.Voci(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, _AREE, _nDev, null, delegate(Comm l, byte v)
 				{ return l.LeggiPartizioni(ref _ram, v, ref toolStripProgressBar1) && l.LeggiDescrizioniAree(ref _ram, v, ref toolStripProgressBar1); }))
 				return;
-			_myForm.aggiungiPartizioni((byte)general.MAX_NUM_PARTIZIONI, true);
+			_myForm.aggiungiPartizioni(general.MAX_NUM_PARTIZIONI, true);
 			StructToForm();
 		}
 

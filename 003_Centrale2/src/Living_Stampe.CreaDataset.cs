@@ -92,14 +92,14 @@ namespace Centrale2
 				bool Evento;
 
 				Msg=Convert.ToUInt32(_Tag_Ram.eventi[indice].messaggio_tipo);	
-				Evento=myLib.general.IsBitSet32(_Tag_Ram.eventi[indice].mess_att_rip_auto,(byte)5);
+				Evento=myLib.general.IsBitSet32(_Tag_Ram.eventi[indice].mess_att_rip_auto,5);
 				// Bit 8 of the message number comes from bit 5 of mess_att_rip_auto, because
 				// messaggio_tipo only holds the low 8 bits. Example: messaggio_tipo 3 with bit 5
 				// set gives 259, so entry 258 is read. TipoMsg only decides whether to print "-";
 				// the number itself is read again from eventi[indice].
 				Msg=myLib.general.SetBit32(Msg,8,Evento);
 			
-				return (string)_Tag_Ram.MessaggiVocali.messaggi[Convert.ToInt32(Msg-1)].Descrizione;
+				return _Tag_Ram.MessaggiVocali.messaggi[Convert.ToInt32(Msg-1)].Descrizione;
 			}
 		}
 
@@ -117,9 +117,9 @@ namespace Centrale2
 				Messaggio=Convert.ToUInt32(Msg);
 
 				if(Quale=="A")
-					Evento=myLib.general.IsBitSet32(mess_att_rip_auto,(byte)6);
+					Evento=myLib.general.IsBitSet32(mess_att_rip_auto,6);
 				else
-					Evento=myLib.general.IsBitSet32(mess_att_rip_auto,(byte)7);
+					Evento=myLib.general.IsBitSet32(mess_att_rip_auto,7);
 
 			
 				// Message A takes bit 8 from bit 6 of mess_att_rip_auto, and any other Quale takes
@@ -127,7 +127,7 @@ namespace Centrale2
 				// Nothing here catches an index outside the messaggi table.
 				Messaggio=myLib.general.SetBit32(Messaggio,8,Evento);
 			
-				return (string)_Tag_Ram.MessaggiVocali.messaggi[Messaggio-1].Descrizione;
+				return _Tag_Ram.MessaggiVocali.messaggi[Messaggio-1].Descrizione;
 			}
 		}
 
@@ -457,16 +457,16 @@ namespace Centrale2
 
 				//tempo uscita
 
-				if(myLib.general.IsBitSet(_Tag_Ram.Aree[i].tempo_uscita,(byte)7))
-					parUscita=Convert.ToString(myLib.general.SetBit(_Tag_Ram.Aree[i].tempo_uscita,(byte)7,false))+" "+
+				if(myLib.general.IsBitSet(_Tag_Ram.Aree[i].tempo_uscita,7))
+					parUscita=Convert.ToString(myLib.general.SetBit(_Tag_Ram.Aree[i].tempo_uscita,7,false))+" "+
 						myLib.StringheFunct.CercaStringa(9307,_DatiGlobali.StringheGlobali,101,true); // sec
 				else
 					parUscita=Convert.ToString(_Tag_Ram.Aree[i].tempo_uscita)+" "+
 						myLib.StringheFunct.CercaStringa(9307,_DatiGlobali.StringheGlobali,100,true); // mins
 
 				//tempo entrata
-				if(myLib.general.IsBitSet(_Tag_Ram.Aree[i].tempo_ingresso,(byte)7))
-					parEntrata=Convert.ToString(myLib.general.SetBit(_Tag_Ram.Aree[i].tempo_ingresso,(byte)7,false))+" "+
+				if(myLib.general.IsBitSet(_Tag_Ram.Aree[i].tempo_ingresso,7))
+					parEntrata=Convert.ToString(myLib.general.SetBit(_Tag_Ram.Aree[i].tempo_ingresso,7,false))+" "+
 						myLib.StringheFunct.CercaStringa(9307,_DatiGlobali.StringheGlobali,101,true); // sec
 				else
 					parEntrata=Convert.ToString(_Tag_Ram.Aree[i].tempo_ingresso)+" "+
@@ -691,7 +691,7 @@ namespace Centrale2
 
 					// The reader parameter string is a single character taken from panel option
 					// bit 9, the same for every reader.
-					if(myLib.general.IsBitSet32(_Tag_Ram.Centrale.Opzioni,Convert.ToByte(9)))
+					if(myLib.general.IsBitSet32(_Tag_Ram.Centrale.Opzioni,9))
 						tipoproxi+="2";
 					else
 						tipoproxi+="1";
@@ -820,22 +820,22 @@ namespace Centrale2
 
 			// The panel parameter string has four characters, "2" for set and "1" for clear, taken
 			// from option bits 6, 12, 14 and 17 in that order.
-			if(myLib.general.IsBitSet32(_Tag_Ram.Centrale.Opzioni,(byte)6))							
+			if(myLib.general.IsBitSet32(_Tag_Ram.Centrale.Opzioni,6))							
 				parm+="2"; 
 			else
 				parm+="1";
 
-			if(myLib.general.IsBitSet32(_Tag_Ram.Centrale.Opzioni,(byte)12))							
+			if(myLib.general.IsBitSet32(_Tag_Ram.Centrale.Opzioni,12))							
 				parm+="2"; 
 			else
 				parm+="1";
 
-			if(myLib.general.IsBitSet32(_Tag_Ram.Centrale.Opzioni,(byte)14))							
+			if(myLib.general.IsBitSet32(_Tag_Ram.Centrale.Opzioni,14))							
 				parm+="2"; 
 			else
 				parm+="1";
 
-			if(myLib.general.IsBitSet32(_Tag_Ram.Centrale.Opzioni,(byte)17))							
+			if(myLib.general.IsBitSet32(_Tag_Ram.Centrale.Opzioni,17))							
 				parm+="2"; 
 			else
 				parm+="1";

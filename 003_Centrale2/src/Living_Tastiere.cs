@@ -348,7 +348,7 @@ namespace Centrale2 {
                         if (myComm.LeggiTastiere(ref _ram, _TASTIERE[i], ref toolStripProgressBar1)) myComm.LeggiDescrizioniTastiere(ref _ram, _TASTIERE[i], ref toolStripProgressBar1);
                     }
                 }
-            _myMainForm.aggiungiIntestazioniMessaggi((Byte)general.MAX_NUM_INTESTAZIONI_MESSAGGI, true);
+            _myMainForm.aggiungiIntestazioniMessaggi(general.MAX_NUM_INTESTAZIONI_MESSAGGI, true);
             myComm.ChiudiConnessione();
             AbilitaDisabilitaOperazioni(0);
 

@@ -111,7 +111,7 @@ namespace Centrale2
 			if (!Living_Editor.Voci(this, toolStrip1, _myForm, _ram, _DatiGlobali, ref _Cliente, _TELEFONI, _nDev, null, delegate(Comm l, byte v)
 				{ return l.LeggiTelefono(ref _ram, v, ref toolStripProgressBar1) && l.LeggiDescrizioniNumtel(ref _ram, v, ref toolStripProgressBar1); }))
 				return;
-			_myForm.aggiungiTelefono((byte)general.MAX_NUM_TELEFONO, true);
+			_myForm.aggiungiTelefono(general.MAX_NUM_TELEFONO, true);
 			StructToForm();
 		}
 

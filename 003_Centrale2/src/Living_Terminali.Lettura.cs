@@ -286,7 +286,7 @@ namespace Centrale2
                 // the event read succeeds.
                 if (myComm.LeggiTerminali(ref _ram, ref toolStripProgressBar1))
                 {
-                    if (myComm.LeggiEventi(ref _ram, Convert.ToUInt16(65535), ref toolStripProgressBar1)) _myForm.aggiungiEventi(general.MAX_NUM_EVENTI);
+                    if (myComm.LeggiEventi(ref _ram, 65535, ref toolStripProgressBar1)) _myForm.aggiungiEventi(general.MAX_NUM_EVENTI);
                 }
                 // Wireless data is read only when both a radio interface and a radio expander are
                 // found.

@@ -39,7 +39,7 @@ namespace Centrale2
                             {
                                 // Position y of the device is turned into a slot index, and that
                                 // slot is read from the physical-to-logical vector.
-                                indice = _ram.VettoreTerminaliFisici[TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (byte)y)];
+                                indice = _ram.VettoreTerminaliFisici[TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, y)];
                                 if (indice != 255)
                                 {
                                     if (general.RestituisciNibble(0, _ram.wls_pgm_data[indice].type_amp) != 0)
@@ -65,7 +65,7 @@ namespace Centrale2
                         // already-free ones. The state string alone does not tell which slots are
                         // still linked.
                         for (short p = 0; p < currimpianto.componenti[x].terminali.Length; p++)
-                            EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)p));
+                            EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, p));
                         Sort_Zones();
                     }
                 }
@@ -97,7 +97,7 @@ namespace Centrale2
                         for (short z = 0; z < currimpianto.componenti[x].terminali.Length; z++)
                         {
                             currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                            EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                            EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                             Sort_Zones();
                         }
                         // The second pass starts only after the first has freed every position, so
@@ -105,7 +105,7 @@ namespace Centrale2
                         for (short z = 0; z < currimpianto.componenti[x].terminali.Length; z++)
                         {
                             currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "2" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                            InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 0);
+                            InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 0);
                             Sort_Zones();
                         }
                     }
@@ -118,7 +118,7 @@ namespace Centrale2
                             if (currimpianto.componenti[x].terminali.Substring(z, 1) != "0" && currimpianto.componenti[x].terminali.Substring(z, 1) != "1")
                                 contatore++;
                             currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                            EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                            EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                             Sort_Zones();
                         }
                         // The budget is capped at the device's terminal count. Example: budget 2,
@@ -132,7 +132,7 @@ namespace Centrale2
                         for (short z = 0; z < contatore; z++)
                         {
                             currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "2" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                            InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 0);
+                            InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 0);
                             Sort_Zones();
                         }
                     }
@@ -162,13 +162,13 @@ namespace Centrale2
                             for (short z = 0; z < currimpianto.componenti[x].terminali.Length; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                                 Sort_Zones();
                             }
                             for (short z = 0; z < currimpianto.componenti[x].terminali.Length; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "3" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 1);
+                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 1);
                                 Sort_Zones();
                             }
                         }
@@ -179,7 +179,7 @@ namespace Centrale2
                                 if (currimpianto.componenti[x].terminali.Substring(z, 1) != "0" && currimpianto.componenti[x].terminali.Substring(z, 1) != "1")
                                     contatore++;
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                                 Sort_Zones();
                             }
                             if (contatore >= currimpianto.componenti[x].terminali.Length)
@@ -187,7 +187,7 @@ namespace Centrale2
                             for (short z = 0; z < contatore; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "3" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 1);
+                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 1);
                                 Sort_Zones();
                             }
                         }
@@ -201,13 +201,13 @@ namespace Centrale2
                             for (short z = 5; z < N_TTX; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                                 Sort_Zones();
                             }
                             for (short z = 5; z < N_TTX; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "3" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 1);
+                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 1);
                                 Sort_Zones();
                             }
                         }
@@ -220,7 +220,7 @@ namespace Centrale2
                                 if (currimpianto.componenti[x].terminali.Substring(z, 1) != "0" && currimpianto.componenti[x].terminali.Substring(z, 1) != "1")
                                     contatore++;
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                                 Sort_Zones();
                             }
                             // The cap is 5, so a Centrale never gets more than positions 5..9
@@ -232,7 +232,7 @@ namespace Centrale2
                             for (short z = 5; z < 5 + contatore; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "3" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 1);
+                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 1);
                                 Sort_Zones();
                             }
                         }
@@ -261,13 +261,13 @@ namespace Centrale2
                             for (short z = 0; z < currimpianto.componenti[x].terminali.Length; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                                 Sort_Zones();
                             }
                             for (short z = 0; z < currimpianto.componenti[x].terminali.Length; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "4" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 2);
+                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 2);
                                 Sort_Zones();
                             }
                         }
@@ -278,7 +278,7 @@ namespace Centrale2
                                 if (currimpianto.componenti[x].terminali.Substring(z, 1) != "0" && currimpianto.componenti[x].terminali.Substring(z, 1) != "1")
                                     contatore++;
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                                 Sort_Zones();
                             }
                             if (contatore >= currimpianto.componenti[x].terminali.Length)
@@ -286,7 +286,7 @@ namespace Centrale2
                             for (short z = 0; z < contatore; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "4" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 2);
+                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 2);
                                 Sort_Zones();
                             }
                         }
@@ -301,13 +301,13 @@ namespace Centrale2
                             for (short z = 5; z < N_TTX; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                                 Sort_Zones();
                             }
                             for (short z = 5; z < N_TTX; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "4" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 2);
+                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 2);
                                 Sort_Zones();
                             }
                         }
@@ -318,7 +318,7 @@ namespace Centrale2
                                 if (currimpianto.componenti[x].terminali.Substring(z, 1) != "0" && currimpianto.componenti[x].terminali.Substring(z, 1) != "1")
                                     contatore++;
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                                EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                                 Sort_Zones();
                             }
                             // The number enabled from position 5 onward is capped at 5.
@@ -327,7 +327,7 @@ namespace Centrale2
                             for (short z = 5; z < 5 + contatore; z++)
                             {
                                 currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "4" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 2);
+                                InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 2);
                                 Sort_Zones();
                             }
                         }
@@ -358,13 +358,13 @@ namespace Centrale2
                         for (short z = 0; z < currimpianto.componenti[x].terminali.Length; z++)
                         {
                             currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                            EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                            EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                             Sort_Zones();
                         }
                         for (short z = 0; z < currimpianto.componenti[x].terminali.Length; z++)
                         {
                             currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "5" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                            InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 3);
+                            InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 3);
                             Sort_Zones();
                         }
                     }
@@ -375,7 +375,7 @@ namespace Centrale2
                             if (currimpianto.componenti[x].terminali.Substring(z, 1) != "0" && currimpianto.componenti[x].terminali.Substring(z, 1) != "1")
                                 contatore++;
                             currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "1" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                            EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z));
+                            EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z));
                             Sort_Zones();
                         }
                         // The budget is capped at the terminal count, as in the handlers above.
@@ -384,7 +384,7 @@ namespace Centrale2
                         for (short z = 0; z < contatore; z++)
                         {
                             currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Substring(0, z) + "5" + currimpianto.componenti[x].terminali.Substring(z + 1);
-                            InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, (short)z), 3);
+                            InserisciTerminaleLogico(TrovaIndiceCorrispondente((short)SelDevice, (short)SelOrdDevice, z), 3);
                             Sort_Zones();
                         }
                     }
@@ -410,7 +410,7 @@ namespace Centrale2
                     {
                         for (byte y = 0; y < currimpianto.componenti[x].terminali.Length; y++)
                         {
-                            indice = _ram.VettoreTerminaliFisici[TrovaIndiceCorrispondente((short)currimpianto.componenti[x].device, (short)currimpianto.componenti[x].ord, (short)y)];
+                            indice = _ram.VettoreTerminaliFisici[TrovaIndiceCorrispondente(currimpianto.componenti[x].device, currimpianto.componenti[x].ord, y)];
                             if (indice != 255 && general.RestituisciNibble(0, _ram.wls_pgm_data[indice].type_amp) != 0)
                             {
                                 MessageBox.Show(StringheFunct.CercaStringa(9474, _DatiGlobali.StringheGlobali));
@@ -429,7 +429,7 @@ namespace Centrale2
                         {
                             // Here the component's own device and ord are used in place of the
                             // selection.
-                            indice = _ram.VettoreTerminaliFisici[TrovaIndiceCorrispondente((short)currimpianto.componenti[x].device, (short)currimpianto.componenti[x].ord, (short)y)];
+                            indice = _ram.VettoreTerminaliFisici[TrovaIndiceCorrispondente(currimpianto.componenti[x].device, currimpianto.componenti[x].ord, y)];
                             if (indice != 255)
                             {
                                 if (general.RestituisciNibble(0, _ram.wls_pgm_data[indice].type_amp) != 0)
@@ -449,7 +449,7 @@ namespace Centrale2
                     currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Replace('6', '1');
                     currimpianto.componenti[x].terminali = currimpianto.componenti[x].terminali.Replace('7', '1');
                     for (short z = 0; z < currimpianto.componenti[x].terminali.Length; z++)
-                        EliminaTerminaleLogico(TrovaIndiceCorrispondente((short)currimpianto.componenti[x].device, (short)currimpianto.componenti[x].ord, (short)z));
+                        EliminaTerminaleLogico(TrovaIndiceCorrispondente(currimpianto.componenti[x].device, currimpianto.componenti[x].ord, z));
                     // Zones are sorted once per component, after all of that component's terminals
                     // are freed.
                     Sort_Zones();

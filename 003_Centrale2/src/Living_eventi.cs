@@ -2068,14 +2068,14 @@ namespace Centrale2
             if (_ram.eventi[_EVENTO[0]].uscita_on > general.MAX_NUM_ZONE + 3)
                 ultraComboEditor11.Value = 0;
             else
-                ultraComboEditor11.Value = (object)_ram.eventi[_EVENTO[0]].uscita_on;
+                ultraComboEditor11.Value = _ram.eventi[_EVENTO[0]].uscita_on;
             if (_ram.eventi[_EVENTO[0]].uscita_off > general.MAX_NUM_ZONE + 3)
                 ultraComboEditor1.Value = 0;
             else
-             ultraComboEditor1.Value = (object)_ram.eventi[_EVENTO[0]].uscita_off;
+             ultraComboEditor1.Value = _ram.eventi[_EVENTO[0]].uscita_off;
             // A stored code that has no combo item leaves Value null, so it falls back to 0.
             if (ultraComboEditor11.Value == null)
-                ultraComboEditor11.Value = (object)0;
+                ultraComboEditor11.Value = 0;
             if (ultraComboEditor1.Value == null)
                 ultraComboEditor1.Value =0;
             cklogon.Checked = myLib.general.IsBitSet16(_ram.eventi[_EVENTO[0]].numtelOff_loggable, general.EVENTO_OPT_LOGGABLE_ON);
@@ -2083,7 +2083,7 @@ namespace Centrale2
             ckEvPer.Checked = myLib.general.IsBitSet16(_ram.eventi[_EVENTO[0]].numtelOff_loggable, general.EVENTO_OPT_EVENTO_PERIODICO);
             ckCancCoda.Checked = myLib.general.IsBitSet16(_ram.eventi[_EVENTO[0]].numtelOff_loggable, general.EVENTO_OPT_RESET_CODA_TELEFONICA);
             checkBox29.Checked = myLib.general.IsBitSet16(_ram.eventi[_EVENTO[0]].numtelOff_loggable, general.EVENTO_COMBINATORE_MESSAGGIO_DI_INDIRIZZO);
-            checkBox21.Checked = myLib.general.IsBitSet16((ushort)_ram.eventi[_EVENTO[0]].mess_att_rip_auto, general.EVENTO_COMBINATORE_AUTOMATICO);
+            checkBox21.Checked = myLib.general.IsBitSet16(_ram.eventi[_EVENTO[0]].mess_att_rip_auto, general.EVENTO_COMBINATORE_AUTOMATICO);
 
             StructToFormMessaggi();
 
@@ -2098,7 +2098,7 @@ namespace Centrale2
         }
         private void StructToFormMessaggi()
         {
-            ultraComboEditor3.Value = (object)_ram.eventi[_EVENTO[0]].messaggio_tipo;
+            ultraComboEditor3.Value = _ram.eventi[_EVENTO[0]].messaggio_tipo;
         }
 
         #endregion

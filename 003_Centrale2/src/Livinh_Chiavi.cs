@@ -842,17 +842,17 @@ namespace Centrale2
             }
             ultraCheckEditor1.Checked = general.IsBitSet(_ram.Chiavi[_CHIAVE[0]].opzioni.byte_opzioni, 0);
             ultraCheckEditor2.Checked = general.IsBitSet(_ram.Chiavi[_CHIAVE[0]].opzioni.byte_opzioni, 1);
-            ultraComboEditor1.SelectedIndex = (int)_ram.Chiavi[_CHIAVE[0]].timer;
+            ultraComboEditor1.SelectedIndex = _ram.Chiavi[_CHIAVE[0]].timer;
             // The type must be selected before its parameter list is loaded, since the list
             // content depends on the type index. Selecting the type also fires the ValueChanged
             // handler, which loads the same list from the same stored parameter.
-            ultraComboEditor2.SelectedIndex = (int)_ram.Chiavi[_CHIAVE[0]].macro_chiave.tipo;
+            ultraComboEditor2.SelectedIndex = _ram.Chiavi[_CHIAVE[0]].macro_chiave.tipo;
             caricaComboParametriMacro(ref ultraComboEditor5, ultraComboEditor2.SelectedIndex, _ram.Chiavi[_CHIAVE[0]].macro_chiave.parametro);
-            ultraComboEditor4.SelectedIndex = (int)_ram.Chiavi[_CHIAVE[0]].macro_chiave1.tipo;
+            ultraComboEditor4.SelectedIndex = _ram.Chiavi[_CHIAVE[0]].macro_chiave1.tipo;
             caricaComboParametriMacro(ref ultraComboEditor3, ultraComboEditor4.SelectedIndex, _ram.Chiavi[_CHIAVE[0]].macro_chiave1.parametro);
-            ultraComboEditor7.SelectedIndex = (int)_ram.Chiavi[_CHIAVE[0]].macro_chiave2.tipo;
+            ultraComboEditor7.SelectedIndex = _ram.Chiavi[_CHIAVE[0]].macro_chiave2.tipo;
             caricaComboParametriMacro(ref ultraComboEditor6, ultraComboEditor7.SelectedIndex, _ram.Chiavi[_CHIAVE[0]].macro_chiave2.parametro);
-            ultraComboEditor9.SelectedIndex = (int)_ram.Chiavi[_CHIAVE[0]].macro_chiave3.tipo;
+            ultraComboEditor9.SelectedIndex = _ram.Chiavi[_CHIAVE[0]].macro_chiave3.tipo;
             caricaComboParametriMacro(ref ultraComboEditor8, ultraComboEditor9.SelectedIndex, _ram.Chiavi[_CHIAVE[0]].macro_chiave3.parametro);
 
             ultraCheckEditor3.Checked = general.IsBitSet(_ram.Chiavi[_CHIAVE[0]].opzioni.byte_opzioni, 7);

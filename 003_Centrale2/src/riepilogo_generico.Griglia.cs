@@ -151,7 +151,7 @@ namespace Centrale2
 							if (Convert.ToByte(IDUscita) == _ram.eventi[i + IndexZoneOffset].uscita_on)
 							{
 								EventoTrovato = true;
-								ss = s + " - " + CodificaDescrizioneEventi((int)indexSegnale, i);
+								ss = s + " - " + CodificaDescrizioneEventi(indexSegnale, i);
 								ultraDataSource2.Rows.Add(new object[2] { StringheFunct.CercaStringa(9395, _datiglob.StringheGlobali, 102, true), ss });
 							}
 
@@ -173,7 +173,7 @@ namespace Centrale2
 							if (Convert.ToByte(IDUscita) == _ram.eventi[i + IndexZoneOffset].uscita_off)
 							{
 								EventoTrovato = true;
-								ss = s + " - " + CodificaDescrizioneEventi((int)indexSegnale, i);
+								ss = s + " - " + CodificaDescrizioneEventi(indexSegnale, i);
 								ultraDataSource2.Rows.Add(new object[2] { StringheFunct.CercaStringa(9395, _datiglob.StringheGlobali, 103, true), ss });
 							}
 
@@ -184,7 +184,7 @@ namespace Centrale2
 									if (Convert.ToByte(IDUscita) == _ram.eventi[i + IndexZoneOffset + general.MAX_NUM_ZONE].uscita_off)
 									{
 										EventoTrovato = true;
-										ss = s + " - " + CodificaDescrizioneEventi((int)indexSegnale, i + general.MAX_NUM_ZONE_DOUBLING);
+										ss = s + " - " + CodificaDescrizioneEventi(indexSegnale, i + general.MAX_NUM_ZONE_DOUBLING);
 										ultraDataSource2.Rows.Add(new object[2] { StringheFunct.CercaStringa(9395, _datiglob.StringheGlobali, 103, true), ss });
 									}
 								}
@@ -347,7 +347,7 @@ namespace Centrale2
 							if (general.IsBitSet16(_ram.eventi[i + IndexZoneOffset].numtelOn_classCode, IDTelefono))
 							{
 								EventoTrovato = true;
-								ss = s + " - " + CodificaDescrizioneEventi((int)indexSegnale, i);
+								ss = s + " - " + CodificaDescrizioneEventi(indexSegnale, i);
 								ultraDataSource2.Rows.Add(new object[2] { StringheFunct.CercaStringa(9395, _datiglob.StringheGlobali, 102, true), ss });
 							}
 
@@ -367,7 +367,7 @@ namespace Centrale2
 							if (general.IsBitSet16(_ram.eventi[i + IndexZoneOffset].numtelOff_loggable, IDTelefono))
 							{
 								EventoTrovato = true;
-								ss = s + " - " + CodificaDescrizioneEventi((int)indexSegnale, i);
+								ss = s + " - " + CodificaDescrizioneEventi(indexSegnale, i);
 								ultraDataSource2.Rows.Add(new object[2] { StringheFunct.CercaStringa(9395, _datiglob.StringheGlobali, 103, true), ss });
 							}
 
@@ -378,7 +378,7 @@ namespace Centrale2
 									if (general.IsBitSet16(_ram.eventi[i + IndexZoneOffset + general.MAX_NUM_ZONE].numtelOff_loggable, IDTelefono))
 									{
 										EventoTrovato = true;
-										ss = s + " - " + CodificaDescrizioneEventi((int)indexSegnale, i + general.MAX_NUM_ZONE_DOUBLING);
+										ss = s + " - " + CodificaDescrizioneEventi(indexSegnale, i + general.MAX_NUM_ZONE_DOUBLING);
 										ultraDataSource2.Rows.Add(new object[2] { StringheFunct.CercaStringa(9395, _datiglob.StringheGlobali, 103, true), ss });
 									}
 								}

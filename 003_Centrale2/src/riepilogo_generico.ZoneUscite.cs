@@ -51,11 +51,11 @@ namespace Centrale2
                         _ram.Zone[_indice].Aree = 0;
                         // Cells 11 to 15 map to area bits 0 to 4. For example, with only cells 11
                         // and 13 ticked, Aree = 0x0005. An empty cell converts to false.
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
 
                         // Options are rebuilt from scratch in the same way. Only bits 0 to 4 come
                         // from cells 16 to 20, and any higher bit is dropped. For example, with
@@ -79,11 +79,11 @@ namespace Centrale2
                         _ram.Zone[_indice].tipo_zona = System.Convert.ToByte(ultraGrid1.Rows[r].Cells[2].Value);
                         _ram.Zone[_indice].cicli = System.Convert.ToByte(ultraGrid1.Rows[r].Cells[4].Value);
                         _ram.Zone[_indice].Aree = 0;
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
 
                         _ram.Zone[_indice].opzioni = 0;
                         _ram.Zone[_indice].opzioni = myLib.general.SetBit(_ram.Zone[_indice].opzioni, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[16].Value));
@@ -104,11 +104,11 @@ namespace Centrale2
                         _ram.Zone[_indice].tipo_zona = System.Convert.ToByte(ultraGrid1.Rows[r].Cells[2].Value);
                         _ram.Zone[_indice].cicli = System.Convert.ToByte(ultraGrid1.Rows[r].Cells[4].Value);
                         _ram.Zone[_indice].Aree = 0;
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
 
                         _ram.Zone[_indice].opzioni = 0;
                         _ram.Zone[_indice].opzioni = myLib.general.SetBit(_ram.Zone[_indice].opzioni, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[16].Value));
@@ -129,11 +129,11 @@ namespace Centrale2
                         _ram.Zone[_indice].tipo_zona = System.Convert.ToByte(ultraGrid1.Rows[r].Cells[2].Value);
                         _ram.Zone[_indice].cicli = System.Convert.ToByte(ultraGrid1.Rows[r].Cells[4].Value);
                         _ram.Zone[_indice].Aree = 0;
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
 
                         _ram.Zone[_indice].opzioni = 0;
                         _ram.Zone[_indice].opzioni = myLib.general.SetBit(_ram.Zone[_indice].opzioni, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[16].Value));
@@ -154,11 +154,11 @@ namespace Centrale2
                         _ram.Zone[_indice].tipo_zona = System.Convert.ToByte(ultraGrid1.Rows[r].Cells[2].Value);
                         _ram.Zone[_indice].cicli = System.Convert.ToByte(ultraGrid1.Rows[r].Cells[4].Value);
                         _ram.Zone[_indice].Aree = 0;
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
 
                         _ram.Zone[_indice].opzioni = 0;
                         _ram.Zone[_indice].opzioni = myLib.general.SetBit(_ram.Zone[_indice].opzioni, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[16].Value));
@@ -179,11 +179,11 @@ namespace Centrale2
                         _ram.Zone[_indice].tipo_zona = System.Convert.ToByte(ultraGrid1.Rows[r].Cells[2].Value);
                         _ram.Zone[_indice].cicli = System.Convert.ToByte(ultraGrid1.Rows[r].Cells[4].Value);
                         _ram.Zone[_indice].Aree = 0;
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
-                        _ram.Zone[_indice].Aree = (UInt16)myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[11].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 1, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[12].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 2, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[13].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 3, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[14].Value));
+                        _ram.Zone[_indice].Aree = myLib.general.SetBit16(_ram.Zone[_indice].Aree, 4, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[15].Value));
 
                         _ram.Zone[_indice].opzioni = 0;
                         _ram.Zone[_indice].opzioni = myLib.general.SetBit(_ram.Zone[_indice].opzioni, 0, System.Convert.ToBoolean(ultraGrid1.Rows[r].Cells[16].Value));

@@ -466,7 +466,7 @@ namespace Centrale2
             {
                 // On MAX and MINI panels both message pages use this loop, and it is bounded by
                 // MESS_FISSI whatever the page. Only the offset from DeterminaOrdinaleMsg differs.
-                for (byte i = 2; i < (byte)general.MESS_FISSI; i++)
+                for (byte i = 2; i < general.MESS_FISSI; i++)
                 {
                     // Only slots holding audio get the preview icon; VOID slots leave column 9
                     // empty.
@@ -495,7 +495,7 @@ namespace Centrale2
                         // The loop starts at the value of TIPO_MESSAGGIO.VOID and page 19 stops at
                         // MESS_LIBERI. A tipo other than 19 or 20 adds no rows and leaves the grid
                         // empty.
-                        for (byte i = (byte)general.TIPO_MESSAGGIO.VOID; i < (byte)general.MESS_LIBERI; i++)
+                        for (byte i = (byte)general.TIPO_MESSAGGIO.VOID; i < general.MESS_LIBERI; i++)
                         {
                             if (_ram.MessaggiVocali.messaggi[i + IndexMsg].TipoCodifica != (byte)general.TIPO_MESSAGGIO.VOID)
                                 icoMsg = imageList1.Images[0];
@@ -515,7 +515,7 @@ namespace Centrale2
                     case general.LIVING_MESSAGGI_VOCALI_FISSI:
                         // Page 20 lists up to MESS_FISSI entries, shifted by the MESS_LIBERI
                         // offset into the shared array.
-                        for (byte i = (byte)general.TIPO_MESSAGGIO.VOID; i < (byte)general.MESS_FISSI; i++)
+                        for (byte i = (byte)general.TIPO_MESSAGGIO.VOID; i < general.MESS_FISSI; i++)
                         {
                             if (_ram.MessaggiVocali.messaggi[i + IndexMsg].TipoCodifica != (byte)general.TIPO_MESSAGGIO.VOID)
                                 icoMsg = imageList1.Images[0];
