@@ -1481,8 +1481,8 @@ namespace Centrale2
             this.Controls.Add(this.panel2);
             this.Name = "Living_eventi";
             this.Text = "Living_Eventi";
-            this.Load += new System.EventHandler(this.frmTest_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmTest_FormClosing);
+            this.Load += new System.EventHandler(this.Living_eventi_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Living_eventi_FormClosing);
             this.panel2.ResumeLayout(false);
             this.panel28.ResumeLayout(false);
             this.panel30.ResumeLayout(false);
@@ -1962,7 +1962,7 @@ namespace Centrale2
 
         #region form
 
-        private void frmTest_Load(object sender, System.EventArgs e)
+        private void Living_eventi_Load(object sender, System.EventArgs e)
         {
             impostaLingua();
             structToForm();
@@ -2103,11 +2103,11 @@ namespace Centrale2
 
         #endregion
 
-        #region frmTest_FormClosing
+        #region Living_eventi_FormClosing
         /// <summary>
         /// Closing the form always saves the controls back into every selected event in _ram.
         /// </summary>
-        private void frmTest_FormClosing(object sender, FormClosingEventArgs e)
+        private void Living_eventi_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_nDev > 1)
             {

@@ -214,8 +214,8 @@ namespace Centrale2
 		public static void DisegnaTestoOrizzontale(string _testo, Graphics graf, ref globaldef.globaldatatype.StringheGlobaliType stringhe, Rectangle Rect)
 		{
 			string carattere_descrizione = _testo;
-			FontFamily familyarial = new FontFamily("Microsoft Sans Serif");
-			Font font1 = new Font(familyarial, 8.0f, FontStyle.Regular, GraphicsUnit.Point);
+			FontFamily familySansSerif = new FontFamily("Microsoft Sans Serif");
+			Font font1 = new Font(familySansSerif, 8.0f, FontStyle.Regular, GraphicsUnit.Point);
 			PointF startPoint = new PointF(Rect.Location.X, Rect.Location.Y);
 			StringFormat format = new StringFormat();
 			SolidBrush brush1 = new SolidBrush(Color.FromArgb(255, 0, 0, 0));
