@@ -89,8 +89,7 @@ namespace Centrale2
                 // The payload is "device#ord#terminal#type". All four parts must be integers, or
                 // Convert.ToInt32 throws. It is taken as MouseDown kept it: for a drop made without
                 // motion Mono hands no data, or that of an earlier drag.
-                string estremi = estremiTrascinati;
-                string[] sKeyParts = estremi.Split(new char[] { '#' });
+                string[] sKeyParts = estremiTrascinati.Split(new char[] { '#' });
 
                 yacquisito = Convert.ToInt32(sKeyParts[0]);         //Device trascinato
                 ordyacquisito = Convert.ToInt32(sKeyParts[1]);      //Ord trascinato

@@ -213,7 +213,6 @@ namespace Centrale2
 		/// </summary>
 		public static void DisegnaTestoOrizzontale(string _testo, Graphics graf, ref globaldef.globaldatatype.StringheGlobaliType stringhe, Rectangle Rect)
 		{
-			string carattere_descrizione = _testo;
 			FontFamily familySansSerif = new FontFamily("Microsoft Sans Serif");
 			Font font1 = new Font(familySansSerif, 8.0f, FontStyle.Regular, GraphicsUnit.Point);
 			PointF startPoint = new PointF(Rect.Location.X, Rect.Location.Y);
@@ -224,7 +223,7 @@ namespace Centrale2
 			graf.TranslateTransform(Rect.Left, Rect.Top);
 			graf.RotateTransform(90);
 			format.LineAlignment = StringAlignment.Far;
-			graf.DrawString(carattere_descrizione, font1, brush1, new RectangleF(0, -Rect.Width, Rect.Height, Rect.Width), format);
+			graf.DrawString(_testo, font1, brush1, new RectangleF(0, -Rect.Width, Rect.Height, Rect.Width), format);
 			graf.Restore(stato);
 		}
 
