@@ -66,7 +66,7 @@ namespace Centrale2
             {
                 // The second argument is 1 after write operations and 0 after read operations
                 // throughout this class.
-                MessaggioErrore(errore, (byte)1);
+                MessaggioErrore(errore, 1);
                 return false;
             }
 
@@ -160,7 +160,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore(errore, (byte)1);
+                    MessaggioErrore(errore, 1);
                     return false;
                 }
             }
@@ -226,7 +226,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore(errore, (byte)1);
+                    MessaggioErrore(errore, 1);
                     return false;
                 }
 
@@ -268,7 +268,7 @@ namespace Centrale2
                 pb1.Minimum = 0;
                 // The bar advances by one per decoded key, so its maximum is the key count rather
                 // than 2.
-                pb1.Maximum = (int)general.MAX_NUM_CHIAVI;
+                pb1.Maximum = general.MAX_NUM_CHIAVI;
                 pb1.Value = 0;
 
                 //Leggi abilitazione delle chiavi
@@ -304,7 +304,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore(errore, (byte)0);
+                    MessaggioErrore(errore, 0);
                     pb1.Visible = false;
                     return false;
                 }
@@ -347,7 +347,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore(errore, (byte)0);
+                    MessaggioErrore(errore, 0);
                     pb1.Visible = false;
                     return false;
                 }
@@ -417,7 +417,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore(errore, (byte)1);
+                    MessaggioErrore(errore, 1);
                     return false;
                 }
             }
@@ -464,7 +464,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore(errore, (byte)1);
+                    MessaggioErrore(errore, 1);
                     return false;
                 }
 
@@ -489,7 +489,7 @@ namespace Centrale2
 
                 pb1.Visible = true;
                 pb1.Minimum = 0;
-                pb1.Maximum = (int)general.MAX_NUM_TIMERS;
+                pb1.Maximum = general.MAX_NUM_TIMERS;
                 pb1.Value = 0;
 
                 if (PortaSeriale == 255) return false;
@@ -542,7 +542,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore(errore, (byte)0);
+                    MessaggioErrore(errore, 0);
                     pb1.Visible = false;
                     return false;
                 }
@@ -602,7 +602,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore(errore, (byte)0);
+                    MessaggioErrore(errore, 0);
                     pb1.Visible = false;
                     return false;
                 }
@@ -683,7 +683,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore(errore, (byte)1);
+                    MessaggioErrore(errore, 1);
                     return false;
                 }
             }
@@ -743,7 +743,7 @@ namespace Centrale2
                 }
                 else
                 {
-                    MessaggioErrore(errore, (byte)1);
+                    MessaggioErrore(errore, 1);
                     return false;
                 }
 

@@ -12,7 +12,7 @@ namespace Centrale2
         public bool ScriviDescrizioniCodici(ref general.Tag_RAM_Globale _ram, int quale, ref System.Windows.Forms.ToolStripProgressBar pb1)
         {
             byte e;
-            e = (byte)0xff;
+            e = 0xff;
 
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
 
@@ -55,7 +55,7 @@ namespace Centrale2
                 buffer = new byte[2];
                 // 0xFF means no serial port is open. The method returns false here without showing
                 // an error and leaves the progress bar visible.
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 // The table's start address is not fixed. It is read each time as a 2-byte pointer
                 // stored at k_sw_str_codici, so the write goes to wherever the panel currently
@@ -67,11 +67,11 @@ namespace Centrale2
                     // in mappaRam, which other code shares.
                     mappaRam.descrizioni_codici = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // The whole table goes out in one write. Any label not set in _ram is still
                     // sent as whatever MyGetBytes produces for it.
-                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, mappaRam.descrizioni_codici, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, mappaRam.descrizioni_codici, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     // The bar is hidden before the result is checked, so it disappears on both
                     // success and failure.
@@ -112,18 +112,18 @@ namespace Centrale2
 
                 // scrivimi tutto!!!!
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_codici, 2, 0, 0, PortaSeriale, 0);
                 if (e == 0)
                 {
                     mappaRam.descrizioni_codici = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // Address = table base + 16*quale. With a base of 0x1234 and quale 3, that
                     // gives 0x1264. Exactly one 16-byte slot is written.
-                    e = write_d_d(buf, 16, mappaRam.descrizioni_codici + 16 * quale, 16, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(buf, 16, mappaRam.descrizioni_codici + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (e == 0)
@@ -153,7 +153,7 @@ namespace Centrale2
         public bool LeggiDescrizioniProxi(ref general.Tag_RAM_Globale _ram, int quale, ref System.Windows.Forms.ToolStripProgressBar pb1)
         {
             // leggi prossimità
-            byte e = (byte)0xff;
+            byte e = 0xff;
 
 
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
@@ -184,7 +184,7 @@ namespace Centrale2
 
 
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 // The table base is re-read on every call from the 2-byte pointer at
                 // k_sw_str_proxi before the table is accessed.
@@ -195,11 +195,11 @@ namespace Centrale2
                     mappaRam.descrizioni_proxi = (UInt16)(buffer[0] + (buffer[1] << 8));
 
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // The whole table comes back in one transfer. If it fails, none of the labels
                     // in _ram change.
-                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, mappaRam.descrizioni_proxi, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, mappaRam.descrizioni_proxi, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, 0xFF, 0, PortaSeriale, 0);
                     if (e == 0)
                     {
                         for (i = 0; i < general.MAX_NUM_PROXI; i++)
@@ -240,7 +240,7 @@ namespace Centrale2
 
 
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_proxi, 2, 0, 0, PortaSeriale, 0);
                 if (e == 0)
@@ -248,11 +248,11 @@ namespace Centrale2
 
                     mappaRam.descrizioni_proxi = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // Reads only the 16-byte slot at base + 16*quale. Index 5 from base 0x1000 is
                     // 0x1050.
-                    e = read_d_d(buf, 16, mappaRam.descrizioni_proxi + 16 * quale, 16, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(buf, 16, mappaRam.descrizioni_proxi + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (e == 0)
                     {
@@ -290,7 +290,7 @@ namespace Centrale2
         public bool ScriviDescrizioniProxi(ref general.Tag_RAM_Globale _ram, int quale, ref System.Windows.Forms.ToolStripProgressBar pb1)
         {
             byte e;
-            e = (byte)0xff;
+            e = 0xff;
 
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
 
@@ -329,7 +329,7 @@ namespace Centrale2
 
                 // scrivimi tutto!!!!
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 // The table address is taken fresh from the 2-byte pointer at k_sw_str_proxi.
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_proxi, 2, 0, 0, PortaSeriale, 0);
@@ -337,10 +337,10 @@ namespace Centrale2
                 {
                     mappaRam.descrizioni_proxi = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // One block write covers every slot, so all labels are replaced together.
-                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, mappaRam.descrizioni_proxi, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, mappaRam.descrizioni_proxi, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     pb1.Visible = false;
                     if (e == 0)
@@ -375,17 +375,17 @@ namespace Centrale2
 
                 // scrivimi tutto!!!!
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_proxi, 2, 0, 0, PortaSeriale, 0);
                 if (e == 0)
                 {
                     mappaRam.descrizioni_proxi = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // Only slot quale, at base + 16*quale, is overwritten.
-                    e = write_d_d(buf, 16, mappaRam.descrizioni_proxi + 16 * quale, 16, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(buf, 16, mappaRam.descrizioni_proxi + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (e == 0)
@@ -413,7 +413,7 @@ namespace Centrale2
         /// </summary>
         public bool LeggiDescrizioniTastiere(ref general.Tag_RAM_Globale _ram, int quale, ref System.Windows.Forms.ToolStripProgressBar pb1)
         {
-            byte e = (byte)0xff;
+            byte e = 0xff;
 
 
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
@@ -441,7 +441,7 @@ namespace Centrale2
 
 
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 // The table base is read from the pointer at k_sw_str_tastiere each time and
                 // stored little-endian in descrizioni_tastiere.
@@ -451,10 +451,10 @@ namespace Centrale2
                     mappaRam.descrizioni_tastiere = (UInt16)(buffer[0] + (buffer[1] << 8));
 
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // A single transfer covers the whole table. On error _ram stays unchanged.
-                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, mappaRam.descrizioni_tastiere, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, mappaRam.descrizioni_tastiere, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, 0xFF, 0, PortaSeriale, 0);
                     if (e == 0)
                     {
                         for (i = 0; i < general.MAX_NUM_TASTIERE; i++)
@@ -493,7 +493,7 @@ namespace Centrale2
 
 
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_tastiere, 2, 0, 0, PortaSeriale, 0);
                 if (e == 0)
@@ -501,10 +501,10 @@ namespace Centrale2
 
                     mappaRam.descrizioni_tastiere = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // Slot address is base + 16*quale. For base 0x0800 and quale 2 that is 0x0820.
-                    e = read_d_d(buf, 16, mappaRam.descrizioni_tastiere + 16 * quale, 16, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(buf, 16, mappaRam.descrizioni_tastiere + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (e == 0)
                     {
@@ -538,7 +538,7 @@ namespace Centrale2
         public bool ScriviDescrizioniTastiere(ref general.Tag_RAM_Globale _ram, int quale, ref System.Windows.Forms.ToolStripProgressBar pb1)
         {
             byte e;
-            e = (byte)0xff;
+            e = 0xff;
 
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
 
@@ -573,7 +573,7 @@ namespace Centrale2
 
                 // scrivimi tutto!!!!
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 // The write address comes from the pointer at k_sw_str_tastiere, read just before
                 // the write.
@@ -582,9 +582,9 @@ namespace Centrale2
                 {
                     mappaRam.descrizioni_tastiere = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
-                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, mappaRam.descrizioni_tastiere, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, mappaRam.descrizioni_tastiere, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     pb1.Visible = false;
                     if (e == 0)
@@ -619,17 +619,17 @@ namespace Centrale2
 
                 // scrivimi tutto!!!!
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_tastiere, 2, 0, 0, PortaSeriale, 0);
                 if (e == 0)
                 {
                     mappaRam.descrizioni_tastiere = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // Only the 16 bytes of slot quale are written.
-                    e = write_d_d(buf, 16, mappaRam.descrizioni_tastiere + 16 * quale, 16, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(buf, 16, mappaRam.descrizioni_tastiere + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (e == 0)
@@ -657,7 +657,7 @@ namespace Centrale2
         /// </summary>
         public bool LeggiDescrizioniExpander(ref general.Tag_RAM_Globale _ram, int quale, ref System.Windows.Forms.ToolStripProgressBar pb1)
         {
-            byte e = (byte)0xff;
+            byte e = 0xff;
 
 
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
@@ -683,7 +683,7 @@ namespace Centrale2
 
 
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 // The pointer at k_sw_str_expander gives the table base, assembled little-endian.
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_expander, 2, 0, 0, PortaSeriale, 0);
@@ -692,9 +692,9 @@ namespace Centrale2
                     mappaRam.descrizioni_expander = (UInt16)(buffer[0] + (buffer[1] << 8));
 
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
-                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, mappaRam.descrizioni_expander, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, mappaRam.descrizioni_expander, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, 0xFF, 0, PortaSeriale, 0);
                     if (e == 0)
                     {
                         for (i = 0; i < general.MAX_NUM_EXPANDER; i++)
@@ -731,17 +731,17 @@ namespace Centrale2
 
 
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_expander, 2, 0, 0, PortaSeriale, 0);
                 if (e == 0)
                 {
                     mappaRam.descrizioni_expander = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // Reads one slot at base + 16*quale.
-                    e = read_d_d(buf, 16, mappaRam.descrizioni_expander + 16 * quale, 16, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(buf, 16, mappaRam.descrizioni_expander + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (e == 0)
                     {
@@ -775,7 +775,7 @@ namespace Centrale2
         public bool ScriviDescrizioniExpander(ref general.Tag_RAM_Globale _ram, int quale, ref System.Windows.Forms.ToolStripProgressBar pb1)
         {
             byte e;
-            e = (byte)0xff;
+            e = 0xff;
 
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
 
@@ -811,7 +811,7 @@ namespace Centrale2
 
                 // scrivimi tutto!!!!
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 // The base is re-read from k_sw_str_expander before writing.
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_expander, 2, 0, 0, PortaSeriale, 0);
@@ -819,9 +819,9 @@ namespace Centrale2
                 {
                     mappaRam.descrizioni_expander = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
-                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, mappaRam.descrizioni_expander, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, mappaRam.descrizioni_expander, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     pb1.Visible = false;
                     if (e == 0)
@@ -855,17 +855,17 @@ namespace Centrale2
 
                 // scrivimi tutto!!!!
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_expander, 2, 0, 0, PortaSeriale, 0);
                 if (e == 0)
                 {
                     mappaRam.descrizioni_expander = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // Only slot quale is overwritten.
-                    e = write_d_d(buf, 16, mappaRam.descrizioni_expander + 16 * quale, 16, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(buf, 16, mappaRam.descrizioni_expander + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (e == 0)
@@ -893,7 +893,7 @@ namespace Centrale2
         /// </summary>
         public bool LeggiDescrizioniChiavi(ref general.Tag_RAM_Globale _ram, int quale, ref System.Windows.Forms.ToolStripProgressBar pb1)
         {
-            byte e = (byte)0xff;
+            byte e = 0xff;
 
 
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
@@ -920,7 +920,7 @@ namespace Centrale2
 
 
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 // The pointer at k_sw_str_chiavi gives the table base, low byte first.
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_chiavi, 2, 0, 0, PortaSeriale, 0);
@@ -929,9 +929,9 @@ namespace Centrale2
                     mappaRam.descrizioni_chiavi = (UInt16)(buffer[0] + (buffer[1] << 8));
 
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
-                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, mappaRam.descrizioni_chiavi, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, mappaRam.descrizioni_chiavi, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, 0xFF, 0, PortaSeriale, 0);
                     if (e == 0)
                     {
                         for (i = 0; i < general.MAX_NUM_CHIAVI; i++)
@@ -969,7 +969,7 @@ namespace Centrale2
 
 
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_chiavi, 2, 0, 0, PortaSeriale, 0);
                 if (e == 0)
@@ -977,10 +977,10 @@ namespace Centrale2
 
                     mappaRam.descrizioni_chiavi = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // Reads slot quale at base + 16*quale.
-                    e = read_d_d(buf, 16, mappaRam.descrizioni_chiavi + 16 * quale, 16, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(buf, 16, mappaRam.descrizioni_chiavi + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (e == 0)
                     {
@@ -1014,7 +1014,7 @@ namespace Centrale2
         public bool ScriviDescrizioniChiavi(ref general.Tag_RAM_Globale _ram, int quale, ref System.Windows.Forms.ToolStripProgressBar pb1)
         {
             byte e;
-            e = (byte)0xff;
+            e = 0xff;
 
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
 
@@ -1049,7 +1049,7 @@ namespace Centrale2
 
                 // scrivimi tutto!!!!
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 // The base is re-read from k_sw_str_chiavi just before the write.
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_chiavi, 2, 0, 0, PortaSeriale, 0);
@@ -1057,9 +1057,9 @@ namespace Centrale2
                 {
                     mappaRam.descrizioni_chiavi = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
-                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, mappaRam.descrizioni_chiavi, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, mappaRam.descrizioni_chiavi, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     pb1.Visible = false;
                     if (e == 0)
@@ -1094,17 +1094,17 @@ namespace Centrale2
 
                 // scrivimi tutto!!!!
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 e = read_d_d(buffer, 2, mappaRam.k_sw_str_chiavi, 2, 0, 0, PortaSeriale, 0);
                 if (e == 0)
                 {
                     mappaRam.descrizioni_chiavi = (UInt16)(buffer[0] + (buffer[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // Only the 16-byte slot at base + 16*quale is written.
-                    e = write_d_d(buf, 16, mappaRam.descrizioni_chiavi + 16 * quale, 16, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(buf, 16, mappaRam.descrizioni_chiavi + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (e == 0)
@@ -1131,7 +1131,7 @@ namespace Centrale2
         /// </summary>
         public bool LeggiDescrizioniNumtel(ref general.Tag_RAM_Globale _ram, int quale, ref System.Windows.Forms.ToolStripProgressBar pb1)
         {
-            byte e = (byte)0xff;
+            byte e = 0xff;
 
 
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
@@ -1156,7 +1156,7 @@ namespace Centrale2
                 
 
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 // The 2 pointer bytes land in the first two bytes of bufRampa. They are used
                 // immediately and then overwritten by the table read.
@@ -1166,11 +1166,11 @@ namespace Centrale2
                     // Little-endian pointer: bytes {0x00, 0x20} give 0x2000.
                     mappaRam.descrizioni_numtel = (UInt16)(bufRampa[0] + (bufRampa[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // This reuses bufRampa for the whole table, so the pointer bytes must already
                     // have been decoded above.
-                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_NUMTEL, mappaRam.descrizioni_numtel, mappaRam.MAX_NUM_DESCRIZIONI_NUMTEL, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_NUMTEL, mappaRam.descrizioni_numtel, mappaRam.MAX_NUM_DESCRIZIONI_NUMTEL, 0xFF, 0, PortaSeriale, 0);
                     if (e == 0)
                     {
                         int i;
@@ -1210,7 +1210,7 @@ namespace Centrale2
                 pb1.Value = 0;
                 
                 buffer = new byte[2];
-                if (PortaSeriale == (byte)0xFF)
+                if (PortaSeriale == 0xFF)
                     return false;
                 // The pointer is read into the label buffer itself. Its first two bytes are
                 // decoded before the slot read overwrites them.
@@ -1219,10 +1219,10 @@ namespace Centrale2
                 {
                     mappaRam.descrizioni_numtel = (UInt16)(buf[0] + (buf[1] << 8));
 
-                    if (PortaSeriale == (byte)0xFF)
+                    if (PortaSeriale == 0xFF)
                         return false;
                     // Reads slot quale at base + 16*quale into the same 16-byte buffer.
-                    e = read_d_d(buf, 16, mappaRam.descrizioni_numtel + 16 * quale, 16, (byte)0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(buf, 16, mappaRam.descrizioni_numtel + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (e == 0)
                     {

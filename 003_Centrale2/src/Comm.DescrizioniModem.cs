@@ -47,7 +47,7 @@ namespace Centrale2
                 if (risp == 0x00)
                 {
                     // The pointer is little-endian: bytes {0x34, 0x12} give address 0x1234.
-                    mappaRam.descrizioni_numtel = (int)(ind[0] + (ind[1] << 8));
+                    mappaRam.descrizioni_numtel = ind[0] + (ind[1] << 8);
                     // scrivo la descrizione
                     if (PortaSeriale == 0xFF) return false;
                     // The whole block is written in one transfer, starting at the pointer address.
@@ -88,7 +88,7 @@ namespace Centrale2
                 risp = read_d_d(ind, 2, mappaRam.k_sw_str_numtel, 2, 0, 0, PortaSeriale, 0);
                 if (risp == 0x00)
                 {
-                    mappaRam.descrizioni_numtel = (int)(ind[0] + (ind[1] << 8));
+                    mappaRam.descrizioni_numtel = ind[0] + (ind[1] << 8);
                     // scrivo la descrizione
                     if (PortaSeriale == 0xFF) return false;
                     // The target address is the base plus 16 per label: with quale 3 it is base +
@@ -132,7 +132,7 @@ namespace Centrale2
 
                 pb1.Visible = true;
                 pb1.Minimum = 0;
-                pb1.Maximum = (int)general.MAX_NUM_MODI_INS;
+                pb1.Maximum = general.MAX_NUM_MODI_INS;
                 pb1.Value = 0;
                 byte[] indirizzo = new byte[2]; // indirizzo descrizioni e # 
                 if (PortaSeriale == 0xFF) return false;
@@ -333,7 +333,7 @@ namespace Centrale2
 
                 pb1.Visible = true;
                 pb1.Minimum = 0;
-                pb1.Maximum = (int)general.MAX_NUM_TIMERS;
+                pb1.Maximum = general.MAX_NUM_TIMERS;
                 pb1.Value = 0;
                 byte[] indir = new byte[2]; // indirizzo descrizioni e # 
                 if (PortaSeriale == 0xFF) return false;
@@ -950,10 +950,10 @@ namespace Centrale2
             byte[] senskill = new byte[1];
             // GetBytes of an Int16 gives 2 little-endian bytes. Only the first, the low byte, is
             // written because the count is 1.
-            n_squilli = BitConverter.GetBytes((Int16)_ram.Modem.n_squilli);
+            n_squilli = BitConverter.GetBytes(_ram.Modem.n_squilli);
             opzioni = BitConverter.GetBytes(_ram.Modem.Opzioni);
             // As with the ring count, only the low byte is sent.
-            senskill = BitConverter.GetBytes((Int16)_ram.Modem.SensSquillo);
+            senskill = BitConverter.GetBytes(_ram.Modem.SensSquillo);
             // The three writes always run in order. Success needs all three.
             risp1 = write_d(n_squilli, 1, mappaRam.mod_num_squilli, 1, 0, 0, Porta, 2, _ram.Modem.PktLen, 3, 100);
             risp2 = write_d(opzioni, 4, mappaRam.mod_num_opzioni, 4, 0, 0, Porta, 2, _ram.Modem.PktLen, 3, 100); 

@@ -151,7 +151,7 @@ namespace Centrale2
                 valore = new byte[mappaRam.MAX_NUM_STRUCT_EVENTI];
                 pb1.Visible = true;
                 pb1.Minimum = 0;
-                pb1.Maximum = (int)general.MAX_NUM_EVENTI;
+                pb1.Maximum = general.MAX_NUM_EVENTI;
                 pb1.Value = 0;
                 if (PortaSeriale == 255) return (false);
                 error = read_d_d(valore, mappaRam.MAX_NUM_STRUCT_EVENTI, mappaRam.eep_eventi, mappaRam.MAX_NUM_STRUCT_EVENTI, 255, 0, PortaSeriale, 0);
@@ -356,7 +356,7 @@ namespace Centrale2
                 valore = new byte[mappaRam.MAX_NUM_STRUCT_TELEFONO];
                 pb1.Visible = true;
                 pb1.Minimum = 0;
-                pb1.Maximum = (int)general.MAX_NUM_TELEFONO;
+                pb1.Maximum = general.MAX_NUM_TELEFONO;
                 pb1.Value = 0;
                 if (PortaSeriale == 255) return (false);
                 error = read_d_d(valore, mappaRam.MAX_NUM_STRUCT_TELEFONO, mappaRam.eep_phone_number, mappaRam.MAX_NUM_STRUCT_TELEFONO, 255, 0, PortaSeriale, 0);

@@ -25,45 +25,45 @@ namespace Centrale2
             {
                 _pb.Visible = true;
                 _pb.Minimum = 0;
-                _pb.Maximum = (int)general.MAX_NUM_MESSAGGI;
+                _pb.Maximum = general.MAX_NUM_MESSAGGI;
                 _pb.Value = 0;
                 // scrittura intestazioni (indirizzi iniziali e finali data e ora di ricezione
                 for (i = 0; i < general.MAX_NUM_MESSAGGI; i++)
                 {
                     // Slots that message_is_void reports as empty send neither header nor payload,
                     // but the progress bar still advances one step per slot.
-                    if (message_is_void(_ram.MessaggiVocali.buffmsg, (int)general.SIZE_DATA_FLASH, i) == false)       // messaggio presente
+                    if (message_is_void(_ram.MessaggiVocali.buffmsg, general.SIZE_DATA_FLASH, i) == false)       // messaggio presente
                     {
                         tx = new byte[10];
                         x = i * 10;
-                        tx[0] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 0];
-                        tx[1] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 1];
-                        tx[2] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 2];
-                        tx[3] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 3];
-                        tx[4] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 4];
-                        tx[5] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 5];
-                        tx[6] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 6];
-                        tx[7] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 7];
-                        tx[8] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 8];
-                        tx[9] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 9];
+                        tx[0] = _ram.MessaggiVocali.buffmsg[i * 10 + 0];
+                        tx[1] = _ram.MessaggiVocali.buffmsg[i * 10 + 1];
+                        tx[2] = _ram.MessaggiVocali.buffmsg[i * 10 + 2];
+                        tx[3] = _ram.MessaggiVocali.buffmsg[i * 10 + 3];
+                        tx[4] = _ram.MessaggiVocali.buffmsg[i * 10 + 4];
+                        tx[5] = _ram.MessaggiVocali.buffmsg[i * 10 + 5];
+                        tx[6] = _ram.MessaggiVocali.buffmsg[i * 10 + 6];
+                        tx[7] = _ram.MessaggiVocali.buffmsg[i * 10 + 7];
+                        tx[8] = _ram.MessaggiVocali.buffmsg[i * 10 + 8];
+                        tx[9] = _ram.MessaggiVocali.buffmsg[i * 10 + 9];
                         // 0xff in PortaSeriale means there is no usable port. Returning here
                         // leaves the progress bar in whatever state it has reached.
                         if (PortaSeriale == 0xff)
                             return false;
                         // The header goes out before its payload. Each slot's header sits at i *
                         // 10, so slot 7 is written at offset 70.
-                        t = write_d_d((byte[])tx,
-                                   (int)10,
-                                   (int)x,
-                                   (int)10,
-                                   (byte)0xfe,
-                                   (byte)0,
+                        t = write_d_d(tx,
+                                   10,
+                                   x,
+                                   10,
+                                   0xfe,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
 
                         // The first non-zero result aborts the whole transfer. Slots already
                         // written stay written on the panel.
-                        if (t != (byte)0)
+                        if (t != 0)
                         {
                             MessaggioErrore(t, 1);
                             return false;
@@ -84,16 +84,16 @@ namespace Centrale2
                         }
                         if (PortaSeriale == 0xff)
                             return false;
-                        t = write_d_d((byte[])tx,
-                                   (int)(vf - vd),
-                                   (int)vd,
-                                   (int)(vf - vd),
-                                   (byte)0xfe,
-                                   (byte)0,
+                        t = write_d_d(tx,
+                                   vf - vd,
+                                   vd,
+                                   vf - vd,
+                                   0xfe,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
 
-                        if (t != (byte)0)
+                        if (t != 0)
                         {
                             MessaggioErrore(t, 1);
                             return false;
@@ -108,28 +108,28 @@ namespace Centrale2
                 // when the slot is empty.
                 tx = new byte[10];
                 x = quale * 10;
-                tx[0] = (byte)_ram.MessaggiVocali.buffmsg[quale * 10 + 0];
-                tx[1] = (byte)_ram.MessaggiVocali.buffmsg[quale * 10 + 1];
-                tx[2] = (byte)_ram.MessaggiVocali.buffmsg[quale * 10 + 2];
-                tx[3] = (byte)_ram.MessaggiVocali.buffmsg[quale * 10 + 3];
-                tx[4] = (byte)_ram.MessaggiVocali.buffmsg[quale * 10 + 4];
-                tx[5] = (byte)_ram.MessaggiVocali.buffmsg[quale * 10 + 5];
-                tx[6] = (byte)_ram.MessaggiVocali.buffmsg[quale * 10 + 6];
-                tx[7] = (byte)_ram.MessaggiVocali.buffmsg[quale * 10 + 7];
-                tx[8] = (byte)_ram.MessaggiVocali.buffmsg[quale * 10 + 8];
-                tx[9] = (byte)_ram.MessaggiVocali.buffmsg[quale * 10 + 9];
+                tx[0] = _ram.MessaggiVocali.buffmsg[quale * 10 + 0];
+                tx[1] = _ram.MessaggiVocali.buffmsg[quale * 10 + 1];
+                tx[2] = _ram.MessaggiVocali.buffmsg[quale * 10 + 2];
+                tx[3] = _ram.MessaggiVocali.buffmsg[quale * 10 + 3];
+                tx[4] = _ram.MessaggiVocali.buffmsg[quale * 10 + 4];
+                tx[5] = _ram.MessaggiVocali.buffmsg[quale * 10 + 5];
+                tx[6] = _ram.MessaggiVocali.buffmsg[quale * 10 + 6];
+                tx[7] = _ram.MessaggiVocali.buffmsg[quale * 10 + 7];
+                tx[8] = _ram.MessaggiVocali.buffmsg[quale * 10 + 8];
+                tx[9] = _ram.MessaggiVocali.buffmsg[quale * 10 + 9];
                 if (PortaSeriale == 0xff)
                     return false;
-                t = write_d_d((byte[])tx,
-                           (int)10,
-                           (int)x,
-                           (int)10,
-                           (byte)0xfe,
-                           (byte)0,
+                t = write_d_d(tx,
+                           10,
+                           x,
+                           10,
+                           0xfe,
+                           0,
                            PortaSeriale,
-                           (byte)0x00);
+                           0x00);
 
-                if (t != (byte)0)
+                if (t != 0)
                 {
                     MessaggioErrore(t, 1);
                     return false;
@@ -152,16 +152,16 @@ namespace Centrale2
                         }
                         if (PortaSeriale == 0xff)
                             return false;
-                        t = write_d_d((byte[])tx,
-                                   (int)(vf - vd),
-                                   (int)vd,
-                                   (int)(vf - vd),
-                                   (byte)0xfe,
-                                   (byte)0,
+                        t = write_d_d(tx,
+                                   vf - vd,
+                                   vd,
+                                   vf - vd,
+                                   0xfe,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
 
-                        if (t != (byte)0)
+                        if (t != 0)
                         {
                             MessaggioErrore(t, 1);
                             return false;
@@ -185,35 +185,35 @@ namespace Centrale2
             byte[] tx=new byte[10];
             _pb.Visible = true;
             _pb.Minimum = 0;
-            _pb.Maximum = (int)general.MAX_NUM_MESSAGGI;
+            _pb.Maximum = general.MAX_NUM_MESSAGGI;
             _pb.Value = 0;
             // scrittura intestazioni (indirizzi iniziali e finali data e ora di ricezione
             for (int i = 0; i < general.MAX_NUM_MESSAGGI; i++)
             {
                 tx = new byte[10];
                 x = i * 10;
-                tx[0] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 0];
-                tx[1] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 1];
-                tx[2] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 2];
-                tx[3] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 3];
-                tx[4] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 4];
-                tx[5] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 5];
-                tx[6] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 6];
-                tx[7] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 7];
-                tx[8] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 8];
-                tx[9] = (byte)_ram.MessaggiVocali.buffmsg[i * 10 + 9];
+                tx[0] = _ram.MessaggiVocali.buffmsg[i * 10 + 0];
+                tx[1] = _ram.MessaggiVocali.buffmsg[i * 10 + 1];
+                tx[2] = _ram.MessaggiVocali.buffmsg[i * 10 + 2];
+                tx[3] = _ram.MessaggiVocali.buffmsg[i * 10 + 3];
+                tx[4] = _ram.MessaggiVocali.buffmsg[i * 10 + 4];
+                tx[5] = _ram.MessaggiVocali.buffmsg[i * 10 + 5];
+                tx[6] = _ram.MessaggiVocali.buffmsg[i * 10 + 6];
+                tx[7] = _ram.MessaggiVocali.buffmsg[i * 10 + 7];
+                tx[8] = _ram.MessaggiVocali.buffmsg[i * 10 + 8];
+                tx[9] = _ram.MessaggiVocali.buffmsg[i * 10 + 9];
                 if (PortaSeriale == 0xff)
                     return false;
-                er = write_d_d((byte[])tx,
-                               (int)10,
-                               (int)x,
-                               (int)10,
-                               (byte)0xfe,
-                               (byte)0,
+                er = write_d_d(tx,
+                               10,
+                               x,
+                               10,
+                               0xfe,
+                               0,
                                PortaSeriale,
-                               (byte)0x00);
+                               0x00);
 
-                if (er != (byte)0)
+                if (er != 0)
                 {
                     MessaggioErrore(er, 1);
                     // On error the progress bar is hidden here. A missing port returns false with
@@ -245,7 +245,7 @@ namespace Centrale2
                 tr = new byte[mappaRam.MAX_NUM_STRUCT_ICONA];
                 pb1.Visible = true;
                 pb1.Minimum = 0;
-                pb1.Maximum = (int)general.MAX_NUM_ICONE;
+                pb1.Maximum = general.MAX_NUM_ICONE;
                 pb1.Value = 0;
                 if (PortaSeriale == 0xff)
                     return false;
@@ -253,10 +253,10 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_ICONA,
                                    mappaRam.eep_icon_16x20,
                                    mappaRam.MAX_NUM_STRUCT_ICONA,
-                                   (byte)0xff,
-                                   (byte)0,
+                                   0xff,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
                 if (trasm == 0)
                 {
                     // MAX_NUM_STRUCT_ICONA must be at least MAX_NUM_ICONE * MAX_NUM_DATI_ICONA, or
@@ -278,7 +278,7 @@ namespace Centrale2
             }
             else                    // icona specifica
             {
-                tr = new byte[(int)general.MAX_NUM_DATI_ICONA];
+                tr = new byte[general.MAX_NUM_DATI_ICONA];
                 pb1.Visible = true;
                 pb1.Minimum = 0;
                 pb1.Maximum = 2;
@@ -289,10 +289,10 @@ namespace Centrale2
                                    general.MAX_NUM_DATI_ICONA,
                                    mappaRam.eep_icon_16x20 + general.MAX_NUM_DATI_ICONA * quale,
                                    general.MAX_NUM_DATI_ICONA,
-                                   (byte)0xff,
-                                   (byte)0,
+                                   0xff,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
                 pb1.Value = 1;
                 if (trasm == 0)
                 {
@@ -343,10 +343,10 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_ICONA,
                                    mappaRam.eep_icon_16x20,
                                    mappaRam.MAX_NUM_STRUCT_ICONA,
-                                   (byte)0xff,
-                                   (byte)0,
+                                   0xff,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (trasm == 0)
@@ -361,7 +361,7 @@ namespace Centrale2
             }
             else                    // icona specifica
             {
-                tr = new byte[(int)general.MAX_NUM_DATI_ICONA];
+                tr = new byte[general.MAX_NUM_DATI_ICONA];
                 pb1.Visible = true;
                 pb1.Minimum = 0;
                 pb1.Maximum = 2;
@@ -375,10 +375,10 @@ namespace Centrale2
                                    general.MAX_NUM_DATI_ICONA,
                                    mappaRam.eep_icon_16x20 +general.MAX_NUM_DATI_ICONA * quale,
                                    general.MAX_NUM_DATI_ICONA,
-                                   (byte)0xff,
-                                   (byte)0,
+                                   0xff,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (trasm == 0)
@@ -420,34 +420,34 @@ namespace Centrale2
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_SCOMPARSE,
                                mappaRam.eep_tast_scomparse,
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_SCOMPARSE,
-                               (byte)0,
-                               (byte)0,
+                               0,
+                               0,
                                PortaSeriale,
-                               (byte)0x00);
+                               0x00);
             trasmS = read_d_d(trS,
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_SABOTATE,
                                mappaRam.eep_tast_sabotate,
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_SABOTATE,
-                               (byte)0,
-                               (byte)0,
+                               0,
+                               0,
                                PortaSeriale,
-                               (byte)0x00);
+                               0x00);
             trasmC = read_d_d(trC,
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_CLONATE,
                                mappaRam.eep_tast_clonate,
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_CLONATE,
-                               (byte)0,
-                               (byte)0,
+                               0,
+                               0,
                                PortaSeriale,
-                               (byte)0x00);
+                               0x00);
             trasmA = read_d_d(trA,
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_ATTIVATI,
                                mappaRam.eep_user_tast_enable,
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_ATTIVATI,
-                               (byte)0xff,
-                               (byte)0,
+                               0xff,
+                               0,
                                PortaSeriale,
-                               (byte)0x00);
+                               0x00);
 
             // Success depends only on the first three reads. The error shown is always the code of
             // the first read, even when another read failed.
@@ -489,10 +489,10 @@ namespace Centrale2
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
                                mappaRam.eep_tast_presenti,
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
-                               (byte)0xff,
-                               (byte)0,
+                               0xff,
+                               0,
                                PortaSeriale,
-                               (byte)0x00);
+                               0x00);
             if (trasm == 0)
             {
                 _ram.DevPresenti.Tastiere = (UInt16)(tr[0] + (tr[1] << 8));
@@ -524,18 +524,18 @@ namespace Centrale2
                 pb1.Maximum = 2;
                 pb1.Value = 1;
                 // The mask is split low byte first, matching the order used when it is read.
-                tr[0] = (byte)(_ram.DevPresenti.Tastiere & (UInt16)0x00ff); 
-                tr[1] = (byte)((_ram.DevPresenti.Tastiere & (UInt16)0xff00) >> 8); 
+                tr[0] = (byte)(_ram.DevPresenti.Tastiere & 0x00ff); 
+                tr[1] = (byte)((_ram.DevPresenti.Tastiere & 0xff00) >> 8); 
                 if (PortaSeriale == 0xff)
                     return false;
                 trasm = write_d_d(tr,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
                                    mappaRam.eep_tast_presenti,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
-                                   (byte)0xff,
-                                   (byte)0,
+                                   0xff,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
                 if (trasm == 0)
                 {
                     pb1.Value = 2;
@@ -560,10 +560,10 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
                                    mappaRam.eep_tast_presenti,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
-                                   (byte)0xff,
-                                   (byte)0,
+                                   0xff,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
                 pb1.Visible = true;
                 pb1.Minimum = 0;
                 pb1.Maximum = 2;
@@ -583,18 +583,18 @@ namespace Centrale2
                 // This only ever sets the bit for quale and never clears it. For example, mask
                 // 0x0001 with quale 2 becomes 0x0005.
                 vd = myLib.general.SetBit16(vd, (byte)quale, true);
-                tr[0] = (byte)(vd & (UInt16)0x00ff);
-                tr[1] = (byte)((vd & (UInt16)0xff00) >> 8);
+                tr[0] = (byte)(vd & 0x00ff);
+                tr[1] = (byte)((vd & 0xff00) >> 8);
                 if (PortaSeriale == 0xff)
                     return false;
                 trasm = write_d_d(tr,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
                                    mappaRam.eep_tast_presenti,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
-                                   (byte)0xff,
-                                   (byte)0,
+                                   0xff,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
                 if (trasm == 0)
                 {
                     pb1.Value = 2;
@@ -628,7 +628,7 @@ namespace Centrale2
                 tr = new byte[mappaRam.MAX_NUM_STRUCT_TASTIERE];
                 pb1.Visible = true;
                 pb1.Minimum = 0;
-                pb1.Maximum = (int)general.MAX_NUM_TASTIERE;
+                pb1.Maximum = general.MAX_NUM_TASTIERE;
                 pb1.Value = 0;
                 if (PortaSeriale == 0xff)
                     return false;
@@ -636,10 +636,10 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE,
                                    mappaRam.eep_prg_tastiere,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE,
-                                   (byte)0xff,
-                                   (byte)0,
+                                   0xff,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
                 if (trasm == 0)
                 {
                     i = 0;
@@ -647,7 +647,7 @@ namespace Centrale2
                     {
                         // Record k starts at k * MAX_NUM_DATI_TASTIERE. With 4 function keys the
                         // record would need 2 + 4*3 + 1 = 15 bytes.
-                        _ram.tastiere[k].aree = (UInt16)((UInt16)tr[k * general.MAX_NUM_DATI_TASTIERE + 0] + ((UInt16)tr[k * general.MAX_NUM_DATI_TASTIERE + 1] << 8));
+                        _ram.tastiere[k].aree = (UInt16)(tr[k * general.MAX_NUM_DATI_TASTIERE + 0] + (tr[k * general.MAX_NUM_DATI_TASTIERE + 1] << 8));
                         i = 2;
                         for (byte z = 0; z < general.MAX_NUM_F_TASTIERE; z++)                // lettura parametri associati ai tasti funzione
                         {
@@ -673,7 +673,7 @@ namespace Centrale2
             }
             else                    // tastiera specifica
             {
-                tr = new byte[(int)general.MAX_NUM_DATI_TASTIERE];
+                tr = new byte[general.MAX_NUM_DATI_TASTIERE];
                 pb1.Visible = true;
                 pb1.Minimum = 0;
                 pb1.Maximum = 2;
@@ -684,15 +684,15 @@ namespace Centrale2
                                    general.MAX_NUM_DATI_TASTIERE,
                                    mappaRam.eep_prg_tastiere + general.MAX_NUM_DATI_TASTIERE * quale,
                                    general.MAX_NUM_DATI_TASTIERE,
-                                   (byte)0xff,
-                                   (byte)0,
+                                   0xff,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
                 pb1.Value = 1;
                 i = 0;
                 if (trasm == 0)
                 {
-                    _ram.tastiere[quale].aree = (UInt16)((UInt16)tr[0] + ((UInt16)tr[1] << 8));
+                    _ram.tastiere[quale].aree = (UInt16)(tr[0] + (tr[1] << 8));
                     i = 2;
                     for (byte z = 0; z < general.MAX_NUM_F_TASTIERE; z++)                // lettura parametri associati ai tasti funzione
                     {
@@ -740,9 +740,9 @@ namespace Centrale2
                 {
                     j = 0;
                     // aree is written low byte first.
-                    tr[k * general.MAX_NUM_DATI_TASTIERE + 0] = (byte)(_ram.tastiere[k].aree & (UInt16)0x00ff);
+                    tr[k * general.MAX_NUM_DATI_TASTIERE + 0] = (byte)(_ram.tastiere[k].aree & 0x00ff);
                     j += 1;
-                    tr[k * general.MAX_NUM_DATI_TASTIERE + j] = (byte)((_ram.tastiere[k].aree & (UInt16)0xff00) >> 8);
+                    tr[k * general.MAX_NUM_DATI_TASTIERE + j] = (byte)((_ram.tastiere[k].aree & 0xff00) >> 8);
                     j += 1;
                     for (byte z = 0; z < general.MAX_NUM_F_TASTIERE; z++)
                     {
@@ -762,10 +762,10 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE,
                                    mappaRam.eep_prg_tastiere,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE,
-                                   (byte)0xff,
-                                   (byte)0,
+                                   0xff,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (trasm == 0)
@@ -780,15 +780,15 @@ namespace Centrale2
             }
             else                // tastiera specifica
             {
-                tr = new byte[(int)general.MAX_NUM_DATI_TASTIERE];
+                tr = new byte[general.MAX_NUM_DATI_TASTIERE];
                 pb1.Visible = true;
                 pb1.Minimum = 0;
                 pb1.Maximum = 2;
                 pb1.Value = 0;
                 j = 0;
-                tr[0] = (byte)(_ram.tastiere[quale].aree & (UInt16)0x00ff);
+                tr[0] = (byte)(_ram.tastiere[quale].aree & 0x00ff);
                 j += 1;
-                tr[j] = (byte)((_ram.tastiere[quale].aree & (UInt16)0xff00) >> 8);
+                tr[j] = (byte)((_ram.tastiere[quale].aree & 0xff00) >> 8);
                 j += 1;
                 for (byte z = 0; z < general.MAX_NUM_F_TASTIERE; z++)
                 {
@@ -807,10 +807,10 @@ namespace Centrale2
                                    general.MAX_NUM_DATI_TASTIERE,
                                    mappaRam.eep_prg_tastiere + general.MAX_NUM_DATI_TASTIERE * quale,
                                    general.MAX_NUM_DATI_TASTIERE,
-                                   (byte)0xff,
-                                   (byte)0,
+                                   0xff,
+                                   0,
                                    PortaSeriale,
-                                   (byte)0x00);
+                                   0x00);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (trasm == 0)
@@ -853,34 +853,34 @@ namespace Centrale2
                                mappaRam.MAX_NUM_STRUCT_PROXI_SCOMPARSI,
                                mappaRam.eep_lett_scomparsi,
                                mappaRam.MAX_NUM_STRUCT_PROXI_SCOMPARSI,
-                               (byte)0,
-                               (byte)0,
+                               0,
+                               0,
                                PortaSeriale,
-                               (byte)0x00);
+                               0x00);
             trasmS = read_d_d(trS,
                                mappaRam.MAX_NUM_STRUCT_PROXI_SABOTATI,
                                mappaRam.eep_lett_sabotati,
                                mappaRam.MAX_NUM_STRUCT_PROXI_SABOTATI,
-                               (byte)0,
-                               (byte)0,
+                               0,
+                               0,
                                PortaSeriale,
-                               (byte)0x00);
+                               0x00);
             trasmC = read_d_d(trC,
                                mappaRam.MAX_NUM_STRUCT_PROXI_CLONATI,
                                mappaRam.eep_lett_clonati,
                                mappaRam.MAX_NUM_STRUCT_PROXI_CLONATI,
-                               (byte)0,
-                               (byte)0,
+                               0,
+                               0,
                                PortaSeriale,
-                               (byte)0x00);
+                               0x00);
             trasmA = read_d_d(trA,
                                mappaRam.MAX_NUM_STRUCT_PROXI_ATTIVATI,
                                mappaRam.eep_user_proxi_enable,
                                mappaRam.MAX_NUM_STRUCT_PROXI_ATTIVATI,
-                               (byte)0xff,
-                               (byte)0,
+                               0xff,
+                               0,
                                PortaSeriale,
-                               (byte)0x00);
+                               0x00);
 
             // Only the first two reads decide success. The cloned and enabled results are not
             // checked before use.
@@ -890,19 +890,19 @@ namespace Centrale2
                     tr1[d] = tr[d];
                 // BitConverter uses the machine byte order, which is little-endian on the x86/x64
                 // Windows this runs on. So tr1[0] holds readers 0-7.
-                _ram.DevScomparsi.Proxi = (UInt64)BitConverter.ToUInt64(tr1, 0);
+                _ram.DevScomparsi.Proxi = BitConverter.ToUInt64(tr1, 0);
 
                 for (byte d = 0; d < mappaRam.MAX_NUM_STRUCT_PROXI_SABOTATI; d++)
                     tr1[d] = trS[d];
-                _ram.DevSabotati.Proxi = (UInt64)BitConverter.ToUInt64(tr1, 0);
+                _ram.DevSabotati.Proxi = BitConverter.ToUInt64(tr1, 0);
 
                 for (byte d = 0; d < mappaRam.MAX_NUM_STRUCT_PROXI_CLONATI; d++)
                     tr1[d] = trC[d];
-                _ram.DevClonati.Proxi = (UInt64)BitConverter.ToUInt64(tr1, 0);
+                _ram.DevClonati.Proxi = BitConverter.ToUInt64(tr1, 0);
 
                 for (byte d = 0; d < mappaRam.MAX_NUM_STRUCT_PROXI_ATTIVATI; d++)
                     tr1[d] = trA[d];
-                _ram.DevAttivati.Proxi = (UInt64)BitConverter.ToUInt64(tr1, 0);
+                _ram.DevAttivati.Proxi = BitConverter.ToUInt64(tr1, 0);
 
                 pb1.Value = 2;
             }
@@ -937,17 +937,17 @@ namespace Centrale2
                                mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI,
                                mappaRam.eep_lett_presenti,
                                mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI,
-                               (byte)0xff,
-                               (byte)0,
+                               0xff,
+                               0,
                                PortaSeriale,
-                               (byte)0x00);
+                               0x00);
             pb1.Value = 1;
             if (trasm == 0)
             {
                 // MAX_NUM_STRUCT_PROXI_PRESENTI must not exceed 8, the size of both tr and tr1.
                 for (byte d = 0; d < mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI; d++)
                     tr1[d] = tr[d]; 
-                _ram.DevPresenti.Proxi = (UInt64)BitConverter.ToUInt64(tr1, 0);  
+                _ram.DevPresenti.Proxi = BitConverter.ToUInt64(tr1, 0);  
                 pb1.Value = 1;
             }
             else

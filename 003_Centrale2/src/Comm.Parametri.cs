@@ -270,14 +270,14 @@ namespace Centrale2
 				// For example, the bytes 80 51 01 00 give 0x00015180, which is 86400 seconds, so
 				// the result is 2000-01-02 00:00. Each term is cast to uint before the sum so that
 				// byte 3 values of 0x80 and above do not overflow an int.
-				pRet = (uint)((uint)(bBuffer5[3] * Math.Pow(2, 24)) + (uint)(bBuffer5[2] * Math.Pow(2, 16)) + (uint)(bBuffer5[1] * Math.Pow(2, 8)) + (uint)(bBuffer5[0]));
+				pRet = (uint)(bBuffer5[3] * Math.Pow(2, 24)) + (uint)(bBuffer5[2] * Math.Pow(2, 16)) + (uint)(bBuffer5[1] * Math.Pow(2, 8)) + bBuffer5[0];
 
 				_ram.Centrale.DataOra = DateAndTime.DateSerial(2000, 1, 1);
 				_ram.Centrale.DataOra = _ram.Centrale.DataOra.AddSeconds(pRet);
 
 				// The periodic event start time uses the same seconds-since-2000 encoding as the
 				// clock.
-				pRet = (uint)((uint)(bBuffer6[3] * Math.Pow(2, 24)) + (uint)(bBuffer6[2] * Math.Pow(2, 16)) + (uint)(bBuffer6[1] * Math.Pow(2, 8)) + (uint)(bBuffer6[0]));
+				pRet = (uint)(bBuffer6[3] * Math.Pow(2, 24)) + (uint)(bBuffer6[2] * Math.Pow(2, 16)) + (uint)(bBuffer6[1] * Math.Pow(2, 8)) + bBuffer6[0];
 
 				_ram.Centrale.DataOraEP = DateAndTime.DateSerial(2000, 1, 1);
 				_ram.Centrale.DataOraEP = _ram.Centrale.DataOraEP.AddSeconds(pRet);

@@ -654,7 +654,7 @@ namespace Centrale2
             {
                 temp = new byte[mappaRam.MAX_NUM_DESCRIZIONI_ZONE];
                 pb1.Visible = true; //Mostra la progressbar
-                pb1.Minimum = 0; pb1.Maximum = (int)general.MAX_NUM_TERMINALI + 1; pb1.Value = 1;
+                pb1.Minimum = 0; pb1.Maximum = general.MAX_NUM_TERMINALI + 1; pb1.Value = 1;
                 byte[] d = new byte[2];
                 do
                 {
@@ -731,7 +731,7 @@ namespace Centrale2
                 pb1.Minimum = 0;
                 // One step before packing, one per zone and one for the write, hence
                 // MAX_NUM_TERMINALI + 2.
-                pb1.Maximum = (int)general.MAX_NUM_TERMINALI + 2;
+                pb1.Maximum = general.MAX_NUM_TERMINALI + 2;
                 pb1.Value = 0;
                 pb1.Value = 1;
                 for (byte i = 0; i < general.MAX_NUM_TERMINALI; i++)
@@ -796,7 +796,7 @@ namespace Centrale2
                 pb1.Visible = true; //Mostra la progressbar
                 pb1.Minimum = 0;
                 // The bar counts one step per code, from 0 to MAX_NUM_CODICI.
-                pb1.Maximum = (int)general.MAX_NUM_CODICI;
+                pb1.Maximum = general.MAX_NUM_CODICI;
                 pb1.Value = 0;
                 d = new byte[2];
 

@@ -775,7 +775,7 @@ namespace Centrale2
             {
                 // The counter arrives least significant byte first; bytes 0x10,0x00,0x00,0x00 give
                 // 16 seconds, so the result is 1 January 2000 at 00:00:16.
-                lwTime32 = ((UInt32)wDati[3] << 24) | ((UInt32)wDati[2] << 16) | ((UInt32)wDati[1] << 8) | ((UInt32)wDati[0]);
+                lwTime32 = ((UInt32)wDati[3] << 24) | ((UInt32)wDati[2] << 16) | ((UInt32)wDati[1] << 8) | wDati[0];
                 // The panel clock counts seconds from midnight on 1 January 2000, with no time
                 // zone applied.
                 ldDataOra = new DateTime(2000, 1, 1);

@@ -373,7 +373,7 @@ namespace Centrale2 {
 			DataRow myRow;
             // The new array is never shorter than MAX_NUM_LOGGER, so the marking loop below stays
             // within bounds.
-            _ram.logger = new general.t_logger[Math.Max(myds.Tables["LIVING_LOGGER"].Rows.Count, (int)general.MAX_NUM_LOGGER)];
+            _ram.logger = new general.t_logger[Math.Max(myds.Tables["LIVING_LOGGER"].Rows.Count, general.MAX_NUM_LOGGER)];
             for (int i = 0; i < general.MAX_NUM_LOGGER; i++) 
             {
                 _ram.logger[i].logger_type.data = 255;

@@ -306,9 +306,9 @@ namespace Centrale2
             for (e = 0; e < modoIns; e++)
             {
                 if (update)
-                    ultraTree1.Nodes[3].Nodes[2].Nodes[(int)e].Text = _RAM_Globale.Descrizioni.modins[(int)e].descrizione;
+                    ultraTree1.Nodes[3].Nodes[2].Nodes[(int)e].Text = _RAM_Globale.Descrizioni.modins[e].descrizione;
                 else
-                    ultraTree1.Nodes[3].Nodes[2].Nodes.Add(chiavi[2] + "$" + e.ToString(), _RAM_Globale.Descrizioni.modins[(int)e].descrizione);
+                    ultraTree1.Nodes[3].Nodes[2].Nodes.Add(chiavi[2] + "$" + e.ToString(), _RAM_Globale.Descrizioni.modins[e].descrizione);
             }
         }
 
@@ -395,7 +395,7 @@ namespace Centrale2
 
             // The loop starts at 2, so the first two fixed messages are never listed. Child node
             // e-2 therefore holds fixed message e. For example, message 2 sits at child 0.
-            for (e = 2; e < (byte)(general.MESS_FISSI); e++)
+            for (e = 2; e < general.MESS_FISSI; e++)
             {
                 if (update)
                     ultraTree1.Nodes[3].Nodes[7].Nodes[index].Nodes[e - 2].Text = _RAM_Globale.descSoft.mess_fissi[e].descrizione;
