@@ -42,7 +42,7 @@ namespace Centrale2
             if (PortaSeriale == 255) return false;
             // Reading first keeps every other option bit as the panel has it. Only bit 2 of the
             // third byte is replaced below.
-            errore = read_d_d(data, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+            errore = read_d_d(data, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 
             // The write happens only after a good read. Otherwise the read error code is kept and
             // reported below.
@@ -53,7 +53,7 @@ namespace Centrale2
                 data[2] = myLib.general.SetBit(data[2], 2, myLib.general.IsBitSet32(_ram.Centrale.Opzioni, (byte)(general.TAG_CH_OPZIONI.forza_inserimento_zona_autoesclusa)));
 
                 if (PortaSeriale == 255) return false;
-                errore=write_d_d(data, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+                errore=write_d_d(data, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
             }
 
             pb1.Value = 2;
@@ -148,7 +148,7 @@ namespace Centrale2
                 pb1.Value = 1;
 
                 if (PortaSeriale == 255) return false;
-                errore = write_d_d(data, mappaRam.MAX_NUM_STRUCT_CODICI, mappaRam.eep_prg_codici, mappaRam.MAX_NUM_STRUCT_CODICI, 255, 0, PortaSeriale, 0);
+                errore = write_d_d(data, mappaRam.MAX_NUM_STRUCT_CODICI, mappaRam.eep_prg_codici, mappaRam.MAX_NUM_STRUCT_CODICI, general.EEPROM, 0, PortaSeriale, 0);
 
 
                 pb1.Value = 2;
@@ -214,7 +214,7 @@ namespace Centrale2
                 if (PortaSeriale == 255) return false;
                 // The address is offset by record size times index. For example, quale 3 writes at
                 // eep_prg_codici + 3 * MAX_NUM_DATI_CODICI.
-                errore = write_d_d(data, general.MAX_NUM_DATI_CODICI, mappaRam.eep_prg_codici + general.MAX_NUM_DATI_CODICI * quale, general.MAX_NUM_DATI_CODICI, 255, 0, PortaSeriale, 0);
+                errore = write_d_d(data, general.MAX_NUM_DATI_CODICI, mappaRam.eep_prg_codici + general.MAX_NUM_DATI_CODICI * quale, general.MAX_NUM_DATI_CODICI, general.EEPROM, 0, PortaSeriale, 0);
 
 
                 pb1.Value = 2;
@@ -273,8 +273,8 @@ namespace Centrale2
 
                 //Leggi abilitazione delle chiavi
                 if (PortaSeriale == 255) return false;
-                errore1 = read_d_d(data1, general.MAX_NUM_CHIAVI / 8 + 1, mappaRam.eep_chiavi_abilitate, general.MAX_NUM_CHIAVI / 8 + 1, 255, 0, PortaSeriale, 0);
-                errore = read_d_d(data, mappaRam.MAX_NUM_STRUCT_CHIAVI, mappaRam.eep_prg_chiavi, mappaRam.MAX_NUM_STRUCT_CHIAVI, 255, 0, PortaSeriale, 0);
+                errore1 = read_d_d(data1, general.MAX_NUM_CHIAVI / 8 + 1, mappaRam.eep_chiavi_abilitate, general.MAX_NUM_CHIAVI / 8 + 1, general.EEPROM, 0, PortaSeriale, 0);
+                errore = read_d_d(data, mappaRam.MAX_NUM_STRUCT_CHIAVI, mappaRam.eep_prg_chiavi, mappaRam.MAX_NUM_STRUCT_CHIAVI, general.EEPROM, 0, PortaSeriale, 0);
 
                 // Both the enable-bit read and the record read must succeed before anything in
                 // _ram is changed.
@@ -322,8 +322,8 @@ namespace Centrale2
                 if (PortaSeriale == 255) return false;
                 // Only the single byte that holds this key's enable bit is read. For example, key
                 // 11 reads byte eep_chiavi_abilitate + 1.
-                errore1 = read_d_d(data1, 1, mappaRam.eep_chiavi_abilitate + quale / 8, 1, 255, 0, PortaSeriale, 0);
-                errore = read_d_d(data, general.MAX_NUM_DATI_CHIAVI, mappaRam.eep_prg_chiavi + quale * general.MAX_NUM_DATI_CHIAVI, general.MAX_NUM_DATI_CHIAVI, 255, 0, PortaSeriale, 0);
+                errore1 = read_d_d(data1, 1, mappaRam.eep_chiavi_abilitate + quale / 8, 1, general.EEPROM, 0, PortaSeriale, 0);
+                errore = read_d_d(data, general.MAX_NUM_DATI_CHIAVI, mappaRam.eep_prg_chiavi + quale * general.MAX_NUM_DATI_CHIAVI, general.MAX_NUM_DATI_CHIAVI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 if (errore == 0 & errore1 == 0)
                 {
@@ -403,9 +403,9 @@ namespace Centrale2
                 pb1.Value = 1;
 
                 if (PortaSeriale == 255) return false;
-                errore = write_d_d(data, mappaRam.MAX_NUM_STRUCT_CHIAVI, mappaRam.eep_prg_chiavi, mappaRam.MAX_NUM_STRUCT_CHIAVI, 255, 0, PortaSeriale, 0);
+                errore = write_d_d(data, mappaRam.MAX_NUM_STRUCT_CHIAVI, mappaRam.eep_prg_chiavi, mappaRam.MAX_NUM_STRUCT_CHIAVI, general.EEPROM, 0, PortaSeriale, 0);
 
-                i = write_d_d(data1, general.MAX_NUM_CHIAVI / 8 + 1, mappaRam.eep_chiavi_abilitate, general.MAX_NUM_CHIAVI / 8 + 1, 255, 0, PortaSeriale, 0);
+                i = write_d_d(data1, general.MAX_NUM_CHIAVI / 8 + 1, mappaRam.eep_chiavi_abilitate, general.MAX_NUM_CHIAVI / 8 + 1, general.EEPROM, 0, PortaSeriale, 0);
 
 
                 pb1.Value = 2;
@@ -445,14 +445,14 @@ namespace Centrale2
                 if (PortaSeriale == 255) return false;
                 // The shared enable byte is read first so that setting this key's bit leaves the
                 // other seven keys' bits as the panel holds them.
-                errore1 = read_d_d(data1, 1, mappaRam.eep_chiavi_abilitate + quale / 8, 1, 255, 0, PortaSeriale, 0);
+                errore1 = read_d_d(data1, 1, mappaRam.eep_chiavi_abilitate + quale / 8, 1, general.EEPROM, 0, PortaSeriale, 0);
 
                 // The bit is set only if the read succeeded, so an unread byte is never changed.
                 if (errore1 == 0) data1[0] = myLib.general.SetBit(data1[0], Convert.ToByte(quale % 8), _ram.Chiavi[quale].abilitato);
                 pb1.Value = 1;
-                errore = write_d_d(data, general.MAX_NUM_DATI_CHIAVI, mappaRam.eep_prg_chiavi + quale * general.MAX_NUM_DATI_CHIAVI, general.MAX_NUM_DATI_CHIAVI, 255, 0, PortaSeriale, 0);
+                errore = write_d_d(data, general.MAX_NUM_DATI_CHIAVI, mappaRam.eep_prg_chiavi + quale * general.MAX_NUM_DATI_CHIAVI, general.MAX_NUM_DATI_CHIAVI, general.EEPROM, 0, PortaSeriale, 0);
 
-                i = (errore1 == 0) ? write_d_d(data1, 1, mappaRam.eep_chiavi_abilitate + quale / 8, 1, 255, 0, PortaSeriale, 0) : errore1;
+                i = (errore1 == 0) ? write_d_d(data1, 1, mappaRam.eep_chiavi_abilitate + quale / 8, 1, general.EEPROM, 0, PortaSeriale, 0) : errore1;
 
 
                 pb1.Value = 2;
@@ -493,7 +493,7 @@ namespace Centrale2
                 pb1.Value = 0;
 
                 if (PortaSeriale == 255) return false;
-                 errore = read_d_d(data, mappaRam.MAX_NUM_STRUCT_TIMERS, mappaRam.eep_prg_timers, mappaRam.MAX_NUM_STRUCT_TIMERS, 255, 0, PortaSeriale, 0);
+                 errore = read_d_d(data, mappaRam.MAX_NUM_STRUCT_TIMERS, mappaRam.eep_prg_timers, mappaRam.MAX_NUM_STRUCT_TIMERS, general.EEPROM, 0, PortaSeriale, 0);
 
                 if (errore == 0)
                 {
@@ -559,7 +559,7 @@ namespace Centrale2
 
                 if (PortaSeriale == 255) return false;
                 // Timer n is read from eep_prg_timers + n * MAX_NUM_DATI_TIMERS.
-                errore = read_d_d(data, general.MAX_NUM_DATI_TIMERS, mappaRam.eep_prg_timers + quale * general.MAX_NUM_DATI_TIMERS, general.MAX_NUM_DATI_TIMERS, 255, 0, PortaSeriale, 0);
+                errore = read_d_d(data, general.MAX_NUM_DATI_TIMERS, mappaRam.eep_prg_timers + quale * general.MAX_NUM_DATI_TIMERS, general.MAX_NUM_DATI_TIMERS, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 if (errore == 0)
                 {
@@ -671,7 +671,7 @@ namespace Centrale2
                 pb1.Value = 1;
 
                 if (PortaSeriale == 255) return false;
-                 errore = write_d_d(data, mappaRam.MAX_NUM_STRUCT_TIMERS, mappaRam.eep_prg_timers, mappaRam.MAX_NUM_STRUCT_TIMERS, 255, 0, PortaSeriale, 0);
+                 errore = write_d_d(data, mappaRam.MAX_NUM_STRUCT_TIMERS, mappaRam.eep_prg_timers, mappaRam.MAX_NUM_STRUCT_TIMERS, general.EEPROM, 0, PortaSeriale, 0);
 
 
                 pb1.Value = 2;
@@ -731,7 +731,7 @@ namespace Centrale2
 
                   if (PortaSeriale == 255) return false;
                 // A single timer is written at the same offset that LeggiTimer reads it from.
-                errore =write_d_d(data, general.MAX_NUM_DATI_TIMERS, mappaRam.eep_prg_timers + quale * general.MAX_NUM_DATI_TIMERS, general.MAX_NUM_DATI_TIMERS, 255, 0, PortaSeriale, 0);
+                errore =write_d_d(data, general.MAX_NUM_DATI_TIMERS, mappaRam.eep_prg_timers + quale * general.MAX_NUM_DATI_TIMERS, general.MAX_NUM_DATI_TIMERS, general.EEPROM, 0, PortaSeriale, 0);
 
 
                 pb1.Value = 2;

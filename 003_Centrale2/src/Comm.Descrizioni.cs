@@ -71,7 +71,7 @@ namespace Centrale2
                         return false;
                     // The whole table goes out in one write. Any label not set in _ram is still
                     // sent as whatever MyGetBytes produces for it.
-                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, mappaRam.descrizioni_codici, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, 0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, mappaRam.descrizioni_codici, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     // The bar is hidden before the result is checked, so it disappears on both
                     // success and failure.
@@ -123,7 +123,7 @@ namespace Centrale2
                         return false;
                     // Address = table base + 16*quale. With a base of 0x1234 and quale 3, that
                     // gives 0x1264. Exactly one 16-byte slot is written.
-                    e = write_d_d(buf, 16, mappaRam.descrizioni_codici + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(buf, 16, mappaRam.descrizioni_codici + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (e == 0)
@@ -199,7 +199,7 @@ namespace Centrale2
                         return false;
                     // The whole table comes back in one transfer. If it fails, none of the labels
                     // in _ram change.
-                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, mappaRam.descrizioni_proxi, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, 0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, mappaRam.descrizioni_proxi, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, general.EEPROM, 0, PortaSeriale, 0);
                     if (e == 0)
                     {
                         for (i = 0; i < general.MAX_NUM_PROXI; i++)
@@ -252,7 +252,7 @@ namespace Centrale2
                         return false;
                     // Reads only the 16-byte slot at base + 16*quale. Index 5 from base 0x1000 is
                     // 0x1050.
-                    e = read_d_d(buf, 16, mappaRam.descrizioni_proxi + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(buf, 16, mappaRam.descrizioni_proxi + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (e == 0)
                     {
@@ -340,7 +340,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF)
                         return false;
                     // One block write covers every slot, so all labels are replaced together.
-                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, mappaRam.descrizioni_proxi, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, 0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, mappaRam.descrizioni_proxi, mappaRam.MAX_NUM_DESCRIZIONI_PROXI, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     pb1.Visible = false;
                     if (e == 0)
@@ -385,7 +385,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF)
                         return false;
                     // Only slot quale, at base + 16*quale, is overwritten.
-                    e = write_d_d(buf, 16, mappaRam.descrizioni_proxi + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(buf, 16, mappaRam.descrizioni_proxi + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (e == 0)
@@ -454,7 +454,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF)
                         return false;
                     // A single transfer covers the whole table. On error _ram stays unchanged.
-                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, mappaRam.descrizioni_tastiere, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, 0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, mappaRam.descrizioni_tastiere, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, general.EEPROM, 0, PortaSeriale, 0);
                     if (e == 0)
                     {
                         for (i = 0; i < general.MAX_NUM_TASTIERE; i++)
@@ -504,7 +504,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF)
                         return false;
                     // Slot address is base + 16*quale. For base 0x0800 and quale 2 that is 0x0820.
-                    e = read_d_d(buf, 16, mappaRam.descrizioni_tastiere + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(buf, 16, mappaRam.descrizioni_tastiere + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (e == 0)
                     {
@@ -584,7 +584,7 @@ namespace Centrale2
 
                     if (PortaSeriale == 0xFF)
                         return false;
-                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, mappaRam.descrizioni_tastiere, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, 0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, mappaRam.descrizioni_tastiere, mappaRam.MAX_NUM_DESCRIZIONI_TASTIERE, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     pb1.Visible = false;
                     if (e == 0)
@@ -629,7 +629,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF)
                         return false;
                     // Only the 16 bytes of slot quale are written.
-                    e = write_d_d(buf, 16, mappaRam.descrizioni_tastiere + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(buf, 16, mappaRam.descrizioni_tastiere + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (e == 0)
@@ -694,7 +694,7 @@ namespace Centrale2
 
                     if (PortaSeriale == 0xFF)
                         return false;
-                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, mappaRam.descrizioni_expander, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, 0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, mappaRam.descrizioni_expander, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, general.EEPROM, 0, PortaSeriale, 0);
                     if (e == 0)
                     {
                         for (i = 0; i < general.MAX_NUM_EXPANDER; i++)
@@ -741,7 +741,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF)
                         return false;
                     // Reads one slot at base + 16*quale.
-                    e = read_d_d(buf, 16, mappaRam.descrizioni_expander + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(buf, 16, mappaRam.descrizioni_expander + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (e == 0)
                     {
@@ -821,7 +821,7 @@ namespace Centrale2
 
                     if (PortaSeriale == 0xFF)
                         return false;
-                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, mappaRam.descrizioni_expander, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, 0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, mappaRam.descrizioni_expander, mappaRam.MAX_NUM_DESCRIZIONI_EXPANDER, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     pb1.Visible = false;
                     if (e == 0)
@@ -865,7 +865,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF)
                         return false;
                     // Only slot quale is overwritten.
-                    e = write_d_d(buf, 16, mappaRam.descrizioni_expander + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(buf, 16, mappaRam.descrizioni_expander + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (e == 0)
@@ -931,7 +931,7 @@ namespace Centrale2
 
                     if (PortaSeriale == 0xFF)
                         return false;
-                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, mappaRam.descrizioni_chiavi, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, 0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, mappaRam.descrizioni_chiavi, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, general.EEPROM, 0, PortaSeriale, 0);
                     if (e == 0)
                     {
                         for (i = 0; i < general.MAX_NUM_CHIAVI; i++)
@@ -980,7 +980,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF)
                         return false;
                     // Reads slot quale at base + 16*quale.
-                    e = read_d_d(buf, 16, mappaRam.descrizioni_chiavi + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(buf, 16, mappaRam.descrizioni_chiavi + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (e == 0)
                     {
@@ -1059,7 +1059,7 @@ namespace Centrale2
 
                     if (PortaSeriale == 0xFF)
                         return false;
-                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, mappaRam.descrizioni_chiavi, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, 0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, mappaRam.descrizioni_chiavi, mappaRam.MAX_NUM_DESCRIZIONI_CHIAVI, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     pb1.Visible = false;
                     if (e == 0)
@@ -1104,7 +1104,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF)
                         return false;
                     // Only the 16-byte slot at base + 16*quale is written.
-                    e = write_d_d(buf, 16, mappaRam.descrizioni_chiavi + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    e = write_d_d(buf, 16, mappaRam.descrizioni_chiavi + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (e == 0)
@@ -1170,7 +1170,7 @@ namespace Centrale2
                         return false;
                     // This reuses bufRampa for the whole table, so the pointer bytes must already
                     // have been decoded above.
-                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_NUMTEL, mappaRam.descrizioni_numtel, mappaRam.MAX_NUM_DESCRIZIONI_NUMTEL, 0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(bufRampa, mappaRam.MAX_NUM_DESCRIZIONI_NUMTEL, mappaRam.descrizioni_numtel, mappaRam.MAX_NUM_DESCRIZIONI_NUMTEL, general.EEPROM, 0, PortaSeriale, 0);
                     if (e == 0)
                     {
                         int i;
@@ -1222,7 +1222,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF)
                         return false;
                     // Reads slot quale at base + 16*quale into the same 16-byte buffer.
-                    e = read_d_d(buf, 16, mappaRam.descrizioni_numtel + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    e = read_d_d(buf, 16, mappaRam.descrizioni_numtel + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (e == 0)
                     {

@@ -52,7 +52,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF) return false;
                     // The whole block is written in one transfer, starting at the pointer address.
                     risp = write_d_d(array, mappaRam.MAX_NUM_DESCRIZIONI_NUMTEL,
-                        mappaRam.descrizioni_numtel, mappaRam.MAX_NUM_DESCRIZIONI_NUMTEL, 0xFF, 0, PortaSeriale, 0);
+                        mappaRam.descrizioni_numtel, mappaRam.MAX_NUM_DESCRIZIONI_NUMTEL, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     pb1.Visible = false;
                     if (risp == 0x00) return true;
@@ -94,7 +94,7 @@ namespace Centrale2
                     // The target address is the base plus 16 per label: with quale 3 it is base +
                     // 48.
                     risp = write_d_d(array, 16,
-                        mappaRam.descrizioni_numtel + (16 * quale), 16, 0xFF, 0, PortaSeriale, 0);
+                        mappaRam.descrizioni_numtel + (16 * quale), 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (risp == 0x00) return true;
@@ -144,7 +144,7 @@ namespace Centrale2
                     mappaRam.descrizioni_mod_ins = (data[0] + (data[1] << 8));
                     if (PortaSeriale == 0xFF) return false;
                     risp = read_d_d(data, mappaRam.MAX_NUM_DESCRIZIONI_MOD_INS,
-                        mappaRam.descrizioni_mod_ins, mappaRam.MAX_NUM_DESCRIZIONI_MOD_INS, 0xFF, 0, PortaSeriale, 0);
+                        mappaRam.descrizioni_mod_ins, mappaRam.MAX_NUM_DESCRIZIONI_MOD_INS, general.EEPROM, 0, PortaSeriale, 0);
                     if (risp == 0x00)
                     {
                         for (Byte i = 0; i < general.MAX_NUM_MODI_INS; i++)
@@ -189,7 +189,7 @@ namespace Centrale2
                     // One label is read at base + 16*quale. For example, index 1 is read at base +
                     // 16.
                     risp = read_d_d(data, 16,
-                        mappaRam.descrizioni_mod_ins + (16 * quale), 16, 0xFF, 0, PortaSeriale, 0);
+                        mappaRam.descrizioni_mod_ins + (16 * quale), 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (risp == 0x00)
                     {
@@ -255,7 +255,7 @@ namespace Centrale2
 
                     if (PortaSeriale == 0xFF) return false;
                     risp = write_d_d(array, mappaRam.MAX_NUM_DESCRIZIONI_MOD_INS,
-                                 mappaRam.descrizioni_mod_ins, mappaRam.MAX_NUM_DESCRIZIONI_MOD_INS, 0xFF, 0, PortaSeriale, 0);
+                                 mappaRam.descrizioni_mod_ins, mappaRam.MAX_NUM_DESCRIZIONI_MOD_INS, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value += 1;
                     pb1.Visible = false;
                     if (risp == 0x00) return true;
@@ -296,7 +296,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF) return false;
                     // Only the 16 bytes of the chosen label are written, at base + 16*quale.
                     risp = write_d_d(array, 16,
-                           mappaRam.descrizioni_mod_ins + (16 * quale), 16, 0xFF, 0, PortaSeriale, 0);
+                           mappaRam.descrizioni_mod_ins + (16 * quale), 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (risp == 0x00) return true;
@@ -344,7 +344,7 @@ namespace Centrale2
                     mappaRam.descrizioni_timers = (indirizzo[0] + (indirizzo[1] << 8));
                     if (PortaSeriale == 0xFF) return false;
                     risp = read_d_d(data, mappaRam.MAX_NUM_DESCRIZIONI_TIMERS,
-                        mappaRam.descrizioni_timers, mappaRam.MAX_NUM_DESCRIZIONI_TIMERS, 0xFF, 0, PortaSeriale, 0);
+                        mappaRam.descrizioni_timers, mappaRam.MAX_NUM_DESCRIZIONI_TIMERS, general.EEPROM, 0, PortaSeriale, 0);
                     if (risp == 0x00)
                     {
                         for (Byte i = 0; i < general.MAX_NUM_TIMERS; i++)
@@ -386,7 +386,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF) return false;
                     // A single label is read at base + 16*quale.
                     risp = read_d_d(data, 16,
-                        mappaRam.descrizioni_timers + (16 * quale), 16, 0xFF, 0, PortaSeriale, 0);
+                        mappaRam.descrizioni_timers + (16 * quale), 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (risp == 0x00)
                     {
@@ -450,7 +450,7 @@ namespace Centrale2
                         if (PortaSeriale == 0xFF) return false;
                         // The whole timer label block goes out in one write.
                         risp = write_d_d(array, mappaRam.MAX_NUM_DESCRIZIONI_TIMERS,
-                              mappaRam.descrizioni_timers, mappaRam.MAX_NUM_DESCRIZIONI_TIMERS, 0xFF, 0, PortaSeriale, 0);
+                              mappaRam.descrizioni_timers, mappaRam.MAX_NUM_DESCRIZIONI_TIMERS, general.EEPROM, 0, PortaSeriale, 0);
                         pb1.Value += 1;
                         pb1.Visible = false;
                         if ( risp==0x00) return true;
@@ -489,7 +489,7 @@ namespace Centrale2
                     if (PortaSeriale == 0xFF) return false;
                     // Only the selected timer label is written.
                     risp = write_d_d(array, 16,
-                           mappaRam.descrizioni_timers + (16 * quale), 16, 0xFF, 0, PortaSeriale, 0);
+                           mappaRam.descrizioni_timers + (16 * quale), 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (risp == 0x00) return true;
@@ -533,7 +533,7 @@ namespace Centrale2
                 if (PortaSeriale == 0xFF) return false;
                 // The fourth argument is the timer block size, not the superkey size.
                 risp = read_d_d(data, mappaRam.MAX_NUM_DESCRIZIONI_SUPERKEYS,
-                    mappaRam.descrizioni_superkeys, mappaRam.MAX_NUM_DESCRIZIONI_TIMERS, 0xFF, 0, PortaSeriale, 0);
+                    mappaRam.descrizioni_superkeys, mappaRam.MAX_NUM_DESCRIZIONI_TIMERS, general.EEPROM, 0, PortaSeriale, 0);
                 if (risp == 0x00)
                 {
                     // The count of three is fixed here, not taken from a constant.
@@ -564,7 +564,7 @@ namespace Centrale2
                 if (PortaSeriale == 0xFF) return false;
                 // One superkey label is read at the stored base + 16*quale.
                 risp = read_d_d(data, 16,
-                    mappaRam.descrizioni_superkeys + (16 * quale), 16, 0xFF, 0, PortaSeriale, 0);
+                    mappaRam.descrizioni_superkeys + (16 * quale), 16, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 if (risp == 0x00)
                 {
@@ -613,7 +613,7 @@ namespace Centrale2
                 if (PortaSeriale == 0xFF) return false;
                 // The fourth argument is the timer block size, as in the read.
                 risp = write_d_d(array, mappaRam.MAX_NUM_DESCRIZIONI_SUPERKEYS,
-                    mappaRam.descrizioni_superkeys, mappaRam.MAX_NUM_DESCRIZIONI_TIMERS, 0xFF, 0, PortaSeriale, 0);
+                    mappaRam.descrizioni_superkeys, mappaRam.MAX_NUM_DESCRIZIONI_TIMERS, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value += 1;
                 pb1.Visible = false;
                 if (risp == 0x00) return true;
@@ -639,7 +639,7 @@ namespace Centrale2
                 // Only the chosen superkey label is written, at base + 16*quale.
                 risp = write_d_d(array, 16,
                     mappaRam.descrizioni_superkeys + (16 * quale),
-                    16, 0xFF, 0, PortaSeriale, 0);
+                    16, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (risp == 0x00) return true;
@@ -691,7 +691,7 @@ namespace Centrale2
                     DevInConfig = new byte[mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI];
                     if (PortaSeriale == 0xFF) return false;
                     risp = read_d_d(DevInConfig, mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
-                        mappaRam.eep_tast_presenti, mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI, 0xFF, 0, PortaSeriale, 0);
+                        mappaRam.eep_tast_presenti, mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI, general.EEPROM, 0, PortaSeriale, 0);
                     if (risp == 0x00)
                     {
                         // Keyboards use a 16-bit mask read little-endian from the first two bytes.
@@ -707,7 +707,7 @@ namespace Centrale2
                     DevInConfig = new byte[mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI + 2];
                     if (PortaSeriale == 0xFF) return false;
                     risp = read_d_d(DevInConfig, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI,
-                        mappaRam.eep_exp_presenti, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, 0xFF, 0, PortaSeriale, 0);
+                        mappaRam.eep_exp_presenti, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, general.EEPROM, 0, PortaSeriale, 0);
                     if (risp == 0x00)
                     {
                         UInt64 DevAdd = BitConverter.ToUInt64(DevInConfig, 0);
@@ -774,9 +774,9 @@ namespace Centrale2
             {
                 if (!isScomparso(Device, OrdDevice))
                 {
-                    // Flag 0x03 with OrdDevice sends the read to that expander. Terminale is the
-                    // byte offset into its readings.
-                    byte risp = read_d_d(data, 1, mappaRam.e_valori_letti_WR_EX + Terminale, 1, 0x03, Convert.ToByte(OrdDevice), PortaSeriale, 0);
+                    // Device class EXPANDER with OrdDevice sends the read to that expander.
+                    // Terminale is the byte offset into its readings.
+                    byte risp = read_d_d(data, 1, mappaRam.e_valori_letti_WR_EX + Terminale, 1, general.EXPANDER, Convert.ToByte(OrdDevice), PortaSeriale, 0);
                     if (risp == 0x00)
                     {
                         // The level is the low 3 bits, 0 to 7.
@@ -832,9 +832,9 @@ namespace Centrale2
                     {
                         if (!isScomparso(Device, OrdDevice))
                         {
-                            // Flag 0x04 with OrdDevice addresses a wired keyboard. Each terminal
-                            // has 2 bytes, at offset 2*Terminale.
-                            risp = read_d_d(data, 2, mappaRam.d_valori_letti + (2 * Terminale), 2, 0x04, Convert.ToByte(OrdDevice), PortaSeriale, 0);
+                            // Device class TASTIERA with OrdDevice addresses a wired keyboard.
+                            // Each terminal has 2 bytes, at offset 2*Terminale.
+                            risp = read_d_d(data, 2, mappaRam.d_valori_letti + (2 * Terminale), 2, general.TASTIERA, Convert.ToByte(OrdDevice), PortaSeriale, 0);
                             if (risp == 0x00)
                             {
                                 tmpVal = BitConverter.ToInt16(data, 0);
@@ -855,9 +855,9 @@ namespace Centrale2
                     {
                         if (!isScomparso(Device, OrdDevice))
                         {
-                            // Flag 0x03 addresses an expander, as in the wireless read, with
-                            // 2-byte slots per terminal.
-                            risp = read_d_d(data, 2, mappaRam.e_valori_letti + (2 * Terminale), 2, 0x03, Convert.ToByte(OrdDevice), PortaSeriale, 0);
+                            // Device class EXPANDER addresses an expander, as in the wireless read,
+                            // with 2-byte slots per terminal.
+                            risp = read_d_d(data, 2, mappaRam.e_valori_letti + (2 * Terminale), 2, general.EXPANDER, Convert.ToByte(OrdDevice), PortaSeriale, 0);
                             if (risp == 0x00)
                             {
                                 tmpVal = BitConverter.ToInt16(data, 0);
@@ -1148,9 +1148,9 @@ namespace Centrale2
             scrivi_dato[4] = 63;
             scrivi_dato[5] = 0;
             
-            // The frame goes to fixed address 1104, with flag 4 and TTY choosing the target. The
-            // raw result code is returned without any message.
-            r = write_d_d(scrivi_dato, 6, 1104, 6, 4, TTY, PortaSeriale, 0);
+            // The frame goes to fixed address 1104, with device class TASTIERA and TTY choosing
+            // the target. The raw result code is returned without any message.
+            r = write_d_d(scrivi_dato, 6, 1104, 6, general.TASTIERA, TTY, PortaSeriale, 0);
 
             return (r);
         }

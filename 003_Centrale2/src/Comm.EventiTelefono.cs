@@ -45,7 +45,7 @@ namespace Centrale2
             if (PortaSeriale == 255) return (false);
             // The whole table is read even for one group, so record i sits at offset i *
             // MAX_NUM_DATI_EVENTI in valore, with no shift by indice_i.
-            error = read_d_d(valore, mappaRam.MAX_NUM_STRUCT_EVENTI, mappaRam.eep_eventi, mappaRam.MAX_NUM_STRUCT_EVENTI, 255, 0, PortaSeriale, 0);
+            error = read_d_d(valore, mappaRam.MAX_NUM_STRUCT_EVENTI, mappaRam.eep_eventi, mappaRam.MAX_NUM_STRUCT_EVENTI, general.EEPROM, 0, PortaSeriale, 0);
 
             if (error == 0)
             {
@@ -120,7 +120,7 @@ namespace Centrale2
             if (PortaSeriale == 255) return (false);
             // Both length arguments are the group size in bytes. For a 10-record group they are 10
             // * MAX_NUM_DATI_EVENTI; the rest of valore is not sent.
-            error = write_d_d(valore, (indice_n - indice_i) * general.MAX_NUM_DATI_EVENTI, mappaRam.eep_eventi + indice_i * general.MAX_NUM_DATI_EVENTI, (indice_n - indice_i) * general.MAX_NUM_DATI_EVENTI, 255, 0, PortaSeriale, 0);
+            error = write_d_d(valore, (indice_n - indice_i) * general.MAX_NUM_DATI_EVENTI, mappaRam.eep_eventi + indice_i * general.MAX_NUM_DATI_EVENTI, (indice_n - indice_i) * general.MAX_NUM_DATI_EVENTI, general.EEPROM, 0, PortaSeriale, 0);
             pb1.Value = 2;
             pb1.Visible = false;
             if (error == 0)
@@ -154,7 +154,7 @@ namespace Centrale2
                 pb1.Maximum = general.MAX_NUM_EVENTI;
                 pb1.Value = 0;
                 if (PortaSeriale == 255) return (false);
-                error = read_d_d(valore, mappaRam.MAX_NUM_STRUCT_EVENTI, mappaRam.eep_eventi, mappaRam.MAX_NUM_STRUCT_EVENTI, 255, 0, PortaSeriale, 0);
+                error = read_d_d(valore, mappaRam.MAX_NUM_STRUCT_EVENTI, mappaRam.eep_eventi, mappaRam.MAX_NUM_STRUCT_EVENTI, general.EEPROM, 0, PortaSeriale, 0);
 
                 if (error == 0)
                 {
@@ -192,7 +192,7 @@ namespace Centrale2
                 if (PortaSeriale == 255) return (false);
                 // A single record is read from eep_eventi + quale * MAX_NUM_DATI_EVENTI. For quale
                 // = 3, that is three record lengths past the start of the table.
-                error = read_d_d(valore, general.MAX_NUM_DATI_EVENTI, mappaRam.eep_eventi + quale * general.MAX_NUM_DATI_EVENTI, general.MAX_NUM_DATI_EVENTI, 255, 0, PortaSeriale, 0);
+                error = read_d_d(valore, general.MAX_NUM_DATI_EVENTI, mappaRam.eep_eventi + quale * general.MAX_NUM_DATI_EVENTI, general.MAX_NUM_DATI_EVENTI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 if (error == 0)
                 {
@@ -260,7 +260,7 @@ namespace Centrale2
                 if (PortaSeriale == 255) return (false);
                 // The whole event table is sent in one transfer, so a failure leaves no per-record
                 // result.
-                error = write_d_d(valore, mappaRam.MAX_NUM_STRUCT_EVENTI, mappaRam.eep_eventi, mappaRam.MAX_NUM_STRUCT_EVENTI, 255, 0, PortaSeriale, 0);
+                error = write_d_d(valore, mappaRam.MAX_NUM_STRUCT_EVENTI, mappaRam.eep_eventi, mappaRam.MAX_NUM_STRUCT_EVENTI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (error == 0)
@@ -292,7 +292,7 @@ namespace Centrale2
 
                 pb1.Value = 1;
                 if (PortaSeriale == 255) return (false);
-                error = write_d_d(valore, general.MAX_NUM_DATI_EVENTI, mappaRam.eep_eventi + quale * general.MAX_NUM_DATI_EVENTI, general.MAX_NUM_DATI_EVENTI, 255, 0, PortaSeriale, 0);
+                error = write_d_d(valore, general.MAX_NUM_DATI_EVENTI, mappaRam.eep_eventi + quale * general.MAX_NUM_DATI_EVENTI, general.MAX_NUM_DATI_EVENTI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (error == 0)
@@ -321,9 +321,9 @@ namespace Centrale2
             byte[] app_squilli = new byte[1], app_attempts = new byte[1], app_messaggi = new byte[1];
             
             #region lettura parametri e riempimento variabili per caricamento form
-            errore_squilli = read_d_d(app_squilli, 1, mappaRam.eep_n_squilli, 1, 255, 0, PortaSeriale, 0);
-            errore_tentativi = read_d_d(app_attempts, 1, mappaRam.eep_n_attempts, 1, 255, 0, PortaSeriale, 0);
-            errore_messaggi = read_d_d(app_messaggi, 1, mappaRam.eep_n_messages, 1, 255, 0, PortaSeriale, 0);
+            errore_squilli = read_d_d(app_squilli, 1, mappaRam.eep_n_squilli, 1, general.EEPROM, 0, PortaSeriale, 0);
+            errore_tentativi = read_d_d(app_attempts, 1, mappaRam.eep_n_attempts, 1, general.EEPROM, 0, PortaSeriale, 0);
+            errore_messaggi = read_d_d(app_messaggi, 1, mappaRam.eep_n_messages, 1, general.EEPROM, 0, PortaSeriale, 0);
             if (errore_squilli == 0 && errore_tentativi == 0 && errore_messaggi == 0)
             {
                 _ram.Centrale.TelSquilli = app_squilli[0];
@@ -359,7 +359,7 @@ namespace Centrale2
                 pb1.Maximum = general.MAX_NUM_TELEFONO;
                 pb1.Value = 0;
                 if (PortaSeriale == 255) return (false);
-                error = read_d_d(valore, mappaRam.MAX_NUM_STRUCT_TELEFONO, mappaRam.eep_phone_number, mappaRam.MAX_NUM_STRUCT_TELEFONO, 255, 0, PortaSeriale, 0);
+                error = read_d_d(valore, mappaRam.MAX_NUM_STRUCT_TELEFONO, mappaRam.eep_phone_number, mappaRam.MAX_NUM_STRUCT_TELEFONO, general.EEPROM, 0, PortaSeriale, 0);
                 if (error == 0)
                 {
                     x = 0;
@@ -423,7 +423,7 @@ namespace Centrale2
                 if (PortaSeriale == 255) return (false);
                 // A single entry is read from eep_phone_number + quale * MAX_NUM_DATI_TELEFONO, so
                 // valore is indexed from 0 for that entry.
-                error = read_d_d(valore, general.MAX_NUM_DATI_TELEFONO, mappaRam.eep_phone_number + quale * general.MAX_NUM_DATI_TELEFONO, general.MAX_NUM_DATI_TELEFONO, 255, 0, PortaSeriale, 0);
+                error = read_d_d(valore, general.MAX_NUM_DATI_TELEFONO, mappaRam.eep_phone_number + quale * general.MAX_NUM_DATI_TELEFONO, general.MAX_NUM_DATI_TELEFONO, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 if (error == 0)
                 {
@@ -478,9 +478,9 @@ namespace Centrale2
             app_squilli[0] = _ram.Centrale.TelSquilli;
             app_attempts[0] = _ram.Centrale.TelTentativi;
             app_messaggi[0] = _ram.Centrale.TelRipetizione;
-            errore_squilli = write_d_d(app_squilli, 1, mappaRam.eep_n_squilli, 1, 255, 0, PortaSeriale, 0);
-            errore_tentativi = write_d_d(app_attempts, 1, mappaRam.eep_n_attempts, 1, 255, 0, PortaSeriale, 0);
-            errore_messaggi = write_d_d(app_messaggi, 1, mappaRam.eep_n_messages, 1, 255, 0, PortaSeriale, 0);
+            errore_squilli = write_d_d(app_squilli, 1, mappaRam.eep_n_squilli, 1, general.EEPROM, 0, PortaSeriale, 0);
+            errore_tentativi = write_d_d(app_attempts, 1, mappaRam.eep_n_attempts, 1, general.EEPROM, 0, PortaSeriale, 0);
+            errore_messaggi = write_d_d(app_messaggi, 1, mappaRam.eep_n_messages, 1, general.EEPROM, 0, PortaSeriale, 0);
             if (errore_squilli == 0 && errore_tentativi == 0 && errore_messaggi == 0)
                 return (true);
             #endregion
@@ -534,7 +534,7 @@ namespace Centrale2
                 }
                 pb1.Value = 1;
                 if (PortaSeriale == 255) return (false);
-                error = write_d_d(valore, mappaRam.MAX_NUM_STRUCT_TELEFONO, mappaRam.eep_phone_number, mappaRam.MAX_NUM_STRUCT_TELEFONO, 255, 0, PortaSeriale, 0);
+                error = write_d_d(valore, mappaRam.MAX_NUM_STRUCT_TELEFONO, mappaRam.eep_phone_number, mappaRam.MAX_NUM_STRUCT_TELEFONO, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (error == 0)
@@ -565,7 +565,7 @@ namespace Centrale2
                 valore[general.MAX_NUM_CIFRE_TELEFONO + 8] = myLib.general.SetBit(valore[general.MAX_NUM_CIFRE_TELEFONO + 8], 1, Convert.ToBoolean(_ram.NumeriTel[quale].data.opzioni.listening));
                 pb1.Value = 1;
                 if (PortaSeriale == 255) return (false);
-                error = write_d_d(valore, general.MAX_NUM_DATI_TELEFONO, mappaRam.eep_phone_number + quale * general.MAX_NUM_DATI_TELEFONO, general.MAX_NUM_DATI_TELEFONO, 255, 0, PortaSeriale, 0);
+                error = write_d_d(valore, general.MAX_NUM_DATI_TELEFONO, mappaRam.eep_phone_number + quale * general.MAX_NUM_DATI_TELEFONO, general.MAX_NUM_DATI_TELEFONO, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (error == 0)
@@ -599,7 +599,7 @@ namespace Centrale2
             if (PortaSeriale == 255) return (false);
             // The header is read before the log body, because head decides how the body is
             // reordered.
-            error = read_d_d(valore, 2, mappaRam.eep_count_log_head, 2, 255, 0, PortaSeriale, 0);     //  leggo intestazione per sapere da dove leggere se riavvolto
+            error = read_d_d(valore, 2, mappaRam.eep_count_log_head, 2, general.EEPROM, 0, PortaSeriale, 0);     //  leggo intestazione per sapere da dove leggere se riavvolto
             // A failed header read is reported, but the method carries on with head = 0 and count
             // = 0. It then shows only whatever the body read yields for that case.
             if (error == 0) { head = valore[0]; count = valore[1]; }                                        // se errore esco altrimenti incremento proressbar
@@ -608,7 +608,7 @@ namespace Centrale2
             pb1.Value = 2;
 
             if (PortaSeriale == 255) return (false);
-            error = read_d_d(valore, mappaRam.MAX_NUM_STRUCT_LOGGER, mappaRam.eep_logger_ev, mappaRam.MAX_NUM_STRUCT_LOGGER, 255, 0, PortaSeriale, 0);
+            error = read_d_d(valore, mappaRam.MAX_NUM_STRUCT_LOGGER, mappaRam.eep_logger_ev, mappaRam.MAX_NUM_STRUCT_LOGGER, general.EEPROM, 0, PortaSeriale, 0);
             //azzeramento struttura prima di inserire i nuovi elementi
             i = 0;
             // Every slot's type is set to 0xFF before decoding. Slots not filled below keep 0xFF,
@@ -684,7 +684,7 @@ namespace Centrale2
             byte error;
 
             temp = new byte[general.MAX_NUM_TERMINALI_FISICI];
-            error = read_d_d(temp, general.MAX_NUM_TERMINALI_FISICI, mappaRam.eep_prg_term_cent, general.MAX_NUM_TERMINALI_FISICI, 255, 0, PortaSeriale, 0);
+            error = read_d_d(temp, general.MAX_NUM_TERMINALI_FISICI, mappaRam.eep_prg_term_cent, general.MAX_NUM_TERMINALI_FISICI, general.EEPROM, 0, PortaSeriale, 0);
             return (error);            
         }
     }

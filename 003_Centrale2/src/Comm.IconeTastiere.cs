@@ -56,7 +56,7 @@ namespace Centrale2
                                    10,
                                    x,
                                    10,
-                                   0xfe,
+                                   general.EEFLASH,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -88,7 +88,7 @@ namespace Centrale2
                                    vf - vd,
                                    vd,
                                    vf - vd,
-                                   0xfe,
+                                   general.EEFLASH,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -124,7 +124,7 @@ namespace Centrale2
                            10,
                            x,
                            10,
-                           0xfe,
+                           general.EEFLASH,
                            0,
                            PortaSeriale,
                            0x00);
@@ -156,7 +156,7 @@ namespace Centrale2
                                    vf - vd,
                                    vd,
                                    vf - vd,
-                                   0xfe,
+                                   general.EEFLASH,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -208,7 +208,7 @@ namespace Centrale2
                                10,
                                x,
                                10,
-                               0xfe,
+                               general.EEFLASH,
                                0,
                                PortaSeriale,
                                0x00);
@@ -253,7 +253,7 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_ICONA,
                                    mappaRam.eep_icon_16x20,
                                    mappaRam.MAX_NUM_STRUCT_ICONA,
-                                   0xff,
+                                   general.EEPROM,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -289,7 +289,7 @@ namespace Centrale2
                                    general.MAX_NUM_DATI_ICONA,
                                    mappaRam.eep_icon_16x20 + general.MAX_NUM_DATI_ICONA * quale,
                                    general.MAX_NUM_DATI_ICONA,
-                                   0xff,
+                                   general.EEPROM,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -343,7 +343,7 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_ICONA,
                                    mappaRam.eep_icon_16x20,
                                    mappaRam.MAX_NUM_STRUCT_ICONA,
-                                   0xff,
+                                   general.EEPROM,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -375,7 +375,7 @@ namespace Centrale2
                                    general.MAX_NUM_DATI_ICONA,
                                    mappaRam.eep_icon_16x20 +general.MAX_NUM_DATI_ICONA * quale,
                                    general.MAX_NUM_DATI_ICONA,
-                                   0xff,
+                                   general.EEPROM,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -444,7 +444,7 @@ namespace Centrale2
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_ATTIVATI,
                                mappaRam.eep_user_tast_enable,
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_ATTIVATI,
-                               0xff,
+                               general.EEPROM,
                                0,
                                PortaSeriale,
                                0x00);
@@ -489,7 +489,7 @@ namespace Centrale2
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
                                mappaRam.eep_tast_presenti,
                                mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
-                               0xff,
+                               general.EEPROM,
                                0,
                                PortaSeriale,
                                0x00);
@@ -532,7 +532,7 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
                                    mappaRam.eep_tast_presenti,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
-                                   0xff,
+                                   general.EEPROM,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -560,7 +560,7 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
                                    mappaRam.eep_tast_presenti,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
-                                   0xff,
+                                   general.EEPROM,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -591,7 +591,7 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
                                    mappaRam.eep_tast_presenti,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE_PRESENTI,
-                                   0xff,
+                                   general.EEPROM,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -636,7 +636,7 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE,
                                    mappaRam.eep_prg_tastiere,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE,
-                                   0xff,
+                                   general.EEPROM,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -684,7 +684,7 @@ namespace Centrale2
                                    general.MAX_NUM_DATI_TASTIERE,
                                    mappaRam.eep_prg_tastiere + general.MAX_NUM_DATI_TASTIERE * quale,
                                    general.MAX_NUM_DATI_TASTIERE,
-                                   0xff,
+                                   general.EEPROM,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -762,7 +762,7 @@ namespace Centrale2
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE,
                                    mappaRam.eep_prg_tastiere,
                                    mappaRam.MAX_NUM_STRUCT_TASTIERE,
-                                   0xff,
+                                   general.EEPROM,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -807,7 +807,7 @@ namespace Centrale2
                                    general.MAX_NUM_DATI_TASTIERE,
                                    mappaRam.eep_prg_tastiere + general.MAX_NUM_DATI_TASTIERE * quale,
                                    general.MAX_NUM_DATI_TASTIERE,
-                                   0xff,
+                                   general.EEPROM,
                                    0,
                                    PortaSeriale,
                                    0x00);
@@ -877,7 +877,7 @@ namespace Centrale2
                                mappaRam.MAX_NUM_STRUCT_PROXI_ATTIVATI,
                                mappaRam.eep_user_proxi_enable,
                                mappaRam.MAX_NUM_STRUCT_PROXI_ATTIVATI,
-                               0xff,
+                               general.EEPROM,
                                0,
                                PortaSeriale,
                                0x00);
@@ -937,7 +937,7 @@ namespace Centrale2
                                mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI,
                                mappaRam.eep_lett_presenti,
                                mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI,
-                               0xff,
+                               general.EEPROM,
                                0,
                                PortaSeriale,
                                0x00);

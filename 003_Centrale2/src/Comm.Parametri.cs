@@ -35,7 +35,7 @@ namespace Centrale2
 			if (PortaSeriale == 0xFF) return false;
 
 			pb1.Visible = true;
-			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 			pb1.Value = 1;
 
 			if (bRetVal == 0)
@@ -62,7 +62,7 @@ namespace Centrale2
 
 				// This second read runs only after the options read succeeded. Its own return code
 				// is not checked, so SensSquilli takes whatever is left in bBuffer[0].
-				bRetVal = read_d_d(bBuffer, 1, mappaRam.eep_sensib_squillo, 1, 255, 0, PortaSeriale, 0);
+				bRetVal = read_d_d(bBuffer, 1, mappaRam.eep_sensib_squillo, 1, general.EEPROM, 0, PortaSeriale, 0);
 
 				_ram.Centrale.SensSquilli = bBuffer[0];
 			}
@@ -97,7 +97,7 @@ namespace Centrale2
 			if (PortaSeriale == 0xFF) return false;
 
 			pb1.Visible = true;
-			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 			pb1.Value = 1;
 
 			if (bRetVal == 0)
@@ -137,7 +137,7 @@ namespace Centrale2
 			if (PortaSeriale == 0xFF) return false;
 
 			pb1.Visible = true;
-			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 			pb1.Value = 1;
 
 			if (bRetVal == 0)
@@ -176,7 +176,7 @@ namespace Centrale2
 			if (PortaSeriale == 0xFF) return false;
 
 			pb1.Visible = true;
-			bRetVal = read_d_d(bBuffer, 1, mappaRam.eep_time_mess_on_kbd, 1, 255, 0, PortaSeriale, 0);
+			bRetVal = read_d_d(bBuffer, 1, mappaRam.eep_time_mess_on_kbd, 1, general.EEPROM, 0, PortaSeriale, 0);
 			pb1.Value = 1;
 
 			if (bRetVal == 0)
@@ -236,17 +236,17 @@ namespace Centrale2
 			if (PortaSeriale == 0xFF) return false;
 
 			pb1.Visible = true;
-			bRetVal1 = read_d_d(bBuffer1, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
-			bRetVal3 = read_d_d(bBuffer3, 1, mappaRam.eep_bus_baudrate, 1, 255, 0, PortaSeriale, 0);
-			bRetVal4 = read_d_d(bBuffer4, 1, mappaRam.eep_delay_fault_ac, 1, 255, 0, PortaSeriale, 0);
+			bRetVal1 = read_d_d(bBuffer1, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal3 = read_d_d(bBuffer3, 1, mappaRam.eep_bus_baudrate, 1, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal4 = read_d_d(bBuffer4, 1, mappaRam.eep_delay_fault_ac, 1, general.EEPROM, 0, PortaSeriale, 0);
 			// This read of the live time_cnt passes 0 where the EEPROM reads pass 255. The
 			// ScriviDataOra pair uses the same split.
 			bRetVal5 = read_d_d(bBuffer5, 4, mappaRam.time_cnt, 4, 0, 0, PortaSeriale, 0);
-			bRetVal6 = read_d_d(bBuffer6, 4, mappaRam.eep_evt_periodico, 4, 255, 0, PortaSeriale, 0);
-			bRetVal7 = read_d_d(bBuffer7, 2, mappaRam.eep_periodicita, 2, 255, 0, PortaSeriale, 0);
-			bRetVal13 = read_d_d(bBuffer13, 1, mappaRam.eep_voice_vol, 1, 255, 0, PortaSeriale, 0);
-			bRetVal15 = read_d_d(bBuffer15, 1, mappaRam.eep_guadagno_telefonico, 1, 255, 0, PortaSeriale, 0);
-			bRetVal17 = read_d_d(bBuffer17, 1, mappaRam.eep_supervisione_wls, 1, 255, 0, PortaSeriale, 0);
+			bRetVal6 = read_d_d(bBuffer6, 4, mappaRam.eep_evt_periodico, 4, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal7 = read_d_d(bBuffer7, 2, mappaRam.eep_periodicita, 2, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal13 = read_d_d(bBuffer13, 1, mappaRam.eep_voice_vol, 1, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal15 = read_d_d(bBuffer15, 1, mappaRam.eep_guadagno_telefonico, 1, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal17 = read_d_d(bBuffer17, 1, mappaRam.eep_supervisione_wls, 1, general.EEPROM, 0, PortaSeriale, 0);
 			pb1.Value = 1;
 
 			if (bRetVal1 == 0 && bRetVal3 == 0 && bRetVal4 == 0 && 
@@ -338,7 +338,7 @@ namespace Centrale2
 
 			bRetVal = write_d_d(bBuffer, 4, mappaRam.time_cnt, 4, 0, 0, PortaSeriale, 0);
 
-			bRetVal = write_d_d(bBuffer, 4, mappaRam.eep_time_cnt, 4, 255, 0, PortaSeriale, 0);
+			bRetVal = write_d_d(bBuffer, 4, mappaRam.eep_time_cnt, 4, general.EEPROM, 0, PortaSeriale, 0);
 
 			pb1.Value = 2;
 			pb1.Visible = false;
@@ -386,8 +386,8 @@ namespace Centrale2
 
 			if (PortaSeriale == 0xFF) return false;
 
-			bRetVal1 = write_d_d(bBuffer1, 4, mappaRam.eep_evt_periodico, 4, 255, 0, PortaSeriale, 0);
-			bRetVal2 = write_d_d(bBuffer2, 2, mappaRam.eep_periodicita, 2, 255, 0, PortaSeriale, 0);
+			bRetVal1 = write_d_d(bBuffer1, 4, mappaRam.eep_evt_periodico, 4, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal2 = write_d_d(bBuffer2, 2, mappaRam.eep_periodicita, 2, general.EEPROM, 0, PortaSeriale, 0);
 
 			pb1.Value = 2;
 			pb1.Visible = false;
@@ -426,7 +426,7 @@ namespace Centrale2
 			if (PortaSeriale == 0xFF) return false;
 
 			// If this read fails, nothing is written and its error code is reported.
-			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 
 			if (bRetVal == 0)
 			{
@@ -446,7 +446,7 @@ namespace Centrale2
 
 				if (PortaSeriale == 0xFF) return false;
 
-				bRetVal = write_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+				bRetVal = write_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 
 				if (bRetVal == 0)
 				{
@@ -455,7 +455,7 @@ namespace Centrale2
 
 					if (PortaSeriale == 0xFF) return false;
 
-					bRetVal = write_d_d(bBuffer, 1, mappaRam.eep_sensib_squillo, 1, 255, 0, PortaSeriale, 0);
+					bRetVal = write_d_d(bBuffer, 1, mappaRam.eep_sensib_squillo, 1, general.EEPROM, 0, PortaSeriale, 0);
 				}
 			}
 
@@ -494,7 +494,7 @@ namespace Centrale2
 
 			if (PortaSeriale == 0xFF) return false;
 
-			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 
 			if (bRetVal == 0)
 			{
@@ -503,7 +503,7 @@ namespace Centrale2
 
 				if (PortaSeriale == 0xFF) return false;
 
-				bRetVal = write_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+				bRetVal = write_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 			}
 			
 			pb1.Value = 2;
@@ -540,7 +540,7 @@ namespace Centrale2
 
 			if (PortaSeriale == 0xFF) return false;
 
-			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 
 			if (bRetVal == 0)
 			{
@@ -548,7 +548,7 @@ namespace Centrale2
 
 				if (PortaSeriale == 0xFF) return false;
 
-				bRetVal = write_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+				bRetVal = write_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 			}
 			
 			pb1.Value = 2;
@@ -583,7 +583,7 @@ namespace Centrale2
 
 			if (PortaSeriale == 0xFF) return false;
 
-			bRetVal = write_d_d(bBuffer, 1, mappaRam.eep_time_mess_on_kbd, 1, 255, 0, PortaSeriale, 0);
+			bRetVal = write_d_d(bBuffer, 1, mappaRam.eep_time_mess_on_kbd, 1, general.EEPROM, 0, PortaSeriale, 0);
 			
 			pb1.Value = 2;
 			pb1.Visible = false;
@@ -638,7 +638,7 @@ namespace Centrale2
 
 			if (PortaSeriale == 0xFF) return false;
 
-			bRetVal1 = read_d_d(bBuffer1, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+			bRetVal1 = read_d_d(bBuffer1, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 
 			if (bRetVal1 == 0)
 			{
@@ -657,7 +657,7 @@ namespace Centrale2
 
 				if (PortaSeriale == 0xFF) return false;
 
-				bRetVal1 = write_d_d(bBuffer1, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+				bRetVal1 = write_d_d(bBuffer1, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 			}
 
 			bBuffer3[0] = _ram.Centrale.ibus_baudrate;
@@ -683,13 +683,13 @@ namespace Centrale2
 			bBuffer15[0] = _ram.Centrale.VolumeINTelefono;
 			bBuffer17[0] = _ram.Centrale.t_superv_viaradio;
 
-			bRetVal1 = write_d_d(bBuffer1, 2, mappaRam.eep_options, 2, 255, 0, PortaSeriale, 0);
-			bRetVal3 = write_d_d(bBuffer3, 1, mappaRam.eep_bus_baudrate, 1, 255, 0, PortaSeriale, 0);
-			bRetVal4 = write_d_d(bBuffer4, 1, mappaRam.eep_delay_fault_ac, 1, 255, 0, PortaSeriale, 0);
-			bRetVal7 = write_d_d(bBuffer7, 2, mappaRam.eep_periodicita, 2, 255, 0, PortaSeriale, 0);
-			bRetVal13 = write_d_d(bBuffer13, 1, mappaRam.eep_voice_vol, 1, 255, 0, PortaSeriale, 0);
-			bRetVal15 = write_d_d(bBuffer15, 1, mappaRam.eep_guadagno_telefonico, 1, 255, 0, PortaSeriale, 0);
-			bRetVal17 = write_d_d(bBuffer17, 1, mappaRam.eep_supervisione_wls, 1, 255, 0, PortaSeriale, 0);
+			bRetVal1 = write_d_d(bBuffer1, 2, mappaRam.eep_options, 2, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal3 = write_d_d(bBuffer3, 1, mappaRam.eep_bus_baudrate, 1, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal4 = write_d_d(bBuffer4, 1, mappaRam.eep_delay_fault_ac, 1, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal7 = write_d_d(bBuffer7, 2, mappaRam.eep_periodicita, 2, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal13 = write_d_d(bBuffer13, 1, mappaRam.eep_voice_vol, 1, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal15 = write_d_d(bBuffer15, 1, mappaRam.eep_guadagno_telefonico, 1, general.EEPROM, 0, PortaSeriale, 0);
+			bRetVal17 = write_d_d(bBuffer17, 1, mappaRam.eep_supervisione_wls, 1, general.EEPROM, 0, PortaSeriale, 0);
 			
 			pb1.Value = 2;
 			pb1.Visible = false;
@@ -727,7 +727,7 @@ namespace Centrale2
 			if (PortaSeriale == 0xFF) return false;
 
 			pb1.Visible = true;
-			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 			pb1.Value = 1;
 
 			if (bRetVal == 0)
@@ -766,7 +766,7 @@ namespace Centrale2
 
 			if (PortaSeriale == 0xFF) return false;
 
-			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 
 			if (bRetVal == 0)
 			{
@@ -774,7 +774,7 @@ namespace Centrale2
 
 				if (PortaSeriale == 0xFF) return false;
 
-				bRetVal = write_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+				bRetVal = write_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 			}
 			
 			pb1.Value = 2;
@@ -815,7 +815,7 @@ namespace Centrale2
 
 				if (PortaSeriale == 0xFF) return false;
 
-				bRetVal = read_d_d(bBuffer, mappaRam.MAX_NUM_STRUCT_CODICI, mappaRam.eep_prg_codici, mappaRam.MAX_NUM_STRUCT_CODICI, 255, 0, PortaSeriale, 0);
+				bRetVal = read_d_d(bBuffer, mappaRam.MAX_NUM_STRUCT_CODICI, mappaRam.eep_prg_codici, mappaRam.MAX_NUM_STRUCT_CODICI, general.EEPROM, 0, PortaSeriale, 0);
 
 				if (bRetVal == 0)
 				{
@@ -878,7 +878,7 @@ namespace Centrale2
 
 				// A single record is read at eep_prg_codici plus quale times the record size. For
 				// example, with quale 2 it starts two record lengths into the table.
-				bRetVal = read_d_d(bBuffer, general.MAX_NUM_DATI_CODICI, mappaRam.eep_prg_codici + (general.MAX_NUM_DATI_CODICI * quale), general.MAX_NUM_DATI_CODICI, 255, 0, PortaSeriale, 0);
+				bRetVal = read_d_d(bBuffer, general.MAX_NUM_DATI_CODICI, mappaRam.eep_prg_codici + (general.MAX_NUM_DATI_CODICI * quale), general.MAX_NUM_DATI_CODICI, general.EEPROM, 0, PortaSeriale, 0);
 				pb1.Value = 1;
 
 				if (bRetVal == 0)
@@ -942,7 +942,7 @@ namespace Centrale2
 
 			if (PortaSeriale == 0xFF) return false;
 
-			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, 255, 0, PortaSeriale, 0);
+			bRetVal = read_d_d(bBuffer, 3, mappaRam.eep_options, 3, general.EEPROM, 0, PortaSeriale, 0);
 			pb1.Value = 1;
 
 			if (bRetVal == 0)

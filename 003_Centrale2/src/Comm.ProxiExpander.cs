@@ -45,7 +45,7 @@ namespace Centrale2
                 if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
                 // Buffer length, EEPROM address and transfer length all equal the mask size, so
                 // the whole mask goes out in one transfer.
-                result = write_d_d(arr, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, mappaRam.eep_lett_presenti, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, 0xFF, 0, PortaSeriale, 0);
+                result = write_d_d(arr, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, mappaRam.eep_lett_presenti, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, general.EEPROM, 0, PortaSeriale, 0);
                 if (result == 0)
                 {
                     pb1.Value = 2;
@@ -74,7 +74,7 @@ namespace Centrale2
                 if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
                 // Reads the current mask first, so the bits of readers already present are kept
                 // when the new one is added.
-                result = read_d_d(arr, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, mappaRam.eep_lett_presenti, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, 0xFF, 0, PortaSeriale, 0);
+                result = read_d_d(arr, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, mappaRam.eep_lett_presenti, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 // Filled from the panel mask. If the read fails the method returns before writing.
                 System.UInt64 rxl_temp = 0;
@@ -102,7 +102,7 @@ namespace Centrale2
                 for (i = 0; i < mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI; i++)
                     arr[i] = (lett_prox[i]);
                 if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
-                result = write_d_d(arr, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, mappaRam.eep_lett_presenti, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, 0xFF, 0, PortaSeriale, 0);
+                result = write_d_d(arr, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, mappaRam.eep_lett_presenti, mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI, general.EEPROM, 0, PortaSeriale, 0);
                 if (result == 0)
                 {
                     pb1.Value = 3;
@@ -141,7 +141,7 @@ namespace Centrale2
 
                 if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
                 // The whole table is fetched in a single transfer, then split into records.
-                result = read_d_d(arr, mappaRam.MAX_NUM_STRUCT_PROXI, mappaRam.eep_prg_proxi, mappaRam.MAX_NUM_STRUCT_PROXI, 0xFF, 0, PortaSeriale, 0);
+                result = read_d_d(arr, mappaRam.MAX_NUM_STRUCT_PROXI, mappaRam.eep_prg_proxi, mappaRam.MAX_NUM_STRUCT_PROXI, general.EEPROM, 0, PortaSeriale, 0);
                 if (result == 0)
                 {
                     for (byte i = 0; i < general.MAX_NUM_PROXI; i++)
@@ -179,7 +179,7 @@ namespace Centrale2
                 if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
                 // Reader quale starts at eep_prg_proxi + MAX_NUM_DATI_PROXI * quale. With 10-byte
                 // records, reader 3 starts 30 bytes in.
-                result = read_d_d(arr, general.MAX_NUM_DATI_PROXI, mappaRam.eep_prg_proxi + (general.MAX_NUM_DATI_PROXI * quale), general.MAX_NUM_DATI_PROXI, 0xFF, 0, PortaSeriale, 0);
+                result = read_d_d(arr, general.MAX_NUM_DATI_PROXI, mappaRam.eep_prg_proxi + (general.MAX_NUM_DATI_PROXI * quale), general.MAX_NUM_DATI_PROXI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 if (result == 0)
                 {
@@ -243,7 +243,7 @@ namespace Centrale2
                 }
 
                 if (PortaSeriale == 255) return false;
-                result = write_d_d(arr, mappaRam.MAX_NUM_STRUCT_PROXI, mappaRam.eep_prg_proxi, mappaRam.MAX_NUM_STRUCT_PROXI, 0xFF, 0, PortaSeriale, 0);
+                result = write_d_d(arr, mappaRam.MAX_NUM_STRUCT_PROXI, mappaRam.eep_prg_proxi, mappaRam.MAX_NUM_STRUCT_PROXI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 if (result == 0)
                 {
@@ -281,7 +281,7 @@ namespace Centrale2
                 if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
                 // The address must match the one used by LeggiProxi for the same index, or records
                 // shift against each other.
-                result = write_d_d(arr, general.MAX_NUM_DATI_PROXI, mappaRam.eep_prg_proxi + (general.MAX_NUM_DATI_PROXI * quale), general.MAX_NUM_DATI_PROXI, 0xFF, 0, PortaSeriale, 0);
+                result = write_d_d(arr, general.MAX_NUM_DATI_PROXI, mappaRam.eep_prg_proxi + (general.MAX_NUM_DATI_PROXI * quale), general.MAX_NUM_DATI_PROXI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 if (result == 0)
                 {
@@ -357,7 +357,7 @@ namespace Centrale2
             byte[] arr = new byte[mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI];
             byte[] temp = new byte[8];
                 if (PortaSeriale == 255) return false;
-                result = read_d_d(arr, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, mappaRam.eep_exp_presenti, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, 0xFF, 0, PortaSeriale, 0);
+                result = read_d_d(arr, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, mappaRam.eep_exp_presenti, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, general.EEPROM, 0, PortaSeriale, 0);
                 if (result == 0)
                 {
                     for (byte i = 0; i < mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI; i++)
@@ -396,7 +396,7 @@ namespace Centrale2
                 for (i = 0; i < mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI; i++)
                     arr[i] = (lett_prox[i]);
                 if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
-                result = write_d_d(arr, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, mappaRam.eep_exp_presenti, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, 0xFF, 0, PortaSeriale, 0);
+                result = write_d_d(arr, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, mappaRam.eep_exp_presenti, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 if (result == 0)
                 {
@@ -423,7 +423,7 @@ namespace Centrale2
                 pb1.Value = 1;
                 if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
                 // Read first so that expanders already marked present keep their bits.
-                result = read_d_d(arr, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, mappaRam.eep_exp_presenti, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, 0xFF, 0, PortaSeriale, 0);
+                result = read_d_d(arr, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, mappaRam.eep_exp_presenti, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, general.EEPROM, 0, PortaSeriale, 0);
 
                 // Filled from the panel mask. If the read fails the method returns before
                 // writing.
@@ -447,7 +447,7 @@ namespace Centrale2
                 for (i = 0; i < mappaRam.MAX_NUM_STRUCT_PROXI_PRESENTI; i++)
                     arr[i] = (lett_prox[i]);
                 if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
-                result = write_d_d(arr, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, mappaRam.eep_exp_presenti, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, 0xFF, 0, PortaSeriale, 0);
+                result = write_d_d(arr, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, mappaRam.eep_exp_presenti, mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 if (result == 0)
                 {
@@ -492,7 +492,7 @@ namespace Centrale2
                     // Pointer is little-endian. For example, d = {0x00, 0x12} gives 0x1200.
                     mappaRam.descrizioni_aree = d[0] + (d[1] << 8);
                     if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
-                    result = read_d_d(temp, mappaRam.MAX_NUM_DESCRIZIONI_AREE, mappaRam.descrizioni_aree, mappaRam.MAX_NUM_DESCRIZIONI_AREE, 0xFF, 0, PortaSeriale, 0);
+                    result = read_d_d(temp, mappaRam.MAX_NUM_DESCRIZIONI_AREE, mappaRam.descrizioni_aree, mappaRam.MAX_NUM_DESCRIZIONI_AREE, general.EEPROM, 0, PortaSeriale, 0);
                     if (result == 0)
                     {
                         for (byte i = 0; i < general.MAX_NUM_PARTIZIONI; i++)
@@ -533,7 +533,7 @@ namespace Centrale2
                     if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
                     // Single label at pointer + 16 * quale. With pointer 0x1200 and quale 3, the
                     // address is 0x1230.
-                    result = read_d_d(temp, 16, mappaRam.descrizioni_aree + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    result = read_d_d(temp, 16, mappaRam.descrizioni_aree + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     if (result == 0)
                     {
@@ -593,7 +593,7 @@ namespace Centrale2
                     result = read_d_d(d, 2, mappaRam.k_sw_str_aree, 2, 0, 0, PortaSeriale, 0); if (result != 0) break;
                     mappaRam.descrizioni_aree = d[0] + (d[1] << 8);
                     if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
-                    result = write_d_d(temp, mappaRam.MAX_NUM_DESCRIZIONI_AREE, mappaRam.descrizioni_aree, mappaRam.MAX_NUM_DESCRIZIONI_AREE, 0xFF, 0, PortaSeriale, 0);
+                    result = write_d_d(temp, mappaRam.MAX_NUM_DESCRIZIONI_AREE, mappaRam.descrizioni_aree, mappaRam.MAX_NUM_DESCRIZIONI_AREE, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = pb1.Value + 1;
                     pb1.Visible = false;
                 }while (false);
@@ -621,7 +621,7 @@ namespace Centrale2
                 {
                     mappaRam.descrizioni_aree = d[0] + (d[1] << 8);
                     if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
-                    result = write_d_d(temp, 16, mappaRam.descrizioni_aree + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    result = write_d_d(temp, 16, mappaRam.descrizioni_aree + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 2;
                     pb1.Visible = false;
                     if (result != 0)
@@ -665,7 +665,7 @@ namespace Centrale2
                     if (result != 0) break;
                     mappaRam.descrizioni_zone = d[0] + (d[1] << 8);
                     if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
-                    result = read_d_d(temp, mappaRam.MAX_NUM_DESCRIZIONI_ZONE, mappaRam.descrizioni_zone, mappaRam.MAX_NUM_DESCRIZIONI_ZONE, 0xFF, 0, PortaSeriale, 0);
+                    result = read_d_d(temp, mappaRam.MAX_NUM_DESCRIZIONI_ZONE, mappaRam.descrizioni_zone, mappaRam.MAX_NUM_DESCRIZIONI_ZONE, general.EEPROM, 0, PortaSeriale, 0);
                     if (result == 0)
                     {
                         for (byte i = 0; i < general.MAX_NUM_TERMINALI; i++)
@@ -697,7 +697,7 @@ namespace Centrale2
                 if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
                 // Uses the cached mappaRam.descrizioni_zone. It must already hold the address
                 // loaded by an earlier read of all zone labels.
-                result = read_d_d(temp, 16, mappaRam.descrizioni_zone + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                result = read_d_d(temp, 16, mappaRam.descrizioni_zone + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 if (result == 0)
                 {
@@ -744,7 +744,7 @@ namespace Centrale2
                 do
                 {
                     if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
-                    result = write_d_d(temp, mappaRam.MAX_NUM_DESCRIZIONI_ZONE, mappaRam.descrizioni_zone, mappaRam.MAX_NUM_DESCRIZIONI_ZONE, 0xFF, 0, PortaSeriale, 0);
+                    result = write_d_d(temp, mappaRam.MAX_NUM_DESCRIZIONI_ZONE, mappaRam.descrizioni_zone, mappaRam.MAX_NUM_DESCRIZIONI_ZONE, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = pb1.Value + 1;
                     pb1.Visible = false;
                 } while (false);
@@ -766,7 +766,7 @@ namespace Centrale2
                 pb1.Value = 1;
                 if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
                 // Slot address is the zone block start + 16 * quale, the same formula as the read.
-                result = write_d_d(temp, 16, mappaRam.descrizioni_zone + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                result = write_d_d(temp, 16, mappaRam.descrizioni_zone + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (result != 0)
@@ -808,7 +808,7 @@ namespace Centrale2
                     // Pointer is little-endian, low byte in d[0].
                     mappaRam.descrizioni_codici = d[0] + (d[1] << 8);
                     if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
-                    result = read_d_d(temp, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, mappaRam.descrizioni_codici, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, 0xFF, 0, PortaSeriale, 0);
+                    result = read_d_d(temp, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, mappaRam.descrizioni_codici, mappaRam.MAX_NUM_DESCRIZIONI_CODICI, general.EEPROM, 0, PortaSeriale, 0);
                     if (result == 0)
                     {
                         for (byte i = 0; i < general.MAX_NUM_CODICI; i++)
@@ -849,7 +849,7 @@ namespace Centrale2
                     mappaRam.descrizioni_codici = d[0] + (d[1] << 8);
                     if (PortaSeriale == 255) return false; //Se la porta non è stata selezionata impossibile eseguire operazioni
                     // For example, with pointer 0x2000 and quale 5, the label is read from 0x2050.
-                    result = read_d_d(temp, 16, mappaRam.descrizioni_codici + 16 * quale, 16, 0xFF, 0, PortaSeriale, 0);
+                    result = read_d_d(temp, 16, mappaRam.descrizioni_codici + 16 * quale, 16, general.EEPROM, 0, PortaSeriale, 0);
                     pb1.Value = 1;
                     if (result == 0)
                     {

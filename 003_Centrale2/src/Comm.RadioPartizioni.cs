@@ -63,7 +63,7 @@ namespace Centrale2
                 // which is little-endian on Windows. Bit n of abilitati selects wireless expander
                 // n.
                 wDati = BitConverter.GetBytes(_ram.exp_wireless.abilitati);
-                lepData = write_d_d(wDati, mappaRam.MAX_NUM_EXP_WIRELESS, mappaRam.eep_exp_wireless, mappaRam.MAX_NUM_EXP_WIRELESS, 0xff, Convert.ToByte(_ram.Radiointerface), PortaSeriale, 0);
+                lepData = write_d_d(wDati, mappaRam.MAX_NUM_EXP_WIRELESS, mappaRam.eep_exp_wireless, mappaRam.MAX_NUM_EXP_WIRELESS, general.EEPROM, Convert.ToByte(_ram.Radiointerface), PortaSeriale, 0);
                 if (lepData == 0)
                 {
                     return true;
@@ -78,7 +78,7 @@ namespace Centrale2
             }
             else
             {
-                lepData = read_d_d(wDati, mappaRam.MAX_NUM_EXP_WIRELESS, mappaRam.eep_exp_wireless, mappaRam.MAX_NUM_EXP_WIRELESS, 0xff, Convert.ToByte(_ram.Radiointerface), PortaSeriale, 0);
+                lepData = read_d_d(wDati, mappaRam.MAX_NUM_EXP_WIRELESS, mappaRam.eep_exp_wireless, mappaRam.MAX_NUM_EXP_WIRELESS, general.EEPROM, Convert.ToByte(_ram.Radiointerface), PortaSeriale, 0);
                 if (lepData == 0)
                 {
                     UInt64 abilitati = 0;
@@ -88,7 +88,7 @@ namespace Centrale2
                     // expanders' bits would be lost.
                     abilitati = myLib.general.SetBit64(abilitati, Convert.ToByte(quale), true);
                     wDati = BitConverter.GetBytes(abilitati);
-                    lepData = write_d_d(wDati, mappaRam.MAX_NUM_EXP_WIRELESS, mappaRam.eep_exp_wireless, mappaRam.MAX_NUM_EXP_WIRELESS, 0xff, Convert.ToByte(_ram.Radiointerface), PortaSeriale, 0);
+                    lepData = write_d_d(wDati, mappaRam.MAX_NUM_EXP_WIRELESS, mappaRam.eep_exp_wireless, mappaRam.MAX_NUM_EXP_WIRELESS, general.EEPROM, Convert.ToByte(_ram.Radiointerface), PortaSeriale, 0);
                     if (lepData == 0) return true;
                     else
                     {
@@ -108,7 +108,7 @@ namespace Centrale2
             byte lepData = 0xff;
             byte[] wDati = new byte[40];
             byte[] wDatimin = new byte[8];
-            lepData = read_d_d(wDati, mappaRam.MAX_NUM_EXP_WIRELESS, mappaRam.eep_exp_wireless, mappaRam.MAX_NUM_EXP_WIRELESS, 0xff, Convert.ToByte(_ram.Radiointerface), PortaSeriale, 0);
+            lepData = read_d_d(wDati, mappaRam.MAX_NUM_EXP_WIRELESS, mappaRam.eep_exp_wireless, mappaRam.MAX_NUM_EXP_WIRELESS, general.EEPROM, Convert.ToByte(_ram.Radiointerface), PortaSeriale, 0);
             if (lepData == 0)
             {
                 // Only the first MAX_NUM_STRUCT_EXPANDER_PRESENTI bytes go into the 8-byte buffer
@@ -130,7 +130,7 @@ namespace Centrale2
             byte lepData = 0xff;
             byte[] wDati = new byte[40];
             byte[] wDatimin = new byte[8];
-            lepData = read_d_d(wDati, mappaRam.MAX_NUM_EXP_WIRELESS, mappaRam.eep_exp_wireless, mappaRam.MAX_NUM_EXP_WIRELESS, 0xff, Convert.ToByte(_ram.Radiointerface), PortaSeriale, 0);
+            lepData = read_d_d(wDati, mappaRam.MAX_NUM_EXP_WIRELESS, mappaRam.eep_exp_wireless, mappaRam.MAX_NUM_EXP_WIRELESS, general.EEPROM, Convert.ToByte(_ram.Radiointerface), PortaSeriale, 0);
             if (lepData == 0)
             {
                 for(byte k=0; k< mappaRam.MAX_NUM_STRUCT_EXPANDER_PRESENTI; k++)
@@ -165,7 +165,7 @@ namespace Centrale2
                 // When PortaSeriale is 0xFF no port is open. The method returns early at this
                 // point, so the progress bar stays visible.
                 if (PortaSeriale == 0xFF) return false;
-                lepData = read_d_d(wDati, mappaRam.MAX_NUM_WLS_PGM_DATA, mappaRam.eep_wls_pgm_data, mappaRam.MAX_NUM_WLS_PGM_DATA, 0xff, 0, PortaSeriale, 0);
+                lepData = read_d_d(wDati, mappaRam.MAX_NUM_WLS_PGM_DATA, mappaRam.eep_wls_pgm_data, mappaRam.MAX_NUM_WLS_PGM_DATA, general.EEPROM, 0, PortaSeriale, 0);
                 if (lepData == 0)
                 {
                     for (byte k = 0; k < general.MAX_NUM_TERMINALI_LOGICI; k++)
@@ -196,7 +196,7 @@ namespace Centrale2
                 if (PortaSeriale == 0xFF) return false;
                 // One terminal's pair is read at eep_wls_pgm_data + 2 * quale, the same offset
                 // the write below uses.
-                lepData = read_d_d(wDati, 2, mappaRam.eep_wls_pgm_data + (2 * quale), 2, 0xff, 0, PortaSeriale, 0);
+                lepData = read_d_d(wDati, 2, mappaRam.eep_wls_pgm_data + (2 * quale), 2, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 if (lepData == 0)
                 {
@@ -232,7 +232,7 @@ namespace Centrale2
                 }
                 pb1.Value = 1;
                 if (PortaSeriale == 0xFF) return false;
-                lepData = write_d_d(wDati, mappaRam.MAX_NUM_WLS_PGM_DATA, mappaRam.eep_wls_pgm_data, mappaRam.MAX_NUM_WLS_PGM_DATA, 0xff, 0, PortaSeriale, 0);
+                lepData = write_d_d(wDati, mappaRam.MAX_NUM_WLS_PGM_DATA, mappaRam.eep_wls_pgm_data, mappaRam.MAX_NUM_WLS_PGM_DATA, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (lepData == 0)
@@ -258,7 +258,7 @@ namespace Centrale2
                 if (PortaSeriale == 0xFF) return false;
                 // One terminal's pair is written at eep_wls_pgm_data + 2 * quale, so terminal 3
                 // lands at offset 6.
-                lepData = write_d_d(wDati, 2, mappaRam.eep_wls_pgm_data + (2 * quale), 2, 0xff, 0, PortaSeriale, 0);
+                lepData = write_d_d(wDati, 2, mappaRam.eep_wls_pgm_data + (2 * quale), 2, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (lepData == 0)
@@ -282,7 +282,7 @@ namespace Centrale2
             // 0x2A is the command byte at position 4 that asks the interface to enrol. Here the
             // type byte is 0xFF, which cancels the enrolment in progress for that physical index.
             wDati[4] = 0x2A;
-            lepData = write_d_d(wDati, 5, mappaRam.arruolasensori, 5, 1, _ram.Radiointerface, PortaSeriale, 0);
+            lepData = write_d_d(wDati, 5, mappaRam.arruolasensori, 5, general.PROXY, _ram.Radiointerface, PortaSeriale, 0);
             if (lepData == 0) { return true; }
             else
             {
@@ -300,7 +300,7 @@ namespace Centrale2
             wDati[0] = type;
             wDati[1] = Convert.ToByte(indicefisco);
             wDati[4] = 0x2A;
-            lepData = write_d_d(wDati, 5, mappaRam.arruolasensori, 5, 1, _ram.Radiointerface, PortaSeriale, 0);
+            lepData = write_d_d(wDati, 5, mappaRam.arruolasensori, 5, general.PROXY, _ram.Radiointerface, PortaSeriale, 0);
             if (lepData == 0) { return true; }
             else
             {
@@ -315,7 +315,7 @@ namespace Centrale2
             byte[] wDati = new byte[2];
             wDati[0] = 0;
             wDati[1] = 0;
-            lepData = read_d_d(wDati, 2, mappaRam.verificasensarruolati, 2, 1, _ram.Radiointerface, PortaSeriale, 0);
+            lepData = read_d_d(wDati, 2, mappaRam.verificasensarruolati, 2, general.PROXY, _ram.Radiointerface, PortaSeriale, 0);
             if (lepData == 0)
             {
                 // The return values are 0 when byte 0 is 0xFF and byte 1 is not, 16 when both
@@ -340,7 +340,7 @@ namespace Centrale2
             // 0x2B is the removal command. Unlike enrolment, the physical index goes in byte 0
             // here.
             wDati[4] = 0x2B;
-            lepData = write_d_d(wDati, 5, mappaRam.arruolasensori, 5, 1, _ram.Radiointerface, PortaSeriale, 0);
+            lepData = write_d_d(wDati, 5, mappaRam.arruolasensori, 5, general.PROXY, _ram.Radiointerface, PortaSeriale, 0);
             if (lepData == 0) { return true; }
             else
             {
@@ -366,7 +366,7 @@ namespace Centrale2
                 pb1.Maximum = general.MAX_NUM_PARTIZIONI + 1;
                 pb1.Value = 1;
                 if (PortaSeriale == 0xFF) return false;
-                lepData = read_d_d(wDati, mappaRam.MAX_NUM_STRUCT_PARTIZIONI, mappaRam.eep_prg_aree, mappaRam.MAX_NUM_STRUCT_PARTIZIONI, 0xff, 0, PortaSeriale, 0);
+                lepData = read_d_d(wDati, mappaRam.MAX_NUM_STRUCT_PARTIZIONI, mappaRam.eep_prg_aree, mappaRam.MAX_NUM_STRUCT_PARTIZIONI, general.EEPROM, 0, PortaSeriale, 0);
                 if (lepData == 0)
                 {
                     for (byte k = 0; k < general.MAX_NUM_PARTIZIONI; k++)
@@ -406,7 +406,7 @@ namespace Centrale2
                 if (PortaSeriale == 0xFF) return false;
                 // A single partition is read at its own offset in the block: eep_prg_aree +
                 // MAX_NUM_DATI_PARTIZIONI * quale.
-                lepData = read_d_d(wDati, general.MAX_NUM_DATI_PARTIZIONI, mappaRam.eep_prg_aree + (general.MAX_NUM_DATI_PARTIZIONI * quale), general.MAX_NUM_DATI_PARTIZIONI, 0xff, 0, PortaSeriale, 0);
+                lepData = read_d_d(wDati, general.MAX_NUM_DATI_PARTIZIONI, mappaRam.eep_prg_aree + (general.MAX_NUM_DATI_PARTIZIONI * quale), general.MAX_NUM_DATI_PARTIZIONI, general.EEPROM, 0, PortaSeriale, 0);
                 if (lepData == 0)
                 {
                     _ram.Aree[quale].tempo_uscita = wDati[0];
@@ -468,7 +468,7 @@ namespace Centrale2
                 pb1.Value = 1;
 
                 if (PortaSeriale == 0xFF) return false;
-                lepData = write_d_d(wDati, mappaRam.MAX_NUM_STRUCT_PARTIZIONI, mappaRam.eep_prg_aree, mappaRam.MAX_NUM_STRUCT_PARTIZIONI, 0xff, 0, PortaSeriale, 0);
+                lepData = write_d_d(wDati, mappaRam.MAX_NUM_STRUCT_PARTIZIONI, mappaRam.eep_prg_aree, mappaRam.MAX_NUM_STRUCT_PARTIZIONI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (lepData == 0)
@@ -502,7 +502,7 @@ namespace Centrale2
                 pb1.Value = 1;
 
                 if (PortaSeriale == 0xFF) return false;
-                lepData = write_d_d(wDati, general.MAX_NUM_DATI_PARTIZIONI, mappaRam.eep_prg_aree + (general.MAX_NUM_DATI_PARTIZIONI * quale), general.MAX_NUM_DATI_PARTIZIONI, 0xff, 0, PortaSeriale, 0);
+                lepData = write_d_d(wDati, general.MAX_NUM_DATI_PARTIZIONI, mappaRam.eep_prg_aree + (general.MAX_NUM_DATI_PARTIZIONI * quale), general.MAX_NUM_DATI_PARTIZIONI, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (lepData == 0)
@@ -530,7 +530,7 @@ namespace Centrale2
                 pb1.Maximum = general.MAX_NUM_MODI_INS;
                 pb1.Value = 0;
                 if (PortaSeriale == 0xFF) return false;
-                lepData = read_d_d(wDati, mappaRam.MAX_NUM_STRUCT_MODI_INS, mappaRam.eep_prg_mod_ins, mappaRam.MAX_NUM_STRUCT_MODI_INS, 0xff, 0, PortaSeriale, 0);
+                lepData = read_d_d(wDati, mappaRam.MAX_NUM_STRUCT_MODI_INS, mappaRam.eep_prg_mod_ins, mappaRam.MAX_NUM_STRUCT_MODI_INS, general.EEPROM, 0, PortaSeriale, 0);
                 if (lepData == 0)
                 {
                     k = 0;
@@ -565,7 +565,7 @@ namespace Centrale2
                 pb1.Maximum = 2;
                 pb1.Value = 0;
                 if (PortaSeriale == 0xFF) return false;
-                lepData = read_d_d(wDati, general.MAX_NUM_DATI_MODI_INS, mappaRam.eep_prg_mod_ins + (general.MAX_NUM_DATI_MODI_INS * quale), general.MAX_NUM_DATI_MODI_INS, 0xff, 0, PortaSeriale, 0);
+                lepData = read_d_d(wDati, general.MAX_NUM_DATI_MODI_INS, mappaRam.eep_prg_mod_ins + (general.MAX_NUM_DATI_MODI_INS * quale), general.MAX_NUM_DATI_MODI_INS, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 if (lepData == 0)
                 {
@@ -611,7 +611,7 @@ namespace Centrale2
                 }
                 pb1.Value = 1;
                 if (PortaSeriale == 0xFF) return false;
-                lepData = write_d_d(wDati, mappaRam.MAX_NUM_STRUCT_MODI_INS, mappaRam.eep_prg_mod_ins, mappaRam.MAX_NUM_STRUCT_MODI_INS, 0xff, 0, PortaSeriale, 0);
+                lepData = write_d_d(wDati, mappaRam.MAX_NUM_STRUCT_MODI_INS, mappaRam.eep_prg_mod_ins, mappaRam.MAX_NUM_STRUCT_MODI_INS, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (lepData == 0)
@@ -637,7 +637,7 @@ namespace Centrale2
                 wDati[general.MAX_NUM_DATI_MODI_INS - 1] = Convert.ToByte(_ram.ModoIns[quale].uscita);
                 pb1.Value = 1;
                 if (PortaSeriale == 0xFF) return false;
-                lepData = write_d_d(wDati, general.MAX_NUM_DATI_MODI_INS, mappaRam.eep_prg_mod_ins + (general.MAX_NUM_DATI_MODI_INS * quale), general.MAX_NUM_DATI_MODI_INS, 0xff, 0, PortaSeriale, 0);
+                lepData = write_d_d(wDati, general.MAX_NUM_DATI_MODI_INS, mappaRam.eep_prg_mod_ins + (general.MAX_NUM_DATI_MODI_INS * quale), general.MAX_NUM_DATI_MODI_INS, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (lepData == 0)
@@ -664,7 +664,7 @@ namespace Centrale2
                 pb1.Maximum = general.MAX_NUM_MACRO;
                 pb1.Value = 0;
                 if (PortaSeriale == 0xFF) return false;
-                lepData = read_d_d(wDati, mappaRam.MAX_NUM_STRUCT_MACRO, mappaRam.eep_prg_macro, mappaRam.MAX_NUM_STRUCT_MACRO, 0xff, 0, PortaSeriale, 0);
+                lepData = read_d_d(wDati, mappaRam.MAX_NUM_STRUCT_MACRO, mappaRam.eep_prg_macro, mappaRam.MAX_NUM_STRUCT_MACRO, general.EEPROM, 0, PortaSeriale, 0);
                 if (lepData == 0)
                 {
                     for (byte k = 0; k < general.MAX_NUM_MACRO; k++)
@@ -690,7 +690,7 @@ namespace Centrale2
                 pb1.Value = 0;
                 if (PortaSeriale == 0xFF) return false;
                 // Each macro takes a single byte, the icon, so macro n sits at eep_prg_macro + n.
-                lepData = read_d_d(wDati, 1, mappaRam.eep_prg_macro + quale, 1, 0xff, 0, PortaSeriale, 0);
+                lepData = read_d_d(wDati, 1, mappaRam.eep_prg_macro + quale, 1, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 1;
                 if (lepData == 0)
                 {
@@ -726,7 +726,7 @@ namespace Centrale2
                 }
                 pb1.Value = 1;
                 if (PortaSeriale == 0xFF) return false;
-                lepData=write_d_d(wDati, mappaRam.MAX_NUM_STRUCT_MACRO, mappaRam.eep_prg_macro, mappaRam.MAX_NUM_STRUCT_MACRO, 0xff, 0, PortaSeriale, 0);
+                lepData=write_d_d(wDati, mappaRam.MAX_NUM_STRUCT_MACRO, mappaRam.eep_prg_macro, mappaRam.MAX_NUM_STRUCT_MACRO, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (lepData == 0)
@@ -749,7 +749,7 @@ namespace Centrale2
                 wDati[0] = _ram.Macro[quale].icona;
                 pb1.Value = 1;
                 if (PortaSeriale == 0xFF) return false;
-                lepData = write_d_d(wDati, 1, mappaRam.eep_prg_macro + quale, 1, 0xff, 0, PortaSeriale, 0);
+                lepData = write_d_d(wDati, 1, mappaRam.eep_prg_macro + quale, 1, general.EEPROM, 0, PortaSeriale, 0);
                 pb1.Value = 2;
                 pb1.Visible = false;
                 if (lepData == 0)

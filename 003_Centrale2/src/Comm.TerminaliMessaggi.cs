@@ -12,7 +12,7 @@ namespace Centrale2
     {
       byte ret = 0;
       temp = new byte[(general.MAX_NUM_TERMINALI_LOGICI * general.MAX_NUM_DATI_TERMINALI)];
-      ret = read_d_d(temp, (general.MAX_NUM_TERMINALI_LOGICI * general.MAX_NUM_DATI_TERMINALI), mappaRam.eep_prg_terminals, (general.MAX_NUM_TERMINALI_LOGICI * general.MAX_NUM_DATI_TERMINALI), 0xff, 0, PortaSeriale, 0);
+      ret = read_d_d(temp, (general.MAX_NUM_TERMINALI_LOGICI * general.MAX_NUM_DATI_TERMINALI), mappaRam.eep_prg_terminals, (general.MAX_NUM_TERMINALI_LOGICI * general.MAX_NUM_DATI_TERMINALI), general.EEPROM, 0, PortaSeriale, 0);
       return ret;
     }
     //terminali descrizione
@@ -30,7 +30,7 @@ namespace Centrale2
       // Each description is 16 bytes, and each logical terminal has two of them, so the size is
       // MAX_NUM_TERMINALI_LOGICI * 2 * 16.
       temp = new byte[general.MAX_NUM_TERMINALI_LOGICI * 2 * 16];
-      ret = read_d_d(temp, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 16), indizio, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 16), 0xff, 0, PortaSeriale, 0);
+      ret = read_d_d(temp, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 16), indizio, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 16), general.EEPROM, 0, PortaSeriale, 0);
       return ret;
     }
     //uscite descrizione
@@ -45,7 +45,7 @@ namespace Centrale2
       // Same two-byte, low-byte-first pointer as in LeggiTerminaliDescr, taken from k_sw_str_rele.
       indizio = punt_desc[1] * 256 + punt_desc[0];
       temp = new byte[48];
-      ret = read_d_d(temp, general.MAX_NUM_USCITE_FISSE * 16, indizio, general.MAX_NUM_USCITE_FISSE * 16, 0xff, 0, PortaSeriale, 0);
+      ret = read_d_d(temp, general.MAX_NUM_USCITE_FISSE * 16, indizio, general.MAX_NUM_USCITE_FISSE * 16, general.EEPROM, 0, PortaSeriale, 0);
       return ret;
     }
 
@@ -55,7 +55,7 @@ namespace Centrale2
       byte ret = 0;
       // Each zone is an 8-byte record, with two zones for each logical terminal.
       temp = new byte[(general.MAX_NUM_TERMINALI_LOGICI * 2 * 8)];
-      ret = read_d_d(temp, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 8), mappaRam.eep_prg_zones, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 8), 0xff, 0, PortaSeriale, 0);
+      ret = read_d_d(temp, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 8), mappaRam.eep_prg_zones, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 8), general.EEPROM, 0, PortaSeriale, 0);
       return ret;
     }
 
@@ -65,7 +65,7 @@ namespace Centrale2
       byte ret = 0;
       // Each fixed output is 2 bytes: tempo_mono, then opzioni.
       temp = new byte[general.MAX_NUM_USCITE_FISSE * 2];
-      ret = read_d_d(temp, general.MAX_NUM_USCITE_FISSE * 2, mappaRam.eep_prg_term_onboard, general.MAX_NUM_USCITE_FISSE * 2, 255, 0, PortaSeriale, 0);
+      ret = read_d_d(temp, general.MAX_NUM_USCITE_FISSE * 2, mappaRam.eep_prg_term_onboard, general.MAX_NUM_USCITE_FISSE * 2, general.EEPROM, 0, PortaSeriale, 0);
       return ret;
     }
 
@@ -251,9 +251,9 @@ namespace Centrale2
       pb1.Value = 1;
       // A PortaSeriale of 255 means there is no port. The buffers are packed, but nothing is sent.
       if (PortaSeriale == 255) return false;
-      ret = write_d_d(TempTerminaliFisico, general.MAX_NUM_TERMINALI_FISICI, mappaRam.eep_prg_term_cent, general.MAX_NUM_TERMINALI_FISICI, 0xff, 0, PortaSeriale, 0);
+      ret = write_d_d(TempTerminaliFisico, general.MAX_NUM_TERMINALI_FISICI, mappaRam.eep_prg_term_cent, general.MAX_NUM_TERMINALI_FISICI, general.EEPROM, 0, PortaSeriale, 0);
       pb1.Value = 2;
-      if (ret == 0) ret_1 = write_d_d(TempTerminali, (general.MAX_NUM_TERMINALI_LOGICI*general.MAX_NUM_DATI_TERMINALI), mappaRam.eep_prg_terminals, (general.MAX_NUM_TERMINALI_LOGICI * general.MAX_NUM_DATI_TERMINALI), 0xff, 0, PortaSeriale, 0);
+      if (ret == 0) ret_1 = write_d_d(TempTerminali, (general.MAX_NUM_TERMINALI_LOGICI*general.MAX_NUM_DATI_TERMINALI), mappaRam.eep_prg_terminals, (general.MAX_NUM_TERMINALI_LOGICI * general.MAX_NUM_DATI_TERMINALI), general.EEPROM, 0, PortaSeriale, 0);
       pb1.Value = 3;
       if ((ret == 0) & (ret_1 == 0))
       {
@@ -261,20 +261,20 @@ namespace Centrale2
         // rather than kept from an earlier read.
         ret_2 = read_d_d(punt_desc, 2, mappaRam.k_sw_str_zone, 2, 0, 0, PortaSeriale, 0);
         indizio = punt_desc[1] * 256 + punt_desc[0];
-        if (ret_2 == 0) ret_3 = write_d_d(TempDescrizioni, general.MAX_NUM_TERMINALI_LOGICI * 2 * 16, indizio, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 16), 0xff, 0, PortaSeriale, 0);
+        if (ret_2 == 0) ret_3 = write_d_d(TempDescrizioni, general.MAX_NUM_TERMINALI_LOGICI * 2 * 16, indizio, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 16), general.EEPROM, 0, PortaSeriale, 0);
         else ret_3 = ret_2;
       }
       pb1.Value = 4;
-      if ((ret == 0) & (ret_1 == 0) & (ret_3 == 0)) ret_4 = write_d_d(TempZoneUsciteTerm, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 8), mappaRam.eep_prg_zones, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 8), 0xff, 0, PortaSeriale, 0);
+      if ((ret == 0) & (ret_1 == 0) & (ret_3 == 0)) ret_4 = write_d_d(TempZoneUsciteTerm, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 8), mappaRam.eep_prg_zones, (general.MAX_NUM_TERMINALI_LOGICI * 2 * 8), general.EEPROM, 0, PortaSeriale, 0);
       pb1.Value = 5;
-      if ((ret == 0) & (ret_1 == 0) & (ret_3 == 0) & (ret_4 == 0)) ret_5 = write_d_d(TempUsciteFisse, general.MAX_NUM_USCITE_FISSE * 2, mappaRam.eep_prg_term_onboard, (general.MAX_NUM_USCITE_FISSE * 2), 255, 0, PortaSeriale, 0);
+      if ((ret == 0) & (ret_1 == 0) & (ret_3 == 0) & (ret_4 == 0)) ret_5 = write_d_d(TempUsciteFisse, general.MAX_NUM_USCITE_FISSE * 2, mappaRam.eep_prg_term_onboard, (general.MAX_NUM_USCITE_FISSE * 2), general.EEPROM, 0, PortaSeriale, 0);
       if ((ret == 0) & (ret_1 == 0) & (ret_3 == 0) & (ret_4 == 0) & (ret_5 == 0))
       {
         // Output descriptions go to the address the panel gives at k_sw_str_rele, read just before
         // the write.
         ret_2 = read_d_d(punt_desc, 2, mappaRam.k_sw_str_rele, 2, 0, 0, PortaSeriale, 0);
         indizio = punt_desc[1] * 256 + punt_desc[0];
-        if (ret_2 == 0) ret_6 = write_d_d(TempUsciteFisseDescr, general.MAX_NUM_USCITE_FISSE * 16, indizio, (general.MAX_NUM_USCITE_FISSE * 16), 255, 0, PortaSeriale, 0);
+        if (ret_2 == 0) ret_6 = write_d_d(TempUsciteFisseDescr, general.MAX_NUM_USCITE_FISSE * 16, indizio, (general.MAX_NUM_USCITE_FISSE * 16), general.EEPROM, 0, PortaSeriale, 0);
         else ret_6 = ret_2;
       }
       pb1.Visible = false;
@@ -306,7 +306,7 @@ namespace Centrale2
             string mystr="";
             if (PortaSeriale == 255) return "";
             // This is the same fixed address that ScriviVersioneSmartLogos writes.
-            ris = read_d_d(Version, 16, 4325360, 16, 0xfe, 0, PortaSeriale, 0);
+            ris = read_d_d(Version, 16, 4325360, 16, general.EEFLASH, 0, PortaSeriale, 0);
             if (ris == 0)
             {
                 Test = new System.Text.ASCIIEncoding();
@@ -327,7 +327,7 @@ namespace Centrale2
             string mystr="";
 
             if (PortaSeriale == 255) return false; 
-            ris = read_d_d(Version, 16, 4325360, 16, 0xfe, 0, PortaSeriale, 0);
+            ris = read_d_d(Version, 16, 4325360, 16, general.EEFLASH, 0, PortaSeriale, 0);
             if (ris == 0)
             {
                 Test = new System.Text.ASCIIEncoding();
@@ -362,7 +362,7 @@ namespace Centrale2
 
             byte[] msg_example = new byte[10];	//byte utilizzato per la lettura dei 10 bytes di ogni singolo messaggio
             if (PortaSeriale == 255) return false; 
-            ret = read_d_d(msg_example, 10, adr_d, 10, 0xfe, 0, PortaSeriale, 0);
+            ret = read_d_d(msg_example, 10, adr_d, 10, general.EEFLASH, 0, PortaSeriale, 0);
             if (ret != 0)
             {
                 MessaggioErrore(ret, 0);
@@ -398,7 +398,7 @@ namespace Centrale2
                 //endd è la posizione in flash data di inizio messaggio
                 //straa è la posizione di fine messaggio
                 if (PortaSeriale == 255) return false;
-                ret = read_d_d(msg_example, straa - endd, endd, straa - endd, 254, 0, PortaSeriale, 0);
+                ret = read_d_d(msg_example, straa - endd, endd, straa - endd, general.EEFLASH, 0, PortaSeriale, 0);
                 if (ret != 0)
                 {
                     MessaggioErrore(ret, 0);
@@ -435,7 +435,7 @@ namespace Centrale2
             msg_example[7] = buffmsg[(quale * 10) + 7];
             msg_example[8] = buffmsg[(quale * 10) + 8];
             msg_example[9] = buffmsg[(quale * 10) + 9];
-            ret = write_d_d(msg_example, 10, adr_d, 10, 0xfe, 0, PortaSeriale, 0);
+            ret = write_d_d(msg_example, 10, adr_d, 10, general.EEFLASH, 0, PortaSeriale, 0);
             if (ret != 0)
             {
                 MessaggioErrore(ret, 1);
@@ -454,7 +454,7 @@ namespace Centrale2
                         msg_example[x] = buffmsg[endd + x];
                     }
                     if (PortaSeriale == 255) return false;
-                    ret = write_d_d(msg_example, straa - endd, endd, straa - endd, 254, 0, PortaSeriale, 0);
+                    ret = write_d_d(msg_example, straa - endd, endd, straa - endd, general.EEFLASH, 0, PortaSeriale, 0);
                     if (ret != 0)
                     {
                         MessaggioErrore(ret, 1);
@@ -480,7 +480,7 @@ namespace Centrale2
             // Padded to 16 characters so that the field fills the 16 bytes written to the version
             // address.
             Version = Test.GetBytes(Versione.PadRight(16));
-            ret = write_d_d(Version, 16, 4325360, 16, 254, 0, PortaSeriale, 0);
+            ret = write_d_d(Version, 16, 4325360, 16, general.EEFLASH, 0, PortaSeriale, 0);
             if (ret != 0)
             {
                 MessaggioErrore(ret, 1);
@@ -513,7 +513,7 @@ namespace Centrale2
                     adr_d = x * (10);
                     byte[] msg_example = new byte[10];	//byte utilizzato per la lettura dei 10 bytes di ogni singolo messaggio
                     if (PortaSeriale == 255) return false;
-                    ret = read_d_d(msg_example, 10, adr_d, 10, 0xfe, 0, PortaSeriale, 0);
+                    ret = read_d_d(msg_example, 10, adr_d, 10, general.EEFLASH, 0, PortaSeriale, 0);
                     if (ret != 0)
                     {
                         MessaggioErrore(ret, 0);
@@ -546,7 +546,7 @@ namespace Centrale2
                         //endd è la posizione in flash data di inizio messaggio
                         //straa è la posizione di fine messaggio
                         if (PortaSeriale == 255) return false;
-                        ret = read_d_d(msg_example, straa - endd, endd, straa - endd, 254, 0, PortaSeriale, 0);
+                        ret = read_d_d(msg_example, straa - endd, endd, straa - endd, general.EEFLASH, 0, PortaSeriale, 0);
                         if (ret != 0)
                         {
                             MessaggioErrore(ret, 0);
@@ -565,7 +565,7 @@ namespace Centrale2
                 adr_d = quale * (10);
                 byte[] msg_example = new byte[10];	//byte utilizzato per la lettura dei 10 bytes di ogni singolo messaggio
                 if (PortaSeriale == 255) return false;
-                ret = read_d_d(msg_example, 10, adr_d, 10, 254, 0, PortaSeriale, 0);
+                ret = read_d_d(msg_example, 10, adr_d, 10, general.EEFLASH, 0, PortaSeriale, 0);
                 if (ret != 0)
                 {
                     MessaggioErrore(ret, 0);
@@ -597,7 +597,7 @@ namespace Centrale2
                     //endd è la posizione in flash data di inizio messaggio
                     //straa è la posizione di fine messaggio
                     if (PortaSeriale == 255) return false;
-                    ret = read_d_d(msg_example, straa - endd, endd, straa - endd, 254, 0, PortaSeriale, 0);
+                    ret = read_d_d(msg_example, straa - endd, endd, straa - endd, general.EEFLASH, 0, PortaSeriale, 0);
                     if (ret != 0)
                     {
                         MessaggioErrore(ret, 0);

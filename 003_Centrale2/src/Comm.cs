@@ -590,7 +590,7 @@ namespace Centrale2
 					{
 						// The installer PIN is stored after the user PIN table, at MAX_NUM_CODICI
 						// slots of 6 bytes each, and is read as 6 bytes with device 255.
-						r = read_d_d(pinInst, 6, mappaRam.eep_pin_codici + 6 * general.MAX_NUM_CODICI, 6, 255, 0, PortaSeriale, 0);
+						r = read_d_d(pinInst, 6, mappaRam.eep_pin_codici + 6 * general.MAX_NUM_CODICI, 6, general.EEPROM, 0, PortaSeriale, 0);
 						if( r == 0 )
 						{
 							// Bytes equal to 255 are unused digit slots and are skipped; the rest
@@ -820,7 +820,7 @@ namespace Centrale2
 							return false;
 						if (!IsConnected())
 						{
-							r = read_d_d(pinInst, 6, mappaRam.eep_pin_codici + 6 * general.MAX_NUM_CODICI, 6, 255, 0, PortaSeriale,0);
+							r = read_d_d(pinInst, 6, mappaRam.eep_pin_codici + 6 * general.MAX_NUM_CODICI, 6, general.EEPROM, 0, PortaSeriale,0);
 							if( r == 0 )
 							{
 								for (mod=0; mod<6; mod++)
@@ -946,7 +946,7 @@ namespace Centrale2
 					{
 						if (PortaSeriale == 255)
 							return false;
-						r = read_d_d(pinInst, 6, mappaRam.eep_pin_codici + 6*general.MAX_NUM_CODICI , 6, 255, 0,PortaSeriale, 0);
+						r = read_d_d(pinInst, 6, mappaRam.eep_pin_codici + 6*general.MAX_NUM_CODICI , 6, general.EEPROM, 0,PortaSeriale, 0);
 						if( r == 0 )
 						{
 							for (u=0; u<6; u++)
