@@ -474,7 +474,6 @@ namespace Centrale2
         public bool LeggiDescrizioniAree(ref general.Tag_RAM_Globale _ram, int quale, ref ToolStripProgressBar pb1)
         {
             byte result = 255;
-            System.Text.ASCIIEncoding distance = new System.Text.ASCIIEncoding();
             byte[] temp;
             byte[] d;
             if (quale == 65535)
@@ -648,7 +647,6 @@ namespace Centrale2
         public bool LeggiDescrizioniZone(ref general.Tag_RAM_Globale _ram, int quale, ref ToolStripProgressBar pb1)
         {
             byte result = 255;
-            System.Text.ASCIIEncoding distance = new System.Text.ASCIIEncoding();
             byte[] temp;
             if (quale == 65535)
             {
@@ -721,7 +719,6 @@ namespace Centrale2
         public bool ScriviDescrizioniZone(ref general.Tag_RAM_Globale _ram, int quale, ref ToolStripProgressBar pb1)
         {
             byte result = 255;
-            System.Text.ASCIIEncoding distance = new System.Text.ASCIIEncoding();
             byte[] temp;
             byte[] temp1;
             if (quale == 65535)
@@ -787,7 +784,6 @@ namespace Centrale2
         public bool LeggiDescrizioniCodici(ref general.Tag_RAM_Globale _ram, int quale, ref ToolStripProgressBar pb1)
         {
             byte result = 255;
-            System.Text.ASCIIEncoding distance = new System.Text.ASCIIEncoding();
             byte[] temp;
             byte[] d;
             if (quale == 0xFFFF)

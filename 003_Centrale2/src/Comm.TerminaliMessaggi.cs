@@ -76,7 +76,6 @@ namespace Centrale2
       // terminal descriptions, zones, fixed outputs, output descriptions. Each read runs only if
       // every earlier one returned 0. The RAM image is filled only after all reads succeed, so a
       // failed read leaves _ram exactly as it was.
-      System.Text.ASCIIEncoding Test = new System.Text.ASCIIEncoding();
       byte ret = 0xff, ret_1 = 0xff, ret_2 = 0xff, ret_3 = 0xff,ret_4 = 0xff,ret_5 = 0xff,ret_6 = 0xff;
       byte i = 0;
       byte[] aree = new byte[2];
@@ -171,7 +170,6 @@ namespace Centrale2
     {
       // Write side of LeggiTerminali. It first packs every buffer from _ram, then writes the
       // buffers in order, and each write runs only after the earlier ones succeed.
-      System.Text.ASCIIEncoding Test = new System.Text.ASCIIEncoding();
       byte ret = 0xff, ret_1 = 0xff, ret_2 = 0xff, ret_3 = 0xff,ret_4 = 0xff,ret_5 = 0xff,ret_6 = 0xff;
       int indizio = 0;
       byte i = 0;
