@@ -297,7 +297,7 @@ namespace Centrale2
         /// </summary>
         public string LeggiVersioneSchedaLogos()
         {
-            System.Text.ASCIIEncoding Test;
+            System.Text.ASCIIEncoding encoding;
             byte[] Version = new byte[16];
             byte ris;
 
@@ -307,8 +307,8 @@ namespace Centrale2
             ris = read_d_d(Version, 16, 4325360, 16, general.EEFLASH, 0, PortaSeriale, 0);
             if (ris == 0)
             {
-                Test = new System.Text.ASCIIEncoding();
-                mystr = Test.GetString(Version).Substring(0, 3);
+                encoding = new System.Text.ASCIIEncoding();
+                mystr = encoding.GetString(Version).Substring(0, 3);
             }
             else
             {
@@ -319,7 +319,7 @@ namespace Centrale2
         //Funzione di verifica della versione presenza di Logos
         public bool VerificaVersioneSchedaLogos()
         {
-            System.Text.ASCIIEncoding Test;
+            System.Text.ASCIIEncoding encoding;
             byte[] Version =new byte[16];
             byte ris;
             string mystr="";
@@ -328,8 +328,8 @@ namespace Centrale2
             ris = read_d_d(Version, 16, 4325360, 16, general.EEFLASH, 0, PortaSeriale, 0);
             if (ris == 0)
             {
-                Test = new System.Text.ASCIIEncoding();
-                mystr = Test.GetString(Version).Substring(0, 3);
+                encoding = new System.Text.ASCIIEncoding();
+                mystr = encoding.GetString(Version).Substring(0, 3);
             }
             else
             {
@@ -470,14 +470,14 @@ namespace Centrale2
         //Funzione di Scrittura della versione used in messaggi
         public bool ScriviVersioneSmartLogos(string Versione)
         {
-            System.Text.ASCIIEncoding Test;
+            System.Text.ASCIIEncoding encoding;
             byte[] Version = new byte[16];
             byte ret = 0xff;
             if (PortaSeriale == 255) return false; 
-            Test = new System.Text.ASCIIEncoding();
+            encoding = new System.Text.ASCIIEncoding();
             // Padded to 16 characters so that the field fills the 16 bytes written to the version
             // address.
-            Version = Test.GetBytes(Versione.PadRight(16));
+            Version = encoding.GetBytes(Versione.PadRight(16));
             ret = write_d_d(Version, 16, 4325360, 16, general.EEFLASH, 0, PortaSeriale, 0);
             if (ret != 0)
             {
