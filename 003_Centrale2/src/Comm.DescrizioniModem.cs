@@ -527,7 +527,7 @@ namespace Centrale2
                 pb1.Visible = true;
                 pb1.Minimum = 0;
                 // Three steps, one per superkey label.
-                pb1.Maximum = 3;
+                pb1.Maximum = general.MAX_NUM_SUPERTASTI;
                 pb1.Value = 0;
 
                 if (PortaSeriale == 0xFF) return false;
@@ -536,8 +536,7 @@ namespace Centrale2
                     mappaRam.descrizioni_superkeys, mappaRam.MAX_NUM_DESCRIZIONI_TIMERS, general.EEPROM, 0, PortaSeriale, 0);
                 if (risp == 0x00)
                 {
-                    // The count of three is fixed here, not taken from a constant.
-                    for (Byte i = 0; i < 3; i++)
+                    for (Byte i = 0; i < general.MAX_NUM_SUPERTASTI; i++)
                     {
                         _ram.Descrizioni.superkeys[i].descrizione = MyGetString(data, i * 16, 16);
                         pb1.Value += 1;
@@ -603,7 +602,7 @@ namespace Centrale2
                 pb1.Maximum = 5;
                 pb1.Value = 0;
                 pb1.Value = 1;
-                for (Byte i = 0; i < 3; i++)
+                for (Byte i = 0; i < general.MAX_NUM_SUPERTASTI; i++)
                 {
                     canale = MyGetBytes(_ram.Descrizioni.superkeys[i].descrizione, 16);
                     for (Byte j = 0; j < 16; j++) 

@@ -755,7 +755,7 @@ namespace Centrale2
                 }
 
                 //superkeys
-                for (int i = 0; i < 3; i++)
+                for (int i = 0; i < general.MAX_NUM_SUPERTASTI; i++)
                 {
                     myDataRow = ds.Tables["LIVING_DESCRIZIONI"].NewRow();
                     myDataRow["NUMEROSERIE"] = seriale2;

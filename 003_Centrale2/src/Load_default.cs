@@ -2415,8 +2415,8 @@ namespace Centrale2
 					row ["DESCRIZIONE"] = _ram.Descrizioni.expander [y].descrizione;
 					MioDataSet.Tables["LIVING_DESCRIZIONI"].Rows.Add (row);
 				}
-				// The superkey list is written with a fixed count of 3.
-				for (y = 0; y < 3; y++) {
+				// The superkey list is written with a fixed count, MAX_NUM_SUPERTASTI.
+				for (y = 0; y < general.MAX_NUM_SUPERTASTI; y++) {
 					row = MioDataSet.Tables ["LIVING_DESCRIZIONI"].NewRow ();
 					row ["NUMEROSERIE"] = seriale2;
 					row ["TIPO"] = 34;

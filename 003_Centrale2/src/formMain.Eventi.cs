@@ -223,7 +223,7 @@ namespace Centrale2
 				}
 				else if (i == general.IDX_SUPERTASTO)
 				{
-					for (byte ii = 0; ii < 3; ++ii)
+					for (byte ii = 0; ii < general.MAX_NUM_SUPERTASTI; ++ii)
 					{
 						ultraTree1.Nodes[3].Nodes[6].Nodes[i].Nodes.Add(chiavi[7] + "_dett_&" + i.ToString() + "$" + ii.ToString(), CodificaDescrizioneEventi(i, ii));
 						++idxEvento;

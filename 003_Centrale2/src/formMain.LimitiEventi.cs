@@ -75,7 +75,7 @@ namespace Centrale2
 				general.MAX_NUM_PARTIZIONI,
 				general.MAX_NUM_TELEFONO,
 				general.MAX_NUM_TIMERS,
-				3
+				general.MAX_NUM_SUPERTASTI
 			};
 
 			// Ranges are laid end to end from slot 0.

@@ -703,7 +703,7 @@ namespace Centrale2
                 Descrizioni.tastiere = new t_descr[MAX_NUM_TASTIERE];
                 Descrizioni.proxi = new t_descr[MAX_NUM_PROXI];
                 Descrizioni.expander = new t_descr[MAX_NUM_EXPANDER];
-                Descrizioni.superkeys = new t_descr[3];
+                Descrizioni.superkeys = new t_descr[MAX_NUM_SUPERTASTI];
                 Descrizioni.uscitefisse = new t_descr[MAX_NUM_USCITE_FISSE];
                 MessaggiVocali.buffmsg = new byte[SIZE_DATA_FLASH];
                 MessaggiVocali.messaggi = new t_messaggi[MAX_NUM_MESSAGGI];
