@@ -8,7 +8,7 @@ using globaldef;
 using myLib;
 using Xunit;
 
-/// <summary>The shell's jobs (issue 7) through its own classes on the embedded database.</summary>
+/// <summary>The shell's jobs through its own classes on the embedded database.</summary>
 [Collection("AbilityProj")]
 public class SoluzioniTests
 {
@@ -73,7 +73,7 @@ public class SoluzioniTests
         Assert.EndsWith("- Rossi", fm2.ActiveTab.Tabs[0].Text);
     }
 
-    /// <summary>A second solution opened beside the first (issue 12): each saves from its own tab; closing one shows the other.</summary>
+    /// <summary>A second solution opened beside the first: each saves from its own tab; closing one shows the other.</summary>
     [Fact]
     public void DueSoluzioniAffiancate_SalvateEChiusa()
     {

@@ -105,7 +105,7 @@ public sealed class Dialoghi : IDisposable
     public void Dispose() { timer.Stop(); timer.Dispose(); }
 }
 
-/// <summary>The type-0 panel's jobs (issue 4), from the shell, against the panel stand-in and the embedded database.</summary>
+/// <summary>The type-0 panel's jobs, from the shell, against the panel stand-in and the embedded database.</summary>
 [Collection("AbilityProj")]
 public class Centrale1Tests
 {
