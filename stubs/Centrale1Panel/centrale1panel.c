@@ -1,4 +1,4 @@
-/* Stand-in for the type-0 panel (GSM/PSTN dialler) that 002_Centrale1's Comm talks to: serves its memory image on a pseudo-terminal. */
+/* Stand-in for the type-0 panel (GSM/PSTN dialler) that Centrale1's Comm talks to: serves its memory image on a pseudo-terminal. */
 /*
  * Usage: centrale1panel IMAGE LINK
  *   IMAGE  the panel's state, kept in a file (created with factory contents when missing):

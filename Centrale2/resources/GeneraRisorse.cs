@@ -1,6 +1,6 @@
 // Makes the .resources files of the 003 editor forms (the checkout has no .resx): one plain image per key that a form's
 // InitializeComponent reads with ComponentResourceManager.GetObject, drawn at the size the form gives that control;
-// AxHost states and image-list streams are left null. Run from 003_Centrale2: mono GeneraRisorse.exe src resources
+// AxHost states and image-list streams are left null. Run from Centrale2: mono GeneraRisorse.exe src resources
 using System;
 using System.Drawing;
 using System.IO;

@@ -8,7 +8,7 @@ using globaldef;
 
 namespace AbilityProj
 {
-    // Type-1 clients (003_Centrale2): the programming window formMain in the client's tab.
+    // Type-1 clients (Centrale2): the programming window formMain in the client's tab.
     public partial class FormMain
     {
         /// <summary>

@@ -8,7 +8,7 @@ using globaldef;
 
 namespace AbilityProj
 {
-    // Type-0 clients (002_Centrale1): the programming window Cen1MainForm_p in the client's tab, and the panel's jobs in the menu.
+    // Type-0 clients (Centrale1): the programming window Cen1MainForm_p in the client's tab, and the panel's jobs in the menu.
     public partial class FormMain
     {
         public ToolStripMenuItem mnuCentrale1;
