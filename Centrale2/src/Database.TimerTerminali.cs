@@ -43,7 +43,6 @@ namespace Centrale2
                 MycommandBuilder = new FbCommandBuilder(MydataAdapter);
                 MydataAdapter.Fill(myDataSet, "LIVING_LOGGER");
 
-                for (int i = 0; i < _ram.logger.Length; i++) _ram.logger[i].logger_type.data = 255;
                 if (myDataSet.Tables["LIVING_LOGGER"].Rows.Count > 0)
                 {
                     // The array is sized to the rows found. With zero matching rows,
@@ -52,6 +51,8 @@ namespace Centrale2
                     for (int i = 0; i < myDataSet.Tables["LIVING_LOGGER"].Rows.Count; i++)
                         _ram.logger[i] = new general.t_logger();
                 }
+                else
+                    for (int i = 0; i < _ram.logger.Length; i++) _ram.logger[i].logger_type.data = 255;
                 
                 //INIZIALIZZO TUTTO IL LOGGER
                 for (int i = 0; i < myDataSet.Tables["LIVING_LOGGER"].Rows.Count; i++)
@@ -112,7 +113,6 @@ namespace Centrale2
                 MycommandBuilder = new FbCommandBuilder(MydataAdapter);
                 MydataAdapter.Fill(myDataSet, "LIVING_LOGGER");
 
-                for (int i = 0; i < _ram.logger.Length; i++) _ram.logger[i].logger_type.data = 255;
                 if (myDataSet.Tables["LIVING_LOGGER"].Rows.Count > 0)
                 {
                     // As in the ranged overload, a result with zero rows leaves every slot
@@ -121,6 +121,8 @@ namespace Centrale2
                     for (int i = 0; i < myDataSet.Tables["LIVING_LOGGER"].Rows.Count; i++)
                         _ram.logger[i] = new general.t_logger();
                 }
+                else
+                    for (int i = 0; i < _ram.logger.Length; i++) _ram.logger[i].logger_type.data = 255;
 
                 //INIZIALIZZO TUTTO IL LOGGER
                 for (int i = 0; i < myDataSet.Tables["LIVING_LOGGER"].Rows.Count; i++)

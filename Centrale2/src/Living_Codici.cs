@@ -156,10 +156,7 @@ namespace Centrale2
                         }
                     // When no item carries the stored value, the first fixed output is selected
                     // instead, so the combo is left with a selection.
-                    mycombo.SelectedIndex = 0;
-                    for (int k = 0; k < mycombo.Items.Count; k++)
-                        if (Convert.ToInt32(mycombo.Items[k].DataValue) == selected)
-                            mycombo.SelectedIndex = k;
+                    Living_Editor.SelezionaValore(mycombo, selected);
                     break;
                 default:
                     mycombo.Items.Add(0, "-");

@@ -45,6 +45,15 @@ namespace Centrale2
 			return ts;
 		}
 
+		/// <summary>Selects the combo item whose data value is valore, or the first item when none has it.</summary>
+		internal static void SelezionaValore(Infragistics.Win.UltraWinEditors.UltraComboEditor combo, int valore)
+		{
+			int indice = 0;
+			for (int k = 0; k < combo.Items.Count; k++)
+				if (Convert.ToInt32(combo.Items[k].DataValue) == valore) { indice = k; break; }
+			combo.SelectedIndex = indice;
+		}
+
 		internal static ToolStripButton Bottone(string nome, string testo, EventHandler click)
 		{
 			ToolStripButton b = new ToolStripButton(nome.Substring(nome.Length - 1));

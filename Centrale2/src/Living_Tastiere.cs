@@ -457,10 +457,7 @@ namespace Centrale2 {
                     }
                     // A stored parameter not found in the list falls back to entry 0, which is the
                     // first fixed output.
-                    Int32 idxSel = -1;
-                    for (Int32 k = 0; k < mycombo.Items.Count; k++) if (idxSel < 0 && Convert.ToInt32(mycombo.Items[k].DataValue) == selected) idxSel = k;
-                    if (idxSel >= 0) mycombo.SelectedIndex = idxSel;
-                    else mycombo.SelectedIndex = 0;
+                    Living_Editor.SelezionaValore(mycombo, selected);
                     break;
                 // Any other macro type, including 0, gets a single "-" entry with value 0, so
                 // formToStruct stores parametro 0 for it.

@@ -1258,11 +1258,7 @@ namespace Centrale2
                       }
                       // When the stored parameter is not in the list, the first item, the fixed
                       // output at MAX_NUM_ZONE, is selected instead.
-                      int indice = indiceDaValore(mycombo, selected);
-                      if (indice >= 0)
-                          mycombo.SelectedIndex = indice;
-                      else
-                          mycombo.SelectedIndex = 0;
+                      Living_Editor.SelezionaValore(mycombo, selected);
                   break;
                   
               default:
@@ -1272,14 +1268,6 @@ namespace Centrale2
                       mycombo.SelectedIndex = 0;
                       break;
               }              
-          }
-
-          private int indiceDaValore(UltraComboEditor mycombo, byte valore)
-          {
-              for (int k = 0; k < mycombo.Items.Count; k++)
-                  if (Convert.ToInt32(mycombo.Items[k].DataValue) == valore)
-                      return k;
-              return -1;
           }
 
           /// <summary>
