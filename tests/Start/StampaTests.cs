@@ -28,21 +28,9 @@ public class StampaTests
         for (int i = 1; i <= 100; i++) Inserisci(conn, 1, null, Convert.ToString(i), null);
         conn.Close();
 
-        PreviewPageInfo[] pagine;
-        using (FormStampa frm = new FormStampa(dati))
-        {
-            PreviewPrintController anteprima = new PreviewPrintController();
-            frm.ultraPrintDocument1.PrintController = anteprima;
-            frm.ultraPrintDocument1.Print();
-            pagine = anteprima.GetPreviewPageInfo();
-        }
-
-        Assert.True(pagine.Length > 1, "pages: " + pagine.Length);
         // In the first column each page has the header rule, the heading, its rows, the footer rule and the date:
         // every row is drawn once, none is lost at the page break.
-        int righe = 0;
-        foreach (PreviewPageInfo p in pagine) righe += RigheDiTesto((Bitmap)p.Image, p.Image.Width * 100 / p.PhysicalSize.Width) - 4;
-        Assert.Equal(100, righe);
+        Assert.Equal(100, RigheStampate(dati, 4));
 
         // With column groups (row 0 "GRUPPO", its title over column 1; row 1 the headings, the second one only a size
         // prefix) each page also has the group title, and again every row is drawn once.
@@ -52,6 +40,14 @@ public class StampaTests
         new FbCommand("INSERT INTO TEMPPRINTDATA (TIPOREC, PROPERTY, TITOLOCOL1, SIZECOL1, TITOLOCOL2, SIZECOL2) VALUES (0, 1, 'Progr.', 60, '$12', 60)", conn).ExecuteNonQuery();
         for (int i = 1; i <= 100; i++) Inserisci(conn, 1, null, Convert.ToString(i), null);
         conn.Close();
+        Assert.Equal(100, RigheStampate(dati, 5));
+    }
+
+    /// <summary>Previews TEMPPRINTDATA, which must take more than a page, and counts the lines of text in the first
+    /// column of each page less the altre lines that are not detail rows.</summary>
+    static int RigheStampate(globaldatatype dati, int altre)
+    {
+        PreviewPageInfo[] pagine;
         using (FormStampa frm = new FormStampa(dati))
         {
             PreviewPrintController anteprima = new PreviewPrintController();
@@ -60,9 +56,9 @@ public class StampaTests
             pagine = anteprima.GetPreviewPageInfo();
         }
         Assert.True(pagine.Length > 1, "pages: " + pagine.Length);
-        righe = 0;
-        foreach (PreviewPageInfo p in pagine) righe += RigheDiTesto((Bitmap)p.Image, p.Image.Width * 100 / p.PhysicalSize.Width) - 5;
-        Assert.Equal(100, righe);
+        int righe = 0;
+        foreach (PreviewPageInfo p in pagine) righe += RigheDiTesto((Bitmap)p.Image, p.Image.Width * 100 / p.PhysicalSize.Width) - altre;
+        return righe;
     }
 
     /// <summary>The preview's print button prints the document to the default printer: CUPS's PDF printer writes a file.</summary>
