@@ -180,15 +180,21 @@ namespace Centrale2
 					row ["TEMPO_AND"] = _ram.Aree [i].tempo_and;
 					row ["TEMPO_RONDA"] = _ram.Aree [i].tempo_ronda;
 					
-					// The flags byte keeps the timer in the low nibble, autoreset in bit 6 and
-					// self_arm in bit 7. Example: timer 3, autoreset 1, self_arm 0 gives 0x43.
+					// The flags byte keeps the timer in the low nibble, autoreset in bit 5, self_arm
+					// in bit 6 and reset_tel in bit 7, as LoadAree reads them. Example: timer 3,
+					// autoreset 1, self_arm 0, reset_tel 1 gives 0xA3.
 					flags = myLib.general.ConvertiToByte(_ram.Aree [i].opzioni.timer & 0xf);
 					if (_ram.Aree [i].opzioni.autoreset == 1) {
+						flags = myLib.general.SetBit (flags, 5, true);
+					} else {
+						flags = myLib.general.SetBit (flags, 5, false);
+					}
+					if (_ram.Aree [i].opzioni.self_arm == 1) {
 						flags = myLib.general.SetBit (flags, 6, true);
 					} else {
 						flags = myLib.general.SetBit (flags, 6, false);
 					}
-					if (_ram.Aree [i].opzioni.self_arm == 1) {
+					if (_ram.Aree [i].opzioni.reset_tel == 1) {
 						flags = myLib.general.SetBit (flags, 7, true);
 					} else {
 						flags = myLib.general.SetBit (flags, 7, false);
@@ -534,8 +540,8 @@ namespace Centrale2
 		}
 
 		/// <summary>
-		/// Each key row carries areas, enable flag, first macro type and parameter, options and
-		/// timer. The TIPO1..3 and PARAMETRO1..3 columns are not set here.
+		/// Each key row carries areas, enable flag, options, timer and the type and parameter of
+		/// its four macros.
 		/// </summary>
 		public void SaveChiavi (long seriale1, long seriale2, FbConnection miaConn, general.Tag_RAM_Globale _ram)
 		{
@@ -570,6 +576,12 @@ namespace Centrale2
 					row ["OPZIONI"] = _ram.Chiavi [y].opzioni.byte_opzioni;
 					row ["TIMER"] = _ram.Chiavi [y].timer;
 					row ["PARAMETRO"] = _ram.Chiavi [y].macro_chiave.parametro;
+					row ["PARAMETRO1"] = _ram.Chiavi [y].macro_chiave1.parametro;
+					row ["PARAMETRO2"] = _ram.Chiavi [y].macro_chiave2.parametro;
+					row ["PARAMETRO3"] = _ram.Chiavi [y].macro_chiave3.parametro;
+					row ["TIPO1"] = _ram.Chiavi [y].macro_chiave1.tipo;
+					row ["TIPO2"] = _ram.Chiavi [y].macro_chiave2.tipo;
+					row ["TIPO3"] = _ram.Chiavi [y].macro_chiave3.tipo;
 					MioDataSet.Tables["LIVING_CHIAVI"].Rows.Add (row);
 				}
 				
@@ -1543,7 +1555,7 @@ namespace Centrale2
 			FbTransaction MyTrans = null;
 			try {
 				MyTrans = miaConn.BeginTransaction ();
-				miaCommand = new FbCommand ("DELETE FROM LIVING_LOGGER WHERE PROGRESSIVO = @centrale AND NUMEROSERIE = @seriale AND (EVENT_TIME >= @datainizio AND EVENT_TIME <= @datafine)", miaConn, MyTrans);
+				miaCommand = new FbCommand ("DELETE FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale AND (EVENT_TIME >= @datainizio AND EVENT_TIME <= @datafine)", miaConn, MyTrans);
 
 				miaCommand.Parameters.Add ("@seriale", FbDbType.BigInt).Value = seriale;
 				miaCommand.Parameters.Add ("@datainizio", FbDbType.BigInt).Value = myLib.general.DateTimeToSeconds (1, datainizio);
@@ -1574,7 +1586,7 @@ namespace Centrale2
 			FbTransaction MyTrans = null;
 			try {
 				MyTrans = miaConn.BeginTransaction ();
-				miaCommand = new FbCommand ("DELETE FROM LIVING_LOGGER WHERE PROGRESSIVO = @centrale AND NUMEROSERIE = @seriale", miaConn, MyTrans);
+				miaCommand = new FbCommand ("DELETE FROM LIVING_LOGGER WHERE NUMEROSERIE = @seriale", miaConn, MyTrans);
 				
 				miaCommand.Parameters.Add ("@seriale", FbDbType.BigInt).Value = seriale;
 				miaCommand.ExecuteNonQuery ();
