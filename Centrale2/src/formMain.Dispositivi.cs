@@ -177,33 +177,16 @@ namespace Centrale2
                 {
                     // Only the first selected node is handled, even when several are selected.
                     t = (Infragistics.Win.UltraWinTree.UltraTreeNode)ultraTree1.SelectedNodes.All[0];
-                    if (t.Key.Contains(chiavi[11]))
+                    if (t.Key.Contains(chiavi[11]) && t.Key.Contains("$"))
                     {
                         t.Remove();
-                        // Removing a terminal node marks the first slot that is not present as
-                        // present. The scan stops at general.MAX_NUM_TERMINALI.
-                        quale = 0;
-                        for (; quale < general.MAX_NUM_TERMINALI; quale++)
-                        {
-                            if (_RAM_Globale.Terminali[quale].presente == false)
-                            {
-                                _RAM_Globale.Terminali[quale].presente = true;
-                                break;
-                            }
-                        }
+                        // Removing a terminal node frees the terminal that the node's key names.
+                        _RAM_Globale.Terminali[LeggiIndice(t.Key)].presente = false;
                     }
-                    if (t.Key.Contains(chiavi[12]))
+                    if (t.Key.Contains(chiavi[12]) && t.Key.Contains("$"))
                     {
                         t.Remove();
-                        quale = 0;
-                        for (; quale < general.MAX_NUM_TERMINALI; quale++)
-                        {
-                            if (_RAM_Globale.Terminali[quale].presente == false)
-                            {
-                                _RAM_Globale.Terminali[quale].presente = true;
-                                break;
-                            }
-                        }
+                        _RAM_Globale.Terminali[LeggiIndice(t.Key)].presente = false;
                     }
                     if (t.Key.Contains(chiavi[14]))
                     {
