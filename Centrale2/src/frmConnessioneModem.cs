@@ -356,8 +356,7 @@ CaricaCombo("VELOCITA", ref cmbVelocita,2);
 		/// <summary>
 		/// Rebuilds Opzioni from 0, so only the bits that have a checkbox or belong to the speed
 		/// survive. Bits 5 to 9 stay set only for bit_opt_call_all_v; the others are always written
-		/// as 0. Convert.ToByte on txtSquilli throws on empty, non-numeric or over-255 text. This
-		/// also runs on tab change and on closing.
+		/// as 0. This also runs on tab change and on closing.
 		/// </summary>
 		public void FormToStruct()
 		{
@@ -406,7 +405,9 @@ CaricaCombo("VELOCITA", ref cmbVelocita,2);
 
 			}
 			// Opzioni utente
-			_ram.Modem.n_squilli = Convert.ToByte(txtSquilli.Text);
+			// Text that is not a number from 0 to 255 keeps the rings already held.
+			byte squilli;
+			if (byte.TryParse(txtSquilli.Text, out squilli)) _ram.Modem.n_squilli = squilli;
 			_ram.Modem.PktLen = Convert.ToByte(tbPackLen.Value);
  _ram.Modem.SensSquillo = Convert.ToByte(tbSensSquillo.Value);
 			_ram.Modem.Tentativi = Convert.ToByte(nudTentativi.Value);
@@ -572,7 +573,12 @@ CaricaCombo("VELOCITA", ref cmbVelocita,2);
 					// Invia il codice installatore
 					bRitorno = _COMMFunct.InviaCodiceInstallatore();
 					if (bRitorno != 0)
+					{
 						MessageBox.Show(StringheFunct.CercaStringa(9359, _DatiGlobali.StringheGlobali, 103, true));
+						// The panel refused the code: the line is dropped. The form still shows the
+						// state it had while dialling, disconnected.
+						_COMMFunct.DisconnettiModem();
+					}
 					else
 					{
 						// Imposta il form in stato connesso
