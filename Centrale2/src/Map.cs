@@ -222,9 +222,9 @@ namespace Centrale2
                     eep_icon_16x20 = 33280;
                     eep_prg_aree = 3416;
                     eep_prg_mod_ins = 4716;
-                    // eep_prg_mod_ins and eep_prg_macro hold the same address in this layout,
-                    // while the PRO layout keeps them apart.
-                    eep_prg_macro = 4716;
+                    // As in the PRO layout, the macros follow the ring sensitivity and end where
+                    // the telephone gain starts.
+                    eep_prg_macro = 4879;
                     eep_prg_codici = 3590;
                     eep_prg_chiavi = 4034;
                     eep_prg_timers = 3280;
