@@ -882,9 +882,9 @@ namespace Centrale2
                                PortaSeriale,
                                0x00);
 
-            // Only the first two reads decide success. The cloned and enabled results are not
-            // checked before use.
-            if ((trasm == 0) & (trasmS == 0))
+            // The first three reads decide success. The enabled result is not checked before
+            // use.
+            if ((trasm == 0) & (trasmS == 0) & (trasmC == 0))
             {
                 for (byte d = 0; d < mappaRam.MAX_NUM_STRUCT_PROXI_SCOMPARSI; d++)
                     tr1[d] = tr[d];
@@ -909,7 +909,7 @@ namespace Centrale2
             else
             {
                 // The reported error is the code of the first read, even when only the tampered
-                // read failed.
+                // or cloned read failed.
                 MessaggioErrore(trasm, 0);
                 pb1.Visible = false;
                 return false;

@@ -60,13 +60,14 @@ namespace Centrale2
 
 				if (PortaSeriale == 0xFF) return false;
 
-				// This second read runs only after the options read succeeded. Its own return code
-				// is not checked, so SensSquilli takes whatever is left in bBuffer[0].
+				// This second read runs only after the options read succeeded. SensSquilli is
+				// taken only when it succeeds too.
 				bRetVal = read_d_d(bBuffer, 1, mappaRam.eep_sensib_squillo, 1, general.EEPROM, 0, PortaSeriale, 0);
 
-				_ram.Centrale.SensSquilli = bBuffer[0];
+				if (bRetVal == 0)
+					_ram.Centrale.SensSquilli = bBuffer[0];
 			}
-			else
+			if (bRetVal != 0)
 			{
 				MessaggioErrore(bRetVal, 0);
 				pb1.Visible = false;

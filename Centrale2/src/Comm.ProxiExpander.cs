@@ -300,8 +300,8 @@ namespace Centrale2
         #region ExpanderScomparsi
         /// <summary>
         /// Reads the lost, tampered and cloned expander bitmasks into DevScomparsi, DevSabotati and
-        /// DevClonati. All three reads happen before any result is examined. Only the first result
-        /// decides success.
+        /// DevClonati. All three reads happen before any result is examined, and all three must
+        /// succeed.
         /// </summary>
         public bool LeggiExpanderScomparsi(ref general.Tag_RAM_Globale _ram, ref ToolStripProgressBar pb1)
         {
@@ -320,7 +320,7 @@ namespace Centrale2
             result = read_d_d(arr, mappaRam.MAX_NUM_STRUCT_EXPANDER_SCOMPARSI, mappaRam.eep_exp_scomparsi, mappaRam.MAX_NUM_STRUCT_EXPANDER_SCOMPARSI, 0, 0, PortaSeriale, 0);
             result1 = read_d_d(arr1, mappaRam.MAX_NUM_STRUCT_EXPANDER_SABOTATI, mappaRam.eep_exp_sabotati, mappaRam.MAX_NUM_STRUCT_EXPANDER_SABOTATI, 0, 0, PortaSeriale, 0);
             result2 = read_d_d(arr2, mappaRam.MAX_NUM_STRUCT_EXPANDER_CLONATI, mappaRam.eep_exp_clonati, mappaRam.MAX_NUM_STRUCT_EXPANDER_CLONATI, 0, 0, PortaSeriale, 0);
-            if (result == 0)
+            if ((result == 0) & (result1 == 0) & (result2 == 0))
             {
                 // Lower bytes are filled from the panel data and the value is read as
                 // little-endian. Byte 0 therefore supplies bits 0 to 7.
