@@ -77,8 +77,8 @@ namespace Centrale2
                         Risultato = (short)(60 + (ii - 11) * 2 + Terminale);
                     break;
                 // Example for models 2, 3 and 5: radio OrdDevice 39 gives ii 40 and 205+Terminale.
-                // Wired OrdDevice 0 gives ii 41 and 250+Terminale, and OrdDevice 13 gives ii 54
-                // and 276+Terminale.
+                // Wired OrdDevice 0 gives ii 41 and 210+Terminale, and OrdDevice 13 gives ii 54
+                // and 236+Terminale.
                 case 2:
                     if (Device == 0)
                         ii = 0;
@@ -91,7 +91,7 @@ namespace Centrale2
                     if (ii >= 1 && ii < 41)
                         Risultato = (short)(10 + (ii - 1) * 5 + Terminale);
                     if (ii >= 41 && ii < 55)
-                        Risultato = (short)(210 + (ii - 21) * 2 + Terminale);
+                        Risultato = (short)(210 + (ii - 41) * 2 + Terminale);
                     break;
                 case 3:
                     if (Device == 0)
@@ -105,7 +105,7 @@ namespace Centrale2
                     if (ii >= 1 && ii < 41)
                         Risultato = (short)(10 + (ii - 1) * 5 + Terminale);
                     if (ii >= 41 && ii < 55)
-                        Risultato = (short)(210 + (ii - 21) * 2 + Terminale);
+                        Risultato = (short)(210 + (ii - 41) * 2 + Terminale);
                     break;
                 case 5:
                     if (Device == 0)
@@ -119,7 +119,7 @@ namespace Centrale2
                     if (ii >= 1 && ii < 41)
                         Risultato = (short)(10 + (ii - 1) * 5 + Terminale);
                     if (ii >= 41 && ii < 55)
-                        Risultato = (short)(210 + (ii - 21) * 2 + Terminale);
+                        Risultato = (short)(210 + (ii - 41) * 2 + Terminale);
                     break;
             }
             // Stays -1 when Modello matches no case or ii falls outside every range, for example a
