@@ -378,9 +378,8 @@ namespace Centrale2 {
             {
                 _ram.logger[i].logger_type.data = 255;
             }
-            // Only the first MAX_NUM_LOGGER rows are copied, even when the array is longer. Slots
-            // beyond that stay zero-initialised.
-            for (int i = 0; i < Math.Min(myds.Tables["LIVING_LOGGER"].Rows.Count, general.MAX_NUM_LOGGER); i++)
+            // Every row is copied; the slots past the rows keep the 255 mark.
+            for (int i = 0; i < myds.Tables["LIVING_LOGGER"].Rows.Count; i++)
             {
                 myRow = myds.Tables["LIVING_LOGGER"].Rows[i];
                 _ram.logger[i].event_time = myLib.general.ConvertiToUInt32(myRow["EVENT_TIME"]);
