@@ -58,7 +58,7 @@ namespace Centrale1 {
 					}
 				}else{
 					// Each balancing value maps the four positions to a state string and a tag.
-					// For example, balancing 2 gives "rip", "all", "corto", "corto". The colour is
+					// For example, balancing 2 gives "all", "rip", "corto", "corto". The colour is
 					// chosen from the tag, so the text and the tag must stay in step.
 					switch(v){
 						case 0:
