@@ -151,6 +151,20 @@ public class Centrale2CoreTests : IDisposable
             Assert.Equal(general.PROGRAM_MODE, f.tabControl1.SelectedTab.Index);
             Assert.Single(main.Controls);
         }
+
+        // The model's defaults as DEFAULT.FDB keeps them (key model + 1) reach the next new client whole
+        ram.Aree[0].opzioni.autoreset = 1;
+        ram.Aree[0].opzioni.reset_tel = 1;
+        ram.Chiavi[0].macro_chiave2.tipo = 5;
+        ram.Chiavi[0].macro_chiave2.parametro = 2;
+        FbConnection conn = new FbConnection();
+        Assert.True(myLib.general.ApriChiudiConnessione(ref conn, "SYSDBA", "masterkey", dati.path_data + "DEFAULT.FDB", true));
+        new Load_default().SaveAree(1, 1, conn, ram);
+        new Load_default().SaveChiavi(1, 1, conn, ram);
+        conn.Close();
+        general.Tag_RAM_Globale nuovo = Ram(Apri());
+        Assert.Equal(new byte[] { 1, 0, 1 }, new[] { nuovo.Aree[0].opzioni.autoreset, nuovo.Aree[0].opzioni.self_arm, nuovo.Aree[0].opzioni.reset_tel });
+        Assert.Equal(new byte[] { 5, 2 }, new[] { nuovo.Chiavi[0].macro_chiave2.tipo, nuovo.Chiavi[0].macro_chiave2.parametro });
     }
 
     static byte[] Etichetta(string testo)
@@ -223,6 +237,14 @@ public class Centrale2CoreTests : IDisposable
         Assert.False(myLib.general.IsBitSet16(ram.DevPresenti.Tastiere, 2));
         Assert.Equal(0, f.ultraTree1.Nodes[0].Nodes.Count);
         Assert.Equal(righe, griglia.Rows.Count);
+
+        // A zone's node taken out with Delete frees that terminal, and no other
+        ram.Terminali[2].presente = true;
+        Nodo(f.ultraTree1, f.chiavi[11] + "$2").Selected = true;
+        Chiama(f, "ultraTree1_KeyDown", f.ultraTree1, new KeyEventArgs(Keys.Delete));
+        Assert.Null(Nodo(f.ultraTree1, f.chiavi[11] + "$2"));
+        Assert.False(ram.Terminali[2].presente);
+        Assert.False(ram.Terminali[0].presente);
     }
 
     [Fact]
@@ -318,6 +340,10 @@ public class Centrale2CoreTests : IDisposable
             Scrivi(2658, new byte[] { 7 }, 0, 2);
             Chiama(m, "btnLeggi_Click", m, EventArgs.Empty);
             Assert.Equal("7", ((TextBox)Campo(m, "txtSquilli")).Text);
+            // Rings that are not a number keep the rings held when the tab changes
+            ((TextBox)Campo(m, "txtSquilli")).Text = "x";
+            ((TabControl)Campo(m, "tabModem")).SelectedIndex = 1;
+            Assert.Equal(7, ram.Modem.n_squilli);
 
             ((TextBox)Campo(m, "txtNumero")).Text = "0212345";
             Chiama(m, "btnConnetti_Click", m, EventArgs.Empty);
